@@ -1,0 +1,43 @@
+using System;
+
+namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Reports.IODataReport.IODataHelpFiles
+{
+    /// <summary>
+    /// One report line of an analog output, with the same shape as AIDataValues. The export writes
+    /// AO lists through AIDataExcelData, so the two classes must keep matching properties.
+    /// </summary>
+    public class AODataValues
+    {
+        private string m_SignalType = ""; // Signal Type = AO
+        private string m_SignalName = "";
+        private string m_4mAScaling = "";
+        private string m_20mAScaling = "";
+        private string m_Unit = "";
+
+        public string SignalType
+        {
+            get { return m_SignalType; }
+            set { m_SignalType = value; }
+        }
+        public string SignalName
+        {
+            get { return m_SignalName; }
+            set { m_SignalName = value; }
+        }
+        public string Scaling4mA
+        {
+            get { return m_4mAScaling; }
+            set { m_4mAScaling = value; }
+        }
+        public string Scaling20mA
+        {
+            get { return m_20mAScaling; }
+            set { m_20mAScaling = value; }
+        }
+        public string Unit
+        {
+            get { return m_Unit; }
+            set { m_Unit = value; }
+        }
+    }
+}
