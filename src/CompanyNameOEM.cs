@@ -4,7 +4,6 @@ using Dorderex.InstrumentLink.Common.ResourcesStringsTask;
 using Dorderex.InstrumentLink.Common.UserDirectories;
 using Dorderex.InstrumentLink.Resources;
 using Dorderex.InstrumentLink.UIComponents;
-using Dorderex.InstrumentLink.InstrumentModul;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -3,7 +3,6 @@ using System.Windows;
 
 using Dorderex.InstrumentLink.DeviceCommunication.Usb;
 using Dorderex.InstrumentLink.Common;
-using Dorderex.InstrumentLink.ConnectGui.Language;
 
 namespace Dorderex.InstrumentLink
 {

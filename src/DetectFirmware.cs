@@ -1,6 +1,5 @@
 using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.DeviceInfo;
-using Dorderex.InstrumentLink.Platform.ReactiveProperty;
 
 namespace Dorderex.InstrumentLink
 {

@@ -6,10 +6,8 @@ namespace Dorderex.InstrumentLink
 	using Dorderex.InstrumentLink.DeviceInfo;
 	using Dorderex.InstrumentLink.Devices;
 	using Dorderex.InstrumentLink.SavedConfig;
-	using Dorderex.InstrumentLink.SettingsStateMachine;
 	using Dorderex.InstrumentLink.UIComponents;
 	using Dorderex.InstrumentLink.UIComponents.Connect;
-	using Dorderex.InstrumentLink.UIComponents.UIElements;
 	using System;
 	using System.Collections.Generic;
 	using System.Globalization;

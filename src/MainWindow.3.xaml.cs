@@ -8,8 +8,6 @@ using Dorderex.InstrumentLink;
 using Dorderex.InstrumentLink.Common;
 using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.DeviceInfo;
-using Dorderex.InstrumentLink.FilesAndFileTypes;
-using Dorderex.InstrumentLink.DORDEREXLink;
 using Dorderex.InstrumentLink.UIComponents;
 using Dorderex.InstrumentLink.UIComponents.IxrozoTemplates;
 using Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.IxrozoMCC;

@@ -17,7 +17,6 @@ using Dorderex.InstrumentLink.DeviceCommunication;
 using System.Resources;
 using Dorderex.InstrumentLink.Common.Restrictions;
 using Dorderex.InstrumentLink.UIComponents.Connect.StateMachinesHelp;
-using Dorderex.InstrumentLink.UIComponents.Connect.StateMachineDevice;
 using System.IO.Ports;
 using Dorderex.InstrumentLink.Common.Tasks;
 using Dorderex.InstrumentLink.Common.Permission;

@@ -13,14 +13,11 @@ using Dorderex.InstrumentLink.UIComponents.Connect;
 using Dorderex.InstrumentLink.UIComponents.Connect.Settings;
 using Dorderex.InstrumentLink.UIComponents.Connect.Counters;
 using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
-using dorderexGeneralListeners.Serial;
 using Dorderex.InstrumentLink.Common;
 using Dorderex.InstrumentLink.Common.Tasks;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.Common.Reflection;
-using Dorderex.InstrumentLink.UIComponents.Operation.OneDevice;
 using Dorderex.InstrumentLink.DeviceDescriptionConnect;
-using dorderexGeneralListeners.Ethernet.Network;
 using Dorderex.InstrumentLink.Common.Permission;
 using System.Windows.Resources;
 

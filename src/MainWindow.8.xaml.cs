@@ -1,23 +1,13 @@
-using Dorderex.InstrumentLink.Action;
 using Dorderex.InstrumentLink.Base;
 using Dorderex.InstrumentLink.Common;
-using Dorderex.InstrumentLink.Connect.Interface.DeviceCommunication;
 using Dorderex.InstrumentLink.DeviceCommunication;
-using Dorderex.InstrumentLink.DeviceCommunication.BackGroundWork;
 using Dorderex.InstrumentLink.DeviceCommunication.Usb.DorderexUsbHelpFile;
 using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.SavedConfig;
-using Dorderex.InstrumentLink.Security;
-using Dorderex.InstrumentLink.UI.Events.HomelinkManager;
-using Dorderex.InstrumentLink.UI.Events.HomelinkManager.HomeLinkResults;
 using Dorderex.InstrumentLink.UIComponents;
 using Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.Languages;
 using Dorderex.InstrumentLink.UIComponents.Connect;
-using Dorderex.InstrumentLink.UIComponents.Connect.DeviceTree;
-using Dorderex.InstrumentLink.UIComponents.Connect.Online.CheckNewSerialPort;
 using Dorderex.InstrumentLink.UIComponents.SavedContent;
-using Dorderex.InstrumentLink.UIComponents.UIModels;
-using Dorderex.InstrumentLink.UpdateFromCompany;
 using System;
 using System.IO;
 using System.Linq;
@@ -26,11 +16,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Xml.Linq;
-using Dorderex.InstrumentLink.UIComponents.CountryLicenseInfo;
-using Dorderex.InstrumentLink.Devices.Login;
-using Dorderex.InstrumentLink.Login;
-using Dorderex.InstrumentLink.UIComponents.LoginManaging;
-using Dorderex.InstrumentLink.TranslationChecker;
 
 namespace Dorderex.InstrumentLink
 {

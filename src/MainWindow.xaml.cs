@@ -1,11 +1,6 @@
-using Dorderex.InstrumentLink.Base.ConfigurationChecks;
-using Dorderex.InstrumentLink.Base.Logs.ConfigurationLogsConversion;
-using Dorderex.InstrumentLink.Base.Logs.LogValueHandling;
 using Dorderex.InstrumentLink.Base.UpdateCheck;
-using Dorderex.InstrumentLink.Common.FileHandling.Writing;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.Devices;
-using Dorderex.InstrumentLink.Resources.ColorSchemes;
 using InstrumentLink;
 using System;
 using System.Collections.Generic;

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Controls;
-using Dorderex.InstrumentLink.Common.Collections;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.Devices;
-using Dorderex.InstrumentLink.LogDataInfo;
 using Dorderex.InstrumentLink.UIComponents;
 using Dorderex.InstrumentLink.UIComponents.Connect;
 using Dorderex.InstrumentLink.Common.Reflection;

@@ -3,7 +3,6 @@ using Dorderex.InstrumentLink.Common.Reflection;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.UIComponents;
 using Dorderex.InstrumentLink.UIComponents.Connect;
-using Dorderex.InstrumentLink.UIComponents.Connect.BaseUserControl;
 using Dorderex.InstrumentLink.UIComponents.Connect.GetCurrentValues;
 using System;
 using System.Collections.Generic;

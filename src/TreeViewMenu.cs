@@ -7,8 +7,6 @@ using System.Windows.Controls;
 using Dorderex.InstrumentLink.Common.Reflection;
 using Dorderex.InstrumentLink.Common.Permission;
 using System;
-using Dorderex.InstrumentLink.Devices.DeviceDefinitions;
-using Dorderex.InstrumentLink.UIComponents.Connect.SwitchMonitor;
 using Dorderex.InstrumentLink.UIComponents.Connect.GetCurrentValues;
 
 namespace Dorderex.InstrumentLink

@@ -7,7 +7,6 @@ using System.Threading;
 using System.Windows;
 using Dorderex.InstrumentLink.DeviceCommunication.ValueEncoders;
 using Dorderex.InstrumentLink.DeviceCommunication.Modbus;
-using Dorderex.InstrumentLink.Controller;
 using Dorderex.InstrumentLink.DeviceCommunication.Modem;
 using Dorderex.InstrumentLink.Base;
 

@@ -13,7 +13,6 @@ using Dorderex.InstrumentLink.DeviceCommunication;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.UIComponents.Connect;
 using Dorderex.InstrumentLink.UIComponents.Connect.StateMachinesHelp;
-using ConnectLink.Viewer;
 using Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.AqHelp;
 using Dorderex.InstrumentLink.Base;
 

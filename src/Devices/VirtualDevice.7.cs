@@ -12,15 +12,9 @@ using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.DeviceCommunication;
 using Dorderex.InstrumentLink.UIComponents;
 using Dorderex.InstrumentLink.Devices.ValueVirtualizers;
-using Dorderex.InstrumentLink.UIPlugins.FW3ProductMonitor.DataObjects;
 using Dorderex.InstrumentLink.Base;
-using Dorderex.InstrumentLink.UIPlugins.FW3ProductMonitor;
 using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
-using Dorderex.InstrumentLink.UIPlugins.FW3ProductMonitor.BusinessLogic;
-using Dorderex.InstrumentLink.Tracing;
 using Dorderex.InstrumentLink.Common;
-using Dorderex.InstrumentLink.UIPlugins.FW3ProductMonitor.AppConfiguration;
-using Dorderex.InstrumentLink.UIPlugins.Properties;
 
 
 namespace Dorderex.InstrumentLink.Devices

@@ -3,8 +3,6 @@ using System;
 using System.Windows;
 using System.Globalization;
 using System.Threading;
-using Dorderex.InstrumentLink.Base.Language;
-using Dorderex.InstrumentLink.Base.SystemWinApi;
 using Dorderex.InstrumentLink.Common.RegisterHandling;
 using Dorderex.InstrumentLink;
 

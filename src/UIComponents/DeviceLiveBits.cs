@@ -7,7 +7,6 @@ using System.Windows.Media.Imaging;
 using System.Collections;
 using Dorderex.InstrumentLink.Common.Reflection;
 using System.Windows.Controls.DataVisualization.Charting;
-using Dorderex.InstrumentLink.Utilities;
 using Dorderex.InstrumentLink.Base;
 using Dorderex.InstrumentLink.Devices;
 

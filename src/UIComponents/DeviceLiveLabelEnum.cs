@@ -1,6 +1,5 @@
 using Dorderex.InstrumentLink.Common;
 using Dorderex.InstrumentLink.Common.Reflection;
-using Dorderex.InstrumentLink.Common.TypeResolvers;
 using Dorderex.InstrumentLink.DeviceInfo;
 using System;
 using System.Windows;

@@ -8,7 +8,6 @@ using System.Collections;
 
 using Dorderex.InstrumentLink.Common;
 using Dorderex.InstrumentLink.Common.Reflection;
-using Dorderex.InstrumentLink.Common.TypeResolvers;
 using Dorderex.InstrumentLink.DeviceInfo;
 using System.Windows.Media.Animation;
 

@@ -5,7 +5,6 @@ namespace Dorderex.InstrumentLink.UIComponents
     using System;
     using Dorderex.InstrumentLink.Common;
     using System.Threading;
-    using Dorderex.InstrumentLink.DORDEREXWindows;
     using Dorderex.InstrumentLink.Devices;
     using Dorderex.InstrumentLink.DeviceCommunication;
     using Dorderex.InstrumentLink.HelpFile;

@@ -10,7 +10,6 @@ using Dorderex.InstrumentLink.Base;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.Common;
 using Dorderex.InstrumentLink.FirmwareFlash;
-using Dorderex.InstrumentLink.Common.DataTypes;
 using Dorderex.InstrumentLink.HelpFile;
 
 namespace Dorderex.InstrumentLink.UIComponents

@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using InstrumentLink;
-using InstrumentLink.Properties;
 using Dorderex.InstrumentLink.Base;
 using Dorderex.InstrumentLink.HelpFile;
 using System.Resources;

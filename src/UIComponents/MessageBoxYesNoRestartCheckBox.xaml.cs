@@ -3,8 +3,7 @@
 using System.Windows;
 using Dorderex.InstrumentLink.UIComponents.Connect;
 using System.Windows.Controls;
-using Dorderex.InstrumentLink.UIComponents.Connect.Config_File;
-using static Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
+using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
 using System.Windows.Markup;
 
 #endregion

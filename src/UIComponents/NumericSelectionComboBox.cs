@@ -5,7 +5,7 @@ using System;
 using System.Windows.Controls;
 using System.Windows.Media;
 using Dorderex.InstrumentLink.Common.Permission;
-using static Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
+using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
 
 namespace Dorderex.InstrumentLink.UIComponents
 {

@@ -1,4 +1,3 @@
-using Dorderex.ModbusMaster;
 using Dorderex.InstrumentLink.Base;
 using Dorderex.InstrumentLink.Common.Reflection;
 using Dorderex.InstrumentLink.DeviceInfo;

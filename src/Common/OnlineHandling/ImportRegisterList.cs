@@ -2,7 +2,6 @@ using Microsoft.Win32;
 using Dorderex.InstrumentLink.Base;
 using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
 using Dorderex.InstrumentLink.DeviceInfo;
-using Dorderex.InstrumentLink.ScreenTemplateParameters;
 using Dorderex.InstrumentLink.UIComponents;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using Dorderex.InstrumentLink.Base;
 using Dorderex.InstrumentLink.UIComponents;
 using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
-using Dorderex.InstrumentLink.UIComponents.DeviceValues;
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,5 +1,4 @@
 using System;
-using Dorderex.InstrumentLink.Common.Lists;
 
 namespace Dorderex.InstrumentLink.Common.Tasks
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Dorderex.InstrumentLink.DeviceInfo;
 using System.Threading;
-using Dorderex.InstrumentLink.DeviceCommunication.Base;
 using System.IO.Ports;
 using System.Linq;
 

@@ -6,7 +6,7 @@ namespace Dorderex.InstrumentLink.DeviceCommunication.ValueEncoders
         /// Swaps each pair of adjacent bytes, e.g. {1,2,3,4} becomes {2,1,4,3}. The input length
         /// must be even, or the last iteration indexes past the end.
         /// </summary>
-        public static byte[] SwapPairWise(byte[] input)
+        public static byte[] SwapPairWise(this byte[] input)
         {
             byte[] result = new byte[input.Length];
 

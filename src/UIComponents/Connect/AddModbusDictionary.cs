@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Dorderex.InstrumentLink.Common.Devices;
 using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
 

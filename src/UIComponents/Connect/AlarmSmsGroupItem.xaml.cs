@@ -1,5 +1,4 @@
 using Dorderex.InstrumentLink.DeviceInfo;
-using Dorderex.InstrumentLink.Formatting;
 using System;
 using System.Collections.Generic;
 using System.Windows;

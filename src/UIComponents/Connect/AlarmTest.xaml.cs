@@ -1,5 +1,3 @@
-using Dorderex.InstrumentLink.Common.Exceptions;
-using Dorderex.InstrumentLink.Common.Extensions;
 using Dorderex.InstrumentLink.Common.UserDirectories;
 using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.DeviceInfo;

@@ -7,7 +7,6 @@ using System.Drawing.Design;
 using Dorderex.InstrumentLink.Base;
 using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.DeviceInfo;
-using Dorderex.InstrumentLink.DeviceInfo.DeviceValueAttributes;
 using Dorderex.InstrumentLink.Common.Reflection;
 using Dorderex.InstrumentLink.UIComponents.IxrozoTemplates;
 

@@ -4,9 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using Dorderex.InstrumentLink.DeviceInfo;
-using Dorderex.InstrumentLink.Formatting;
 using Dorderex.InstrumentLink.Devices;
-using Dorderex.InstrumentLink.UIComponents.Common;
 
 namespace Dorderex.InstrumentLink.UIComponents.Connect
 {

@@ -10,7 +10,6 @@ using System.Windows.Media.Animation;
 using Dorderex.InstrumentLink.UIComponents.Connect;
 using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
 using Dorderex.InstrumentLink.Common.Reflection;
-using Dorderex.InstrumentLink.UIComponents.Common.WpfValidation;
 using Dorderex.InstrumentLink.Base;
 
 

@@ -1,7 +1,6 @@
 using Dorderex.InstrumentLink.Base;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.Devices;
-using Dorderex.InstrumentLink.GUIServices;
 using System;
 using System.Collections.Generic;
 using System.Linq;

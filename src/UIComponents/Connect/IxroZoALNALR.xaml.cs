@@ -1,15 +1,9 @@
-using Dorderex.InstrumentLink.Common.Devices;
 using Dorderex.InstrumentLink.Common.ExcelOperations;
-using Dorderex.InstrumentLink.Common.Extensions;
-using Dorderex.InstrumentLink.Common.Logging;
 using Dorderex.InstrumentLink.Common.Reflection;
 using Dorderex.InstrumentLink.Common.UserDirectories;
 using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.DeviceInfo;
-using Dorderex.InstrumentLink.Gateways;
 using Dorderex.InstrumentLink.HelpFile;
-using Dorderex.InstrumentLink.Messaging;
-using Dorderex.InstrumentLink.UIComponents.Frames.MainFrame;
 using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
 using System;
 using System.Collections.Generic;

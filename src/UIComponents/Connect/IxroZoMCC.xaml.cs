@@ -5,14 +5,11 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using Dorderex.InstrumentLink.Devices;
-using Dorderex.InstrumentLink.Layout;
 using Dorderex.InstrumentLink.Base;
 using Dorderex.InstrumentLink.HelpFile;
 using Dorderex.InstrumentLink.Common.Permission;
-using Dorderex.InstrumentLink.Dialogs;
 using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
 using Dorderex.InstrumentLink.DeviceInfo;
-using Dorderex.InstrumentLink.Common.Utilities;
 
 namespace Dorderex.InstrumentLink.UIComponents.Connect
 {

@@ -5,12 +5,10 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 
-using Dorderex.InstrumentLink.Holding;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.Base;
 using Dorderex.InstrumentLink.Common.Permission;
 using Dorderex.InstrumentLink.Common.Reflection;
-using DorderexUIclassLibrary;
 #endregion
 namespace Dorderex.InstrumentLink.UIComponents.Connect
 {

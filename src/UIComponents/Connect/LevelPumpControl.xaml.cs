@@ -1,7 +1,6 @@
 using Dorderex.InstrumentLink.Base;
 using Dorderex.InstrumentLink.Common;
 using Dorderex.InstrumentLink.Common.Reflection;
-using Dorderex.InstrumentLink.Config;
 using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.HelpFile;

@@ -6,11 +6,8 @@ using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.Common.Reflection;
 using Dorderex.InstrumentLink.Base;
-using Dorderex.InstrumentLink.LoggerServer;
 using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
 using Dorderex.InstrumentLink.UIComponents.Connect;
-using Dorderex.InstrumentLink.UIComponents.ConnectChart;
-using Dorderex.InstrumentLink.UIComponents.PumpCommonControls;
 using Dorderex.InstrumentLink.HelpFile;
 
 namespace Dorderex.InstrumentLink.UIComponents.Connect

@@ -10,7 +10,6 @@ using Dorderex.InstrumentLink.Common.Reflection;
 using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.Base;
-using Dorderex.InstrumentLink.LoggerServer;
 
 namespace Dorderex.InstrumentLink.UIComponents.Connect
 {

@@ -6,10 +6,8 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using Dorderex.InstrumentLink.UIComponents;
 using Dorderex.InstrumentLink.UIComponents.Connect;
-using Dorderex.InstrumentLink.Common.Extensions;
 using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.HelpFile;
-using Dorderex.InstrumentLink.UIComponents.Presenters;
 using Dorderex.InstrumentLink.Base;
 
 namespace Dorderex.InstrumentLink.UIComponents.Connect

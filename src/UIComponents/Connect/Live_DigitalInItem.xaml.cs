@@ -4,12 +4,8 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using Dorderex.InstrumentLink.Common.BaseTypes;
-using Dorderex.InstrumentLink.Common.Extensions;
-using Dorderex.InstrumentLink.Common.Logging;
 using Dorderex.InstrumentLink.Common.Reflection;
 using Dorderex.InstrumentLink.Devices;
-using Dorderex.InstrumentLink.Extensions;
 using Dorderex.InstrumentLink.UIComponents;
 using Dorderex.InstrumentLink.UIComponents.Connect;
 

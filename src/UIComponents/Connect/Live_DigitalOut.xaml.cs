@@ -7,7 +7,6 @@ using Dorderex.InstrumentLink.Base;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.HelpFile;
-using Dorderex.InstrumentLink.UIComponents.Common;
 
 namespace Dorderex.InstrumentLink.UIComponents.Connect
 {

@@ -7,9 +7,6 @@ using System.Windows.Documents;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.Base;
-using Dorderex.InstrumentLink.Helpers;
-using Dorderex.InstrumentLink.UIComponents.Services;
-using Dorderex.InstrumentLink.Services;
 
 
 namespace Dorderex.InstrumentLink.UIComponents.Connect

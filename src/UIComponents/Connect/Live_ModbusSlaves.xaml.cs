@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.Base;
-using Dorderex.InstrumentLink.UIComponents.Header;
 using Dorderex.InstrumentLink.HelpFile;
 
 namespace Dorderex.InstrumentLink.UIComponents.Connect

@@ -8,8 +8,6 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
 using System.Windows;
-using Dorderex.InstrumentLink.UIComponents.UIModelessFormWindow.Forms;
-using Dorderex.MessageBoxOEM;
 
 namespace Dorderex.InstrumentLink.UIComponents.Connect
 {

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using Dorderex.InstrumentLink.Dcu;
-using Dorderex.InstrumentLink.UISystem;
 using Dorderex.InstrumentLink.Common.Reflection;
 using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;

@@ -1,6 +1,5 @@
 using Dorderex.InstrumentLink.Base;
 using System;
-using Dorderex.InstrumentLink.UISystem;
 using System.Windows.Controls;
 
 namespace Dorderex.InstrumentLink.UIComponents.Connect

@@ -7,10 +7,7 @@ using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.Common.Reflection;
 using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
-using Dorderex.InstrumentLink.DcuDeviceComponent;
-using Dorderex.InstrumentLink.UISystem;
 using Dorderex.InstrumentLink.Base;
-using Dorderex.InstrumentLink.DcuDeviceComponent.ModbusSensors;
 using Dorderex.InstrumentLink.HelpFile;
 
 namespace Dorderex.InstrumentLink.UIComponents.Connect

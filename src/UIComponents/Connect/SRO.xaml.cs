@@ -1,5 +1,4 @@
 using Dorderex.InstrumentLink.Common.Reflection;
-using Dorderex.InstrumentLink.Communication.Enums;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;

@@ -6,7 +6,6 @@ using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.UIComponents.IxrozoTemplates;
 using Dorderex.InstrumentLink.Base;
-using Dorderex.InstrumentLink.DeviceInfo.CommandFormats.CmdOutputValues.CmdTableB0V0;
 using Dorderex.InstrumentLink.HelpFile;
 
 

@@ -8,8 +8,6 @@ using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.UIComponents.Connect.StateMachinesHelp;
 using Dorderex.InstrumentLink.UIComponents.CommonUI;
-using Dorderex.InstrumentLink.XCP;
-using Dorderex.InstrumentLink.IO;
 using Dorderex.InstrumentLink.Common.ExcelOperations;
 using Dorderex.InstrumentLink.Common.UserDirectories;
 using Dorderex.InstrumentLink.HelpFile;

@@ -4,8 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using Dorderex.InstrumentLink.Base;
 
-using Dorderex.InstrumentLink.Logging;
-using Dorderex.InstrumentLink.UIComponents.Modern;
 using Dorderex.InstrumentLink.HelpFile;
 using Dorderex.InstrumentLink.DeviceInfo;
 using System.Diagnostics.Eventing.Reader;

@@ -3,7 +3,7 @@ using Dorderex.InstrumentLink.DeviceInfo;
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using static Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
+using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
 
 namespace Dorderex.InstrumentLink.UIComponents.Connect
 {

@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using Dorderex.InstrumentLink.Base;
 using Dorderex.InstrumentLink.Common;
 using Dorderex.InstrumentLink.Common.Reflection;
-using Dorderex.InstrumentLink.Connect;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.Devices;
 

@@ -1,11 +1,8 @@
 using Dorderex.InstrumentLink.Base;
 using Dorderex.InstrumentLink.Common;
 using Dorderex.InstrumentLink.Common.Reflection;
-using Dorderex.InstrumentLink.Connect;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.Devices;
-using Dorderex.InstrumentLink.Logging;
-using Dorderex.InstrumentLink.UIComponents.Modern;
 using System;
 using System.Collections.Generic;
 using System.Windows;

@@ -5,10 +5,8 @@ using System.Windows.Controls.DataVisualization.Charting;
 using System.Windows.Controls.DataVisualization.Charting.Primitives;
 using System.Windows.Documents;
 using Dorderex.InstrumentLink.Base;
-using Dorderex.InstrumentLink.UIComponents.Modern;
 using Dorderex.InstrumentLink.HelpFile;
 
-using Dorderex.InstrumentLink.Logging;
 using Dorderex.InstrumentLink.DeviceInfo;
 
 namespace Dorderex.InstrumentLink.UIComponents.Connect

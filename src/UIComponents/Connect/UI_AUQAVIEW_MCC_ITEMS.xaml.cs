@@ -6,11 +6,8 @@ using System.Windows.Documents;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.Common.Reflection;
 using Dorderex.InstrumentLink.Devices;
-using Dorderex.InstrumentLink.UIComponents.Connect.Helper;
 using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
 using System.Windows.Media.Effects;
-using Dorderex.InstrumentLink.UIComponents.Helper;
-using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums.Helper;
 
 namespace Dorderex.InstrumentLink.UIComponents.Connect
 {

@@ -5,10 +5,8 @@ using System.Windows.Controls;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.Common.Reflection;
 using Dorderex.InstrumentLink.Devices;
-using Dorderex.InstrumentLink.UIComponents.Connect.Helper;
 using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
 using Dorderex.InstrumentLink.UIComponents.IxrozoTemplates;
-using Dorderex.InstrumentLink.UIComponents.Helper;
 
 namespace Dorderex.InstrumentLink.UIComponents.Connect
 {

@@ -1,5 +1,4 @@
 using Dorderex.InstrumentLink.HelpFile;
-using Dorderex.InstrumentLink.Shared.OEM;
 using Dorderex.InstrumentLink.Base;
 using Dorderex.InstrumentLink.UIComponents;
 using System;

@@ -7,7 +7,6 @@ using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
 using Dorderex.InstrumentLink.Common.Reflection;
-using Dorderex.InstrumentLink.ConnectDeviceController;
 
 
 namespace Dorderex.InstrumentLink.UIComponents.Connect

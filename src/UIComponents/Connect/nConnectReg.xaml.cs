@@ -5,13 +5,10 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
 using Dorderex.InstrumentLink.Devices;
-using Dorderex.InstrumentLink.DevicesUIComponents.Common;
 using Dorderex.InstrumentLink.Base;
 using Dorderex.InstrumentLink.Common.Reflection;
-using Dorderex.InstrumentLink.Communication;
 using Dorderex.InstrumentLink.HelpFile;
 using Dorderex.InstrumentLink.DeviceInfo;
-using Dorderex.InstrumentLink.Devices.DeviceCalibrationSettings;
 
 namespace Dorderex.InstrumentLink.UIComponents.Connect
 {

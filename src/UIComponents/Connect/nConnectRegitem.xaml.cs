@@ -10,8 +10,6 @@ using Dorderex.InstrumentLink.Devices;
 
 using Dorderex.InstrumentLink.Common.Reflection;
 using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
-using Dorderex.InstrumentLink.UIComponents.Connect.SetPointFlowSensor.DeviceValues;
-using Dorderex.InstrumentLink.UIComponents.Connect.SetPointFlowSensor;
 
 using Dorderex.InstrumentLink.Base;
 

@@ -4,7 +4,6 @@ using Dorderex.InstrumentLink.Common.ExcelOperations;
 using Dorderex.InstrumentLink.Common.UserDirectories;
 using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.DeviceInfo;
-using Dorderex.InstrumentLink.Gateways;
 using Dorderex.InstrumentLink.HelpFile;
 using Dorderex.InstrumentLink.UIComponents.Connect;
 using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Dorderex.InstrumentLink.Common;
-using Dorderex.InstrumentLink.IO_Reports.IO_Reports_XcelData;
 using Dorderex.InstrumentLink.Common.ExcelOperations;
 using Dorderex.InstrumentLink.Base ;
 

@@ -1,6 +1,4 @@
 using Dorderex.InstrumentLink.Base;
-using Dorderex.InstrumentLink.StateVariables;
-using Dorderex.InstrumentLink.UIComponents.CheckBoxTemplates;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,7 +1,4 @@
 using Dorderex.InstrumentLink.FirmwareFlash;
-using Dorderex.InstrumentLink.Mie;
-using Dorderex.InstrumentLink.StateVariables;
-using Dorderex.InstrumentLink.UIComponents.CheckBoxTemplates;
 using System;
 using System.Linq;
 using System.Windows;

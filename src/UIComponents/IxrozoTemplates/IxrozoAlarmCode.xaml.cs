@@ -7,14 +7,12 @@ using System.Windows.Documents;
 using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.Common.Reflection;
-using Dorderex.InstrumentLink.Localization;
 using Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.AqHelp;
 using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
 using Dorderex.InstrumentLink.Base;
 using Dorderex.InstrumentLink.HelpFile;
 using System.Windows.Threading;
 using Dorderex.InstrumentLink.UIComponents.CommonUI;
-using Dorderex.InstrumentLink.UIComponents.CommonUI.LanguagePanel;
 using Window = System.Windows.Window;
 using MessageBox = System.Windows.MessageBox;
 

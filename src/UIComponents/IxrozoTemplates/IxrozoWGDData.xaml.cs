@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using Dorderex.InstrumentLink.Base;
-using Dorderex.InstrumentLink.BusinessLogic;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.Common.Permission;
 using Dorderex.InstrumentLink.Common.Reflection;

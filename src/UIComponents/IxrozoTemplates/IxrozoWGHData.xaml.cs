@@ -1,5 +1,4 @@
 using Dorderex.InstrumentLink.Base;
-using Dorderex.InstrumentLink.BusinessLogic;
 using Dorderex.InstrumentLink.Common.Permission;
 using Dorderex.InstrumentLink.Common.Reflection;
 using Dorderex.InstrumentLink.DeviceInfo;

@@ -7,7 +7,6 @@ namespace Dorderex.InstrumentLink.UIComponents.PumpUI
     using System;
     using System.Collections.Generic;
     using System.Windows.Controls;
-    using Dorderex.InstrumentLink.UIComponents.Base;
     using UIComponents.Connect.DeviceValueEnums;
 
     public partial class IOPumpControlUIItem : UserControl, IUIDeviceValuesContainer, IUICompanyLanguages

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Dorderex.InstrumentLink;
 using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.UIComponents.PumpUI;
-using Dorderex.InstrumentLink.UIComponents.CommonControls;
 using Dorderex.InstrumentLink.DeviceInfo;
 
 namespace Dorderex.InstrumentLink.UIComponents.PumpUI

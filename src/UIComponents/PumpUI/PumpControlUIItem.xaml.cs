@@ -9,7 +9,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Dorderex.InstrumentLink.UIComponents.Connect;
 
-using Dorderex.InstrumentLink.UIComponents.PumpUI.Base;
 using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
 
 namespace Dorderex.InstrumentLink.UIComponents.PumpUI

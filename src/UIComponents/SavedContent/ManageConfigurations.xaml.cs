@@ -14,7 +14,6 @@ using Dorderex.InstrumentLink.UIComponents.Connect;
 using System.Windows.Controls;
 using Dorderex.InstrumentLink.HelpFile;
 using Dorderex.InstrumentLink.FirmwareFlash;
-using Dorderex.InstrumentLink.SavedConfig.FileDataConverterConnect;
 using System.Xml.Linq;
 using System.Diagnostics;
 

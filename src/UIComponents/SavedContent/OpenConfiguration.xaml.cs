@@ -4,7 +4,6 @@ using Dorderex.InstrumentLink.Common;
 using Dorderex.InstrumentLink.Common.CompareConfig;
 using Dorderex.InstrumentLink.Common.FileAndDirectoryHandling;
 using Dorderex.InstrumentLink.Common.UserDirectories;
-using Dorderex.InstrumentLink.CommonGuiInterfaces;
 using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.HelpFile;
 using Dorderex.InstrumentLink.SavedConfig;

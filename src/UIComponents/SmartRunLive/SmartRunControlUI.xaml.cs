@@ -7,13 +7,10 @@ using Dorderex.InstrumentLink;
 using Dorderex.InstrumentLink.Common.Reflection;
 using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.UIComponents.Connect;
-using Dorderex.InstrumentLink.UIComponents.DataPresentation;
 using Dorderex.InstrumentLink.UIComponents.PumpUI;
 using Dorderex.InstrumentLink.DeviceInfo;
-using Dorderex.InstrumentLink.LanguageTranslator;
 using Dorderex.InstrumentLink.HelpFile;
 using Dorderex.InstrumentLink.Base;
-using Dorderex.InstrumentLink.Licensing;
 using PumpControlNumber = Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums.PumpControlNumber;
 
 namespace Dorderex.InstrumentLink.UIComponents.SmartRunLive

@@ -4,7 +4,6 @@ using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.Common;
 using Dorderex.InstrumentLink.Common.ArithmeticOperation;
 using Dorderex.InstrumentLink.Common.Reflection;
-using Dorderex.InstrumentLink.Common.Translation;
 using Dorderex.InstrumentLink.HelpFile;
 using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
 using System;

@@ -7,7 +7,6 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.AdditionalFunctions
     using System.Windows.Documents;
     using Dorderex.InstrumentLink.Devices;
     using Dorderex.InstrumentLink.DeviceInfo;
-    using Dorderex.InstrumentLink.InstrumentLinkView;
     using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
     using Dorderex.InstrumentLink.Common.Reflection;
     using Dorderex.InstrumentLink.HelpFile;

@@ -8,9 +8,7 @@ using Dorderex.InstrumentLink.Common.ColorAndProperties;
 using Dorderex.InstrumentLink.Common.Reflection;
 using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.DeviceInfo;
-using Dorderex.InstrumentLink.UIComponents.Main;
 using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
-using Dorderex.InstrumentLink.UIComponents.Connect.V8_mode;
 
 namespace Dorderex.InstrumentLink.UIComponents.Connect.AdditionalFunctions
 {

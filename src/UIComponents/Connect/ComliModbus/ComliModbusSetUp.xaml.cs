@@ -1,16 +1,12 @@
 using Microsoft.WindowsAPICodePack.Dialogs;
 using Dorderex.InstrumentLink.Base;
 using Dorderex.InstrumentLink.Common;
-using Dorderex.InstrumentLink.Common.Hardware;
 using Dorderex.InstrumentLink.Common.Reflection;
 using Dorderex.InstrumentLink.Common.ExcelOperations;
 using Dorderex.InstrumentLink.Common.RegisterHandling;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.Devices;
-using Dorderex.InstrumentLink.Devices.ComLi;
-using Dorderex.InstrumentLink.Devices.Configurations;
 using Dorderex.InstrumentLink.HelpFile;
-using Dorderex.InstrumentLink.Resources.Resource_Language;
 using System;
 using System.Windows;
 using System.Windows.Controls;

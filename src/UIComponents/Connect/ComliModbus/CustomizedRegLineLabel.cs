@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using Dorderex.InstrumentLink.Languages;
 using Dorderex.InstrumentLink.Base;
 
 namespace Dorderex.InstrumentLink.UIComponents.Connect.ComliModbus

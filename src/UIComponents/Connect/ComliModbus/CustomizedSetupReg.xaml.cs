@@ -10,14 +10,10 @@ using Dorderex.InstrumentLink.Common;
 using Dorderex.InstrumentLink.Common.Reflection;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.Devices;
-using Dorderex.InstrumentLink.Language.Base;
-using Dorderex.InstrumentLink.Settings;
 using Dorderex.InstrumentLink.UIComponents.CommonUI;
 using Dorderex.InstrumentLink.UIComponents.Connect.ConnectHelp;
 using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
-using Dorderex.InstrumentLink.UIComponents.DevicePanel.PanelHelper;
 using Dorderex.InstrumentLink.UIComponents;
-using Dorderex.InstrumentLink.Excel;
 using Dorderex.InstrumentLink.UIComponents.Connect.ComliModbus;
 using Dorderex.InstrumentLink.UIComponents.Connect.ComliModbus.ComliModbusHelp;
 

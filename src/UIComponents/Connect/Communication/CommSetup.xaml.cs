@@ -7,9 +7,7 @@ using Dorderex.InstrumentLink.Base;
 using Dorderex.InstrumentLink.Common.ColorAndProperties;
 using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.DeviceInfo;
-using Dorderex.InstrumentLink.UIComponents.Main;
 using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
-using Dorderex.InstrumentLink.UIComponents.Connect.Algo_parameters;
 
 namespace Dorderex.InstrumentLink.UIComponents.Connect.Communication
 {

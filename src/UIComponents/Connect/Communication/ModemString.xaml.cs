@@ -4,13 +4,10 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using Dorderex.InstrumentLink.Devices;
-using Dorderex.InstrumentLink.DevicesUIComponents.Common;
 using Dorderex.InstrumentLink.Base;
 using Dorderex.InstrumentLink.Common.Reflection;
-using Dorderex.InstrumentLink.Communication;
 using Dorderex.InstrumentLink.HelpFile;
 using Dorderex.InstrumentLink.DeviceInfo;
-using Dorderex.InstrumentLink.Devices.DeviceCalibrationSettings;
 using Dorderex.InstrumentLink.UIComponents;
 
 namespace Dorderex.InstrumentLink.UIComponents.Connect.Communication

@@ -4,8 +4,6 @@ using System.Windows.Controls;
 using Dorderex.InstrumentLink.Common.Reflection;
 using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.DeviceInfo;
-using Dorderex.InstrumentLink.DevicesUIComponents;
-using Dorderex.InstrumentLink.DevicesUIComponents.Common;
 using Dorderex.InstrumentLink.HelpFile;
 
 namespace Dorderex.InstrumentLink.UIComponents.Connect.Communication

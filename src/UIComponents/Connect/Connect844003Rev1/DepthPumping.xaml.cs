@@ -7,7 +7,6 @@ using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.Common.Reflection;
 using System.Windows.Documents;
-using DesignerHelper;
 using Dorderex.InstrumentLink.Common;
 using System.Windows.Threading;
 using Dorderex.InstrumentLink.Base;

@@ -3,15 +3,12 @@ using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.HelpFile;
 using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
-using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums.Documentation;
-using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueValidation;
 using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using Dorderex.InstrumentLink.Common.Reflection;
-using Dorderex.InstrumentLink.UIComponents.Common.UIValidation;
 
 namespace Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev1
 {

@@ -9,7 +9,6 @@ using System.Windows;
 using Dorderex.InstrumentLink.Common.Reflection;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
-using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums.Documentation;
 
 namespace Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev1
 {

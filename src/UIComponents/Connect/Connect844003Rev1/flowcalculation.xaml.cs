@@ -1,6 +1,5 @@
 using System.Windows.Controls;
 using Dorderex.InstrumentLink.Devices;
-using Dorderex.InstrumentLink.UIComponents.Common;
 using Dorderex.InstrumentLink.DeviceInfo;
 using System.Collections.Generic;
 using System.Windows;

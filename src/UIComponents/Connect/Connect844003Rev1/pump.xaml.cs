@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.Devices;
-using Dorderex.InstrumentLink.UIComponents.Common;
 using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
 using Dorderex.InstrumentLink.Common;
 using Dorderex.InstrumentLink.Common.Reflection;

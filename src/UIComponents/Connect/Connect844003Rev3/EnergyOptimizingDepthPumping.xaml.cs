@@ -5,12 +5,9 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using Dorderex.InstrumentLink.Base;
 using Dorderex.InstrumentLink.Common.Reflection;
-using Dorderex.InstrumentLink.Common.Types;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.HelpFile;
-using Dorderex.InstrumentLink.TransferValues;
-using Dorderex.InstrumentLink.UIComponents.Connect.Connect844003;
 using Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev3;
 
 using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;

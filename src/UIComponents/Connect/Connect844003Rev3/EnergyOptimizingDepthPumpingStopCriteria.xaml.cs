@@ -8,7 +8,6 @@ using Dorderex.InstrumentLink.Common.Reflection;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.HelpFile;
-using Dorderex.InstrumentLink.Language.Base;
 
 using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
 

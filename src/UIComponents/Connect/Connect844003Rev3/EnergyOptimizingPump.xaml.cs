@@ -21,7 +21,6 @@ using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
 using Dorderex.InstrumentLink.HelpFile;
 #endregion
 #endregion
-using Dorderex.InstrumentLink.Devices.BaseClass.Device.DeviceValueFormat;
 using Dorderex.InstrumentLink.Base;
 
 namespace Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev3

@@ -10,7 +10,6 @@ using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
 using Dorderex.InstrumentLink.Common.Reflection;
 using Dorderex.InstrumentLink.Base;
 using Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev3;
-using Dorderex.InstrumentLink.Common.EventHandler;
 using Dorderex.InstrumentLink.Common.Permission;
 
 namespace Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev3

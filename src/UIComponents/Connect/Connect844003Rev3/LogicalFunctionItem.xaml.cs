@@ -6,11 +6,9 @@ using System.Windows.Documents;
 
 using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.HelpFile;
-using Dorderex.InstrumentLink.Renderers;
 using Dorderex.InstrumentLink.Common.Reflection;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.Base;
-using Dorderex.InstrumentLink.DataServers;
 
 using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
 using Dorderex.InstrumentLink.UIComponents.IxrozoTemplates;

@@ -7,7 +7,6 @@ using System.Windows.Controls;
 using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
-using System.Runtime.Remoting.Messaging;
 using Dorderex.InstrumentLink.Common.Reflection;
 
 namespace Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev3 {

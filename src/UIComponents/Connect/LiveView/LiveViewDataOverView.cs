@@ -5,9 +5,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.LiveView
     using Dorderex.InstrumentLink.Devices;
     using Dorderex.InstrumentLink.HelpFile;
     using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
-    using Dorderex.InstrumentLink.UIComponents.Devices;
     using Dorderex.InstrumentLink.UIComponents.PumpUI;
-    using Dorderex.InstrumentLink.UIComponents.Pumps;
     using System;
     using System.Collections.Generic;
     using System.Windows.Controls;

@@ -7,7 +7,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Linq;
-using Dorderex.InstrumentLink.IP;
 using Dorderex.InstrumentLink.Base;
 using Dorderex.InstrumentLink.UIComponents.PumpUI;
 using Dorderex.InstrumentLink.UIComponents.Connect.PumpUI;

@@ -9,9 +9,7 @@ using System.Windows.Documents;
 using WF = System.Windows.Forms;
 
 using Dorderex.InstrumentLink.DeviceInfo;
-using Dorderex.InstrumentLink.Devices.DataTransport;
 using Dorderex.InstrumentLink.Devices;
-using Dorderex.InstrumentLink.UIComponents.Connect.SetPointFlowSensor.DeviceValues;
 using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
 using Dorderex.InstrumentLink.Common.Reflection;
 using Dorderex.InstrumentLink.Common;

@@ -1,6 +1,5 @@
 using Dorderex.InstrumentLink.DeviceCommunication.Usb.DorderexUsbHelpFile;
 using Dorderex.InstrumentLink.HelpFile;
-using Dorderex.InstrumentLink.Shared.OEM;
 using Dorderex.InstrumentLink.Base;
 using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.UIComponents;

@@ -5,8 +5,6 @@ using Dorderex.InstrumentLink.Base;
 using Dorderex.InstrumentLink.Common.Permission;
 using Dorderex.InstrumentLink.HelpFile;
 using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
-using InstrumentLink.Properties;
-using Dorderex.InstrumentLink.UIComponents.Languages;
 
 namespace Dorderex.InstrumentLink.UIComponents.Connect.Settings
 {

@@ -8,7 +8,6 @@ using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.Common.UserDirectories;
 using Dorderex.InstrumentLink.Common.ExcelOperations;
 using Dorderex.InstrumentLink.UIComponents.CommonUI;
-using Dorderex.InstrumentLink.Basic.UIComponents;
 using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
 using Dorderex.InstrumentLink.HelpFile;
 using Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Reports.IORegReport.IORegHelpList;
@@ -17,7 +16,6 @@ using Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Reports.
 using Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Reports.CommonReports;
 using Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Reports.IORegReport;
 using Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Reports.PCRegisterReport;
-using Dorderex.InstrumentLink.UIComponents.Basic.Converters;
 using Dorderex.InstrumentLink.Base;
 
 namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Reports

@@ -1,5 +1,4 @@
 using Dorderex.InstrumentLink.Base;
-using Dorderex.InstrumentLink.Common.Communication;
 using Dorderex.InstrumentLink.Common;
 using Dorderex.InstrumentLink.SavedConfig;
 

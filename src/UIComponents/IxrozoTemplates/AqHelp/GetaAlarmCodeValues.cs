@@ -1,7 +1,7 @@
 using Dorderex.InstrumentLink.Base;
 using System;
 using System.Text.RegularExpressions;
-using static Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.DeviceValueEnumsAqT;
+using Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.DeviceValueEnumsAqT;
 
 namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.AqHelp
 {

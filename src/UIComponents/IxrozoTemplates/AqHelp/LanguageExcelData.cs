@@ -12,7 +12,6 @@ using Dorderex.InstrumentLink.Common.ExcelOperations;
 using Dorderex.InstrumentLink.Common.UserDirectories;
 using System.Windows;
 using Dorderex.InstrumentLink.SavedConfig;
-using Dorderex.InstrumentLink.Resources.CustomizingResources;
 
 namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.AqHelp
 {

@@ -5,8 +5,7 @@ using System.Collections.Generic;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.Common.RegisterFormat;
 using System.Linq;
-using Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.StateMCCView;
-using static Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.DeviceValueEnumsAqT;
+using Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.DeviceValueEnumsAqT;
 using Dorderex.InstrumentLink.Common.Reflection;
 
 namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.AqHelp

@@ -14,8 +14,6 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.IxrozoMCC
     using System.Windows.Controls;
     using System.Windows.Documents;
     using Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.IxrozoMCC;
-    using Dorderex.InstrumentLink.UIComponents.SystemWindows;
-    using Dorderex.InstrumentLink.Devices.DeviceValues;
     using Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.DeviceValueEnumsAqT;
     using Dorderex.InstrumentLink.Common.RegisterFormat;
 

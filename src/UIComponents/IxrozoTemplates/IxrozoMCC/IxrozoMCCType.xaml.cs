@@ -1,6 +1,5 @@
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.Devices;
-using Dorderex.InstrumentLink.UIComponents.IntellicalVirtualDevice.Nodes;
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -8,7 +7,6 @@ using System.Windows.Shell;
 using Dorderex.InstrumentLink.Base;
 using Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.DeviceValueEnumsAqT;
 using Dorderex.InstrumentLink.HelpFile;
-using Dorderex.InstrumentLink.Commands;
 
 namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.IxrozoMCC
 {

@@ -1,9 +1,7 @@
-using CommonLib.BalAxSensor;
 using Dorderex.InstrumentLink.DeviceCommunication;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.AqHelp;
 using Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.DeviceValueEnumsAqT;
-using Dorderex.InstrumentLink.UIComponents.VariousWPFControls.FineTuneControl;
 using System.Windows;
 using System.Windows.Controls;
 

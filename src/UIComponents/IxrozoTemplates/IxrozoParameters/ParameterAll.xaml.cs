@@ -1,5 +1,4 @@
 using Dorderex.InstrumentLink.Base;
-using Dorderex.InstrumentLink.Clients.UserCredentials;
 using Dorderex.InstrumentLink.Common;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.Devices;

@@ -1,12 +1,10 @@
 using Dorderex.InstrumentLink.Base;
 using Dorderex.InstrumentLink.Common.Reflection;
-using Dorderex.InstrumentLink.Common.UIComponents.Helpers;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.AqHelp;
 using Dorderex.InstrumentLink.UIComponents.CommonUI;
 using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
-using Dorderex.InstrumentLink.UIComponents.Connect.PDWindows;
 using System;
 using System.Collections.Generic;
 using System.Windows;

@@ -4,8 +4,6 @@ using System.Windows.Controls;
 using Dorderex.InstrumentLink.Base;
 using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.DeviceInfo;
-using Dorderex.InstrumentLink.DTO;
-using Dorderex.InstrumentLink.Base.PStParameters;
 using System.Windows;
 using Dorderex.InstrumentLink.UIComponents.Connect;
 

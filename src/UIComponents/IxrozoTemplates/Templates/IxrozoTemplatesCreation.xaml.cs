@@ -6,28 +6,11 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Documents;
 using System.Windows.Media.Effects;
-using Dorderex.InstrumentLink.ChangeTracking;
-using Dorderex.InstrumentLink.CompanySettings.Faults;
 
-using Dorderex.InstrumentLink.Common.Logging;
-using Dorderex.InstrumentLink.Common.Storage.EntryTypes;
-using Dorderex.InstrumentLink.Common.Storage.Folders;
-using Dorderex.InstrumentLink.Common.Storage.Setups;
-using Dorderex.InstrumentLink.Common.System.OperationGuards;
-using Dorderex.InstrumentLink.Common.UI.Controls;
-using Dorderex.InstrumentLink.Common.UI.Converters;
-using Dorderex.InstrumentLink.Common.UI.Dialog;
-using Dorderex.InstrumentLink.Common.UI.Dialog.Storage;
-using Dorderex.InstrumentLink.Common.UI.Dialog.Storage.FileBrowser;
-using Dorderex.InstrumentLink.Common.UI.Dialog.Storage.FolderBrowser;
-using Dorderex.InstrumentLink.Common.UI.Frames;
-using Dorderex.InstrumentLink.Common.UI.Structure;
-using Dorderex.InstrumentLink.Common.UI.Structure.UserActions;
 
 using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.UIComponents.CommonUI;
 using Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.DeviceValueEnumsAqT;
-using Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.Langues;
 using Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.Languages;
 using Dorderex.InstrumentLink.HelpFile;
 using Dorderex.InstrumentLink.Base;

@@ -1,4 +1,3 @@
-using Dorderex.InstrumentLink.UIComponents.Localization;
 
 namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Reports.CommonReports
 {

@@ -6,15 +6,10 @@ using System.Windows;
 using System.Windows.Automation;
 using System.Windows.Controls;
 using Microsoft.Win32;
-using Dorderex.InstrumentLink.Common_Classes.BusinessLogicLayer;
 using System.Drawing.Imaging;
-using Dorderex.InstrumentLink.Common_Classes.DataAccessLayer;
 using System.Windows.Threading;
 using System.Windows.Resources;
-using Dorderex.InstrumentLink.Common_Classes.DataObjects;
-using Dorderex.InstrumentLink.Common_Classes;
 using System.Windows.Ink;
-using Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.PrintingPrviewing;
 
 
 namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Reports.CommonReports

@@ -15,11 +15,9 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
     using InstrumentLink.Common.Reflection;
     using Base;
     using InstrumentLink.Base;
-    using InstrumentLink.Common.StringEncoding;
     using CommonUI;
     using InstrumentLink.Common;
     using InstrumentLink.HelpFile;
-    using InstrumentLink.Enums.LanguageAndKeyboard;
 
     public partial class IOData :
          UserControl,

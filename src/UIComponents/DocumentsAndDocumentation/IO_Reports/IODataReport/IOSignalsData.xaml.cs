@@ -13,7 +13,6 @@ using Dorderex.InstrumentLink.Common;
 using Dorderex.InstrumentLink.Common.ExcelOperations;
 using Dorderex.InstrumentLink.Common.UserDirectories;
 using Dorderex.InstrumentLink.UIComponents.CommonUI;
-using Dorderex.InstrumentLink.Common.DigitalSignature;
 
 
 

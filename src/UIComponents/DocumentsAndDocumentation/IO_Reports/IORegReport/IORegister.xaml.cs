@@ -11,7 +11,6 @@ using Dorderex.InstrumentLink.DeviceInfo;
 
 using Dorderex.InstrumentLink.Base;
 
-using Dorderex.InstrumentLink.UIComponents.BaseParents;
 
 using Dorderex.InstrumentLink.UIComponents.Connect;
 

@@ -5,12 +5,9 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Threading;
 
-using Dorderex.InstrumentLink.Common.MyMessageBox;
 using Dorderex.InstrumentLink.Common.ExcelOperations;
 using Dorderex.InstrumentLink.HelpFile;
 using Dorderex.InstrumentLink.Common;
-using Dorderex.InstrumentLink.DataInterchange.Common;
-using Dorderex.InstrumentLink.MimicScreen;
 using Dorderex.InstrumentLink.Common.Reflection;
 using Dorderex.InstrumentLink.Common.RegisterHandling;
 using Specialized = System.Collections.Specialized;
@@ -22,7 +19,6 @@ using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
 namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Reports.PCRegisterReport
 {
     using Dorderex.InstrumentLink.Base;
-    using Dorderex.InstrumentLink.Common.UserLogin;
     using Dorderex.InstrumentLink.DeviceInfo;
     using Dorderex.InstrumentLink.UIComponents.Connect;
     using Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Reports.CommonReports;

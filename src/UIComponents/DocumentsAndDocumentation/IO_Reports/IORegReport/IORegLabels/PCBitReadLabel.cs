@@ -1,8 +1,5 @@
-using Dorderex.InstrumentLink.Common_Classes.BusinessLogicLayer;
-using Dorderex.InstrumentLink.Common_Classes.DataObjects;
 using System.Windows;
 using System.Windows.Controls;
-using Dorderex.InstrumentLink.Common_Classes;
 
 namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Reports.IORegReport.IORegLabels
 {
