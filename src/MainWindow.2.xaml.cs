@@ -1,3 +1,4 @@
+using DeviceValueEnums = Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
 namespace Dorderex.InstrumentLink
 {
 	using Dorderex.InstrumentLink.Base;
@@ -61,7 +62,7 @@ namespace Dorderex.InstrumentLink
 						// The ushort values are cast straight to the BaudRate enum to get display
 						// text, so they are register codes of that enum rather than literal bit
 						// rates.
-						string msg1 = CompanyNameOEM.OEMLanguageString("Global_Baudrate_ExtCom_Modem") + " " + EnumResolver.GetUIText((DeviceValueEnums.BaudRate)baudRateIsSet) + " " + CompanyNameOEM.OEMLanguageString("Global_Baudrate");
+						string msg1 = CompanyNameOEM.OEMLanguageString("Global_Baudrate_ExtCom_Modem") + " " + EnumResolver.GetUIText((DeviceValueEnums.BaudRate)baudRateIsSet) + " " + CompanyNameOEM.OEMLanguageString("Global_BaudRate");
 						string msg2 = CompanyNameOEM.OEMLanguageString("Global_Baudrate_Wrong_Message_1") + "\n" + CompanyNameOEM.OEMLanguageString("Global_Baudrate_Wrong_Message_2") + " " + EnumResolver.GetUIText((DeviceValueEnums.BaudRate)baudRateAllowedMin) + "-" + EnumResolver.GetUIText((DeviceValueEnums.BaudRate)baudRateAllowedMax) + "\n" + CompanyNameOEM.OEMLanguageString("Global_Baudrate_Wrong_Message_3");
 						string str = msg1 + msg2;
 

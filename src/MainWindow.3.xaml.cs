@@ -39,6 +39,7 @@ using Dorderex.InstrumentLink.UIComponents.GeneralLabels;
 using Dorderex.InstrumentLink.UIComponents.PumpUI;
 using Dorderex.InstrumentLink.UIComponents.SmartRunLive;
 using AdditionalFunctions = Dorderex.InstrumentLink.UIComponents.Connect.AdditionalFunctions;
+using DeviceValueEnumsAqT = Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.DeviceValueEnumsAqT;
 
 namespace Dorderex.InstrumentLink
 {
@@ -1392,6 +1393,7 @@ namespace Dorderex.InstrumentLink
                     }
                     break;
                 case TreeNodeIdentifier.LiveInterlock:
+                    {
                     LiveInterlock _interlock = new LiveInterlock(m_VirtualDevice, companySettings);
                     _interlock.DeviceValuesChanged += SendLiveConnectedDevice;
                     m_MainComponentsHolder.Children.Add(_interlock);
@@ -1399,6 +1401,7 @@ namespace Dorderex.InstrumentLink
                     m_VirtualDevice.LiveElements(_interlock.GetLiveElements());
                     m_VirtualDevice.ElementsOnce(_interlock.GetElementsOnce());
                     StartBGWorker();
+                    }
                     break;
                 // Views that are not built on 844003Rev1 leave the content area empty and do not
                 // start polling.

@@ -251,7 +251,7 @@ namespace Dorderex.InstrumentLink
                     }
                       HasIxrozoTemplate = false;
                     // User Restriction 
-                    if (CompanyNameOEM.OEMCompany == OEM_Company.Dorderex && companySettings.OEMUserRights != UserRights.AllPermissions)
+                    if (CompanyNameOEM.OEMCompany == OEMCiaName.Dorderex && companySettings.OEMUserRights != UserRights.AllPermissions)
                         foreach (RestrictedValues value in RestrictedRegistersIds.ListRestrictedValues())
                         {
                             RestrictionIDStatus valueR = new RestrictionIDStatus(this.m_VirtualDevice, value);
@@ -501,7 +501,7 @@ namespace Dorderex.InstrumentLink
                             if (valueBaudRate < ConfigVersion.BaudRateMinConnected || valueBaudRate > ConfigVersion.BaudRateMaxConnected)
                             {
                                 Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(global::InstrumentLink.App.UICulture);
-                                string messageForUser = CompanyNameOEM.OEMLanguageString("Global_Baudrate_ExtCom_Modem") + " " + EnumResolver.GetUIText((UIComponents.Connect.DeviceValueEnums.BaudRate)valueBaudRate) + " " + CompanyNameOEM.OEMLanguageString("Global_Baudrate") + CompanyNameOEM.OEMLanguageString("Global_Baudrate_Wrong_Message_1") + "\n" + CompanyNameOEM.OEMLanguageString("Global_Baudrate_Wrong_Message_2") + " " + EnumResolver.GetUIText((UIComponents.Connect.DeviceValueEnums.BaudRate)ConfigVersion.BaudRateMinConnected) + "-" + EnumResolver.GetUIText((UIComponents.Connect.DeviceValueEnums.BaudRate)ConfigVersion.BaudRateMaxConnected) + "\n" + CompanyNameOEM.OEMLanguageString("Global_Baudrate_Wrong_Message_3");
+                                string messageForUser = CompanyNameOEM.OEMLanguageString("Global_Baudrate_ExtCom_Modem") + " " + EnumResolver.GetUIText((UIComponents.Connect.DeviceValueEnums.BaudRate)valueBaudRate) + " " + CompanyNameOEM.OEMLanguageString("Global_BaudRate") + CompanyNameOEM.OEMLanguageString("Global_Baudrate_Wrong_Message_1") + "\n" + CompanyNameOEM.OEMLanguageString("Global_Baudrate_Wrong_Message_2") + " " + EnumResolver.GetUIText((UIComponents.Connect.DeviceValueEnums.BaudRate)ConfigVersion.BaudRateMinConnected) + "-" + EnumResolver.GetUIText((UIComponents.Connect.DeviceValueEnums.BaudRate)ConfigVersion.BaudRateMaxConnected) + "\n" + CompanyNameOEM.OEMLanguageString("Global_Baudrate_Wrong_Message_3");
 
                                 MessageBoxYesNoRestartCheckBox ResultBaudrateMessage = new MessageBoxYesNoRestartCheckBox(messageForUser, false);
                                 ResultBaudrateMessage.Focus();

@@ -504,7 +504,7 @@ namespace Dorderex.InstrumentLink
 
                 case SettingsTasksConnectLink.Communication_Monitor:
 
-                    dorderexGeneralListeners.NetworkUtil.ICommunicationType newProtocolType;
+                    CommunicationScheme newProtocolType;
                     
                     INetworkConnectable CommunicationType = m_VirtualDevice;
                     newProtocolType = CommunicationType.CommunicationType;

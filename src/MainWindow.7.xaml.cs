@@ -8,8 +8,6 @@ using System.Windows.Controls;
 using Dorderex.InstrumentLink.Devices;
 using System.Xml.Linq;
 using System.IO;
-using Microsoft.WindowsAPICodePack.Shell;
-using Microsoft.WindowsAPICodePack.Shell.Interop;
 using Dorderex.InstrumentLink.Resources;
 using System.Management;
 using Dorderex.InstrumentLink.Common.FileAndDirectoryHandling;
@@ -26,8 +24,6 @@ using Dorderex.InstrumentLink.UIComponents.Connect.StateMachinesHelp;
 using Dorderex.InstrumentLink.UIComponents;
 using System.Diagnostics.CodeAnalysis;
 using Dorderex.InstrumentLink.UIComponents.Connect.LiveRegisterReadWrite;
-using System.Windows.Controls.DataVisualization.Charting;
-using System.Windows.Controls.DataVisualization.Toolkit;
 using Dorderex.InstrumentLink.UIComponents.IOScanning;
 using Dorderex.InstrumentLink.UIComponents.INETScanning;
 using Dorderex.InstrumentLink.SavedConfig;
@@ -355,7 +351,7 @@ namespace Dorderex.InstrumentLink
 
                         // Start the update operation (in background-worker thread)
                         string fileToDownlod = Path.Combine(updateRootPath, InstallUpdateInfo.FileName);
-                        download1.Start(fileToDownlod, input);
+                        download1.Start(fileToDownlod, input, null);
 
                         download.ShowDialog();
                     }

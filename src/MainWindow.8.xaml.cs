@@ -16,6 +16,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Xml.Linq;
+using DeviceValueEnums = Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
 
 namespace Dorderex.InstrumentLink
 {
@@ -391,7 +392,7 @@ namespace Dorderex.InstrumentLink
                 {
 
                     MessageBoxYesNoWindowNoEvent result = new MessageBoxYesNoWindowNoEvent(CompanyNameOEM.OEMLanguageString("Global_Ixrozo_Template_Languages_Save_Question") + " " + EnumResolver.GetUIText(e.LanguageCurrent),
-                                                                                           CompanyNameOEM.OEMLanguageString("Global_Ixrozo_Template_Languages"));
+                                                                                           CompanyNameOEM.OEMLanguageString("Global_Ixrozo_Template_Languages"), DeviceValueEnums.ErrorType.None);
                     result.Owner = this;
                     result.WindowStartupLocation = WindowStartupLocation.CenterOwner;
                     result.ShowDialog();

@@ -19,13 +19,13 @@ using Dorderex.InstrumentLink.Common.Restrictions;
 using Dorderex.InstrumentLink.FirmwareFlash;
 using Dorderex.InstrumentLink.UIComponents.Connect.StateMachinesHelp;
 using System.Windows.Threading;
-using Microsoft.WindowsAPICodePack.Shell;
 using Dorderex.InstrumentLink.UIComponents.IxrozoTemplates;
 using Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.Languages;
 using Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.AqHelp;
 using Dorderex.InstrumentLink.SavedConfig;
 using Dorderex.InstrumentLink.Common.UserDirectories;
 using InstrumentLink;
+using DeviceValueEnumsAqT = Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.DeviceValueEnumsAqT;
 
 namespace Dorderex.InstrumentLink
 {
@@ -305,7 +305,7 @@ namespace Dorderex.InstrumentLink
 
                             #region Restrictions
                             // prüfung auf restriction ids
-                            if (CompanyNameOEM.OEMCompany == CompanyName.General)
+                            if (CompanyNameOEM.OEMCompany == OEMCiaName.Dorderex)
                             {
                                 if (companySettings.OEMUserRights != UserRights.AllPermissions)
                                 {
@@ -398,7 +398,7 @@ namespace Dorderex.InstrumentLink
                                         {
                                             System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(App.UICulture);
                                             string auxstring3 = CompanyNameOEM.OEMLanguageString("Global_Baudrate_ExtCom_Modem") 
-                                                + " " + EnumResolver.GetUIText((BaudRate)BaudRateActValue) + " " + CompanyNameOEM.OEMLanguageString("Global_Baudrate") 
+                                                + " " + EnumResolver.GetUIText((BaudRate)BaudRateActValue) + " " + CompanyNameOEM.OEMLanguageString("Global_BaudRate") 
                                                 + CompanyNameOEM.OEMLanguageString("Global_Baudrate_Wrong_Message_1") + "\n" + CompanyNameOEM.OEMLanguageString("Global_Baudrate_Wrong_Message_2") 
                                                 + " " + (EnumResolver.GetUIText((BaudRate)ConfigVersion.BaudRateMinConnected)) + "-" + (EnumResolver.GetUIText((BaudRate)ConfigVersion.BaudRateMaxConnected)) + "\n" 
                                                 + CompanyNameOEM.OEMLanguageString("Global_Baudrate_Wrong_Message_3");
@@ -515,7 +515,7 @@ namespace Dorderex.InstrumentLink
 
                             #region restrictions
                             // prüfung auf restriction ids
-                            if (CompanyNameOEM.OEMCompany == CompanyName.General)
+                            if (CompanyNameOEM.OEMCompany == OEMCiaName.Dorderex)
                             {
                                 if (companySettings.OEMUserRights != UserRights.AllPermissions)
                                 {
@@ -672,7 +672,7 @@ namespace Dorderex.InstrumentLink
             {
                 DisableAllButtons();
 
-                var device = this.m_VirtualDevice;
+                INetworkConnectable device = this.m_VirtualDevice;
                 if (device != null && device.IsConnectedToNetwork)
                 {
                     if (device.CommunicationType == CommunicationScheme.DorderexUsb)

@@ -4,7 +4,6 @@ using Dorderex.InstrumentLink.Devices;
 using InstrumentLink;
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.IO;
 using System.IO.Ports;
 using System.Linq;
@@ -25,23 +24,6 @@ namespace Dorderex.InstrumentLink
     {
         #region Interop structures & functions
 
-        #region MonitorStructs
-        // Fine points in this code:
-        //   Y axix desends, X axis increases
-        //   all relative to the primary monitor
-        [StructLayout(LayoutKind.Sequential)]
-        internal class MONITORINFO
-        {
-            /// <summary>
-            /// GetMonitorInfo reads cbSize to know which structure it was given, so the field must
-            /// hold the marshalled size before the call. Leaving it zero makes the call fail.
-            /// </summary>
-            internal Int32 cbSize = Marshal.SizeOf(typeof(MONITORINFO));
-            internal Rectangle rcMonitor = new Rectangle();
-            internal Rectangle rcWork = new Rectangle();
-            internal Int32 dwFlags = 0;
-        }
-        #endregion
 
         [DllImport("user32", EntryPoint = "GetMonitorInfo")]
         internal static extern bool GetMonitorInfo(IntPtr hMonitor, MONITORINFO lpmi);

@@ -17,7 +17,7 @@ namespace Dorderex.InstrumentLink
     /// Builds the navigation trees. Each selectable leaf carries a KeyValuePair tag of node
     /// identifier and index; roots without a tag are only containers.
     /// </summary>
-    public static class TreeViewMenu
+    public static partial class TreeViewMenu
     {
         /// <summary>
         /// Setup Data view Menu

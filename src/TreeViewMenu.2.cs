@@ -6,10 +6,11 @@ using Dorderex.InstrumentLink.UIComponents;
 using Dorderex.InstrumentLink.Common.Reflection;
 using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.UIComponents.Connect;
+using GetCurrentValues = Dorderex.InstrumentLink.UIComponents.Connect.GetCurrentValues;
 
 namespace Dorderex.InstrumentLink
 {
-    public static class TreeViewMenu
+    public static partial class TreeViewMenu
     {
         public static void Connect003Rev2(VirtualDevice m_VirtualDevice,  UIDeviceValuesContainerHelper m_TreeNodeDeviceValueContainer,
                                                    TreeView m_NavigationTreeView, CompanyNameOEM companySettings, TreeNodeIdentifier selectedNode)

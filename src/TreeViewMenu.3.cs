@@ -13,7 +13,7 @@ namespace Dorderex.InstrumentLink
     /// Class with one or more utility methods
     /// for filling the treeview menu.
     /// </summary>
-    public static class TreeViewMenu
+    public static partial class TreeViewMenu
     {
         /// <summary>
         /// Fill the treeview menu with items

@@ -14,7 +14,7 @@ namespace Dorderex.InstrumentLink
     /// Static helper that fills the setup tool's navigation TreeView from the current values of a
     /// VirtualDevice.
     /// </summary>
-    public static class TreeViewMenu
+    public static partial class TreeViewMenu
     {
         /// <summary>
         /// Builds the whole navigation tree for one connected device under m_NavigationTreeView.

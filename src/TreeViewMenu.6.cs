@@ -1,3 +1,4 @@
+using GetCurrentValues = Dorderex.InstrumentLink.UIComponents.Connect.GetCurrentValues;
 namespace Dorderex.InstrumentLink
 {
     using Dorderex.InstrumentLink.Common.Reflection;
@@ -9,7 +10,7 @@ namespace Dorderex.InstrumentLink
     using Dorderex.InstrumentLink.UIComponents.Connect;
 	using Dorderex.InstrumentLink.UIComponents;
 
-	public static class TreeViewMenu
+	public static partial class TreeViewMenu
     {
         /// <summary>
         /// Builds the whole navigation tree for a 008 device and appends it to

@@ -12,7 +12,7 @@ namespace Dorderex.InstrumentLink
     /// <summary>
     /// Provides the nodes of the left-side navigation TreeView.
     /// </summary>
-    public static class TreeViewMenu
+    public static partial class TreeViewMenu
     {
         /// <summary>
         /// Builds the navigation TreeView of the instrument.

@@ -8,6 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
+using GetCurrentValues = Dorderex.InstrumentLink.UIComponents.Connect.GetCurrentValues;
 
 namespace Dorderex.InstrumentLink
 {
@@ -600,11 +601,11 @@ namespace Dorderex.InstrumentLink
             // main firmware ID decides the type.
             if (ConfigVersion.ConfigFirmwareConn > ConfigVersion.LowestFirmwareID)
             {
-                fwConnect = FirmwareFlash.GetFirmwareType.IsConnect(ConfigVersion.ConfigFirmwareConn);
+                fwConnect = FirmwareFlash.GetFirmwareType.IsConnect((int)ConfigVersion.ConfigFirmwareConn);
             }
             else
             {
-                fwConnect = FirmwareFlash.GetFirmwareType.IsConnect(ConfigVersion.ConfigFirmware);
+                fwConnect = FirmwareFlash.GetFirmwareType.IsConnect((int)ConfigVersion.ConfigFirmware);
             }
             // Either a MyConnect firmware type or the enabled parameter set is enough to show the
             // wireless page.

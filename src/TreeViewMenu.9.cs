@@ -7,7 +7,7 @@ namespace Dorderex.InstrumentLink
     using Dorderex.InstrumentLink.UIComponents.Connect;
     using Dorderex.InstrumentLink.DeviceInfo;
 
-    public static class TreeViewMenu
+    public static partial class TreeViewMenu
     {
         /// <summary>
         /// This Function initiate the TreeView Menu Liste of nConnect

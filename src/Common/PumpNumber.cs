@@ -1,11 +1,11 @@
 namespace Dorderex.InstrumentLink.Common
 {
     /// <summary>
-    /// Pump of a pump control.
+    /// Pump of a pump control; the value is the pump's number.
     /// </summary>
     public enum PumpNumber
     {
-        pump1,
+        pump1 = 1,
         pump2,
         pump3,
         pump4,
@@ -13,5 +13,13 @@ namespace Dorderex.InstrumentLink.Common
         pump6,
         pump7,
         pump8
+    }
+
+    public static class PumpNumberExtensions
+    {
+        public static int ToInt32(this PumpNumber pump)
+        {
+            return (int)pump;
+        }
     }
 }

@@ -70,7 +70,7 @@ namespace Dorderex.InstrumentLink.DeviceDescriptionConnect
         /// Turns group descriptions into single descriptions whose register addresses and ids are
         /// computed per object. Non-group entries are passed through unchanged.
         /// </summary>
-        public static DeviceValueDescription[] ToDeviceValueDescripton(DeviceValueDescription[] groupList)
+        public static DeviceValueDescription[] ToDeviceValueDescripton(this DeviceValueDescription[] groupList)
         {
             List<DeviceValueDescription> listOut = new List<DeviceValueDescription>();
 

@@ -22,7 +22,7 @@ namespace Dorderex.InstrumentLink.DeviceDescriptionConnect
         /// <summary>
         /// Add registerarray
         /// </summary>
-        public static DeviceValueDescription Range(int startRegister, int objectTotal, int objectOffset, DeviceValueId id, DeviceValueDataType dataType, DeviceValueAllowedAccessDirection settingsType)
+        public static DeviceValueDescription Range(int startRegister, int objectTotal, int objectOffset, DeviceValueId id, DeviceValueDataType dataType, DeviceValueAllowedAccessDirection settingsType = DeviceValueAllowedAccessDirection.ReadWrite)
         {
             // A one-level group with no name, enum type or default value.
             return new DeviceValueDescription(startRegister, 0,
@@ -43,7 +43,7 @@ namespace Dorderex.InstrumentLink.DeviceDescriptionConnect
         /// <summary>
         /// Add doublerange registerarray
         /// </summary>
-        public static DeviceValueDescription RangeDouble(int startRegister, int objectTotal, int objectOffset, int object2Total, int object2Offset, DeviceValueId id, DeviceValueDataType dataType, DeviceValueAllowedAccessDirection settingsType)
+        public static DeviceValueDescription RangeDouble(int startRegister, int objectTotal, int objectOffset, int object2Total, int object2Offset, DeviceValueId id, DeviceValueDataType dataType, DeviceValueAllowedAccessDirection settingsType = DeviceValueAllowedAccessDirection.ReadWrite)
         {
             // A two-level group; the second total and offset drive the inner expansion loop.
             return new DeviceValueDescription(startRegister, 0,
@@ -83,7 +83,7 @@ namespace Dorderex.InstrumentLink.DeviceDescriptionConnect
                                              id, dataType, settingsType, new DefaultValueVirtualizer(), dataName, enumType, null);
         }
 
-        public static DeviceValueDescription RangeStart(int startRegister, int objectStart, int objectTotal, int objectOffset, DeviceValueId id, DeviceValueDataType dataType, DeviceValueAllowedAccessDirection settingsType, object dfValue)
+        public static DeviceValueDescription RangeStart(int startRegister, int objectStart, int objectTotal, int objectOffset, DeviceValueId id, DeviceValueDataType dataType, DeviceValueAllowedAccessDirection settingsType = DeviceValueAllowedAccessDirection.ReadWrite, object dfValue = null)
         {
             return new DeviceValueDescription(startRegister, objectStart,
                                              objectTotal, objectOffset, -1, -1,
@@ -108,7 +108,7 @@ namespace Dorderex.InstrumentLink.DeviceDescriptionConnect
                                              id, dataType, settingsType, valueVirtualizer, dataName, null, null);
         }
 
-        public static DeviceValueDescription Single(int startRegister, DeviceValueId id, DeviceValueDataType dataType, DeviceValueAllowedAccessDirection settingsType)
+        public static DeviceValueDescription Single(int startRegister, DeviceValueId id, DeviceValueDataType dataType, DeviceValueAllowedAccessDirection settingsType = DeviceValueAllowedAccessDirection.ReadWrite)
         {
             return new DeviceValueDescription(startRegister, 0,
                                              -1, -1, -1, -1,

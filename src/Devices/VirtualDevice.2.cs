@@ -102,13 +102,13 @@ namespace Dorderex.InstrumentLink.Devices
                 // CompareExchange publishes it only if no other thread replaced the field in the
                 // meantime. Otherwise the loop retries with the newer list, so concurrent
                 // subscribers are never lost.
-                EventHandler<ProgressInfoAvailableEventArgs> current = rm;
+                EventHandler<ProgressInfoAvailableEventArgs> current = m_ProgressInfoAvailable;
                 EventHandler<ProgressInfoAvailableEventArgs> previous;
                 do
                 {
                     previous = current;
                     EventHandler<ProgressInfoAvailableEventArgs> combined = (EventHandler<ProgressInfoAvailableEventArgs>)Delegate.Combine(previous, value);
-                    current = Interlocked.CompareExchange(ref rm, combined, previous);
+                    current = Interlocked.CompareExchange(ref m_ProgressInfoAvailable, combined, previous);
                 } while (current != previous);
             }
             remove
@@ -116,13 +116,13 @@ namespace Dorderex.InstrumentLink.Devices
                 // This is the same compare-and-swap loop as the add accessor, using
                 // Delegate.Remove. Removing a handler that was never added leaves the list
                 // unchanged and ends after one pass.
-                EventHandler<ProgressInfoAvailableEventArgs> current = rm;
+                EventHandler<ProgressInfoAvailableEventArgs> current = m_ProgressInfoAvailable;
                 EventHandler<ProgressInfoAvailableEventArgs> previous;
                 do
                 {
                     previous = current;
                     EventHandler<ProgressInfoAvailableEventArgs> reduced = (EventHandler<ProgressInfoAvailableEventArgs>)Delegate.Remove(previous, value);
-                    current = Interlocked.CompareExchange(ref rm, reduced, previous);
+                    current = Interlocked.CompareExchange(ref m_ProgressInfoAvailable, reduced, previous);
                 } while (current != previous);
             }
         }
@@ -131,24 +131,24 @@ namespace Dorderex.InstrumentLink.Devices
         {
             add
             {
-                EventHandler<ProgressInfoTextArgs> current = rn;
+                EventHandler<ProgressInfoTextArgs> current = m_ProgressInfoText;
                 EventHandler<ProgressInfoTextArgs> previous;
                 do
                 {
                     previous = current;
                     EventHandler<ProgressInfoTextArgs> combined = (EventHandler<ProgressInfoTextArgs>)Delegate.Combine(previous, value);
-                    current = Interlocked.CompareExchange(ref rn, combined, previous);
+                    current = Interlocked.CompareExchange(ref m_ProgressInfoText, combined, previous);
                 } while (current != previous);
             }
             remove
             {
-                EventHandler<ProgressInfoTextArgs> current = rn;
+                EventHandler<ProgressInfoTextArgs> current = m_ProgressInfoText;
                 EventHandler<ProgressInfoTextArgs> previous;
                 do
                 {
                     previous = current;
                     EventHandler<ProgressInfoTextArgs> reduced = (EventHandler<ProgressInfoTextArgs>)Delegate.Remove(previous, value);
-                    current = Interlocked.CompareExchange(ref rn, reduced, previous);
+                    current = Interlocked.CompareExchange(ref m_ProgressInfoText, reduced, previous);
                 } while (current != previous);
             }
         }
@@ -192,7 +192,7 @@ namespace Dorderex.InstrumentLink.Devices
                 {
                     // Listeners are told first, while the manager is still set, so they can still
                     // query the connection state. The reference is dropped only after they return.
-                    rd(this, EventArgs.Empty);
+                    ConnectedStateChanged(this, EventArgs.Empty);
                     // On disconnect the handler is detached and the manager released. The next
                     // RequestConnectToNetwork then builds a fresh manager rather than reusing this
                     // one.
@@ -259,7 +259,7 @@ namespace Dorderex.InstrumentLink.Devices
             {
                 deviceValuesChangedEventArgs = new DeviceValuesChangedEventArgs();
                 deviceValuesChangedEventArgs.AddChangedDeviceValue(deviceValueId, newValue);
-                rc(this, deviceValuesChangedEventArgs);
+                DeviceValuesChanged(this, deviceValuesChangedEventArgs);
                 // Only user-side writes mark the configuration as changed. WriteValueDeviceSide,
                 // which stores values read from the instrument, leaves this flag alone.
                 ConfigVersion.IsConfigChanged = true;
@@ -272,7 +272,7 @@ namespace Dorderex.InstrumentLink.Devices
                         // target node is reset to the overview, so the next write does not rebuild
                         // again unless someone asks for it.
                         rebuildNodeTree.RebuildTreeNode = SelectedNodetoRebuild;
-                        rl(this, rebuildNodeTree);
+                        RebuildTreeNeeded(this, rebuildNodeTree);
                         RebuildTree = false;
                         SelectedNodetoRebuild = TreeNodeIdentifier.DeviceOverView;
                     }
@@ -308,7 +308,7 @@ namespace Dorderex.InstrumentLink.Devices
             {
                 deviceValuesChangedEventArgs = new DeviceValuesChangedEventArgs();
                 deviceValuesChangedEventArgs.AddChangedDeviceValue(deviceValueId, concategorizedNewValue);
-                rc(this, deviceValuesChangedEventArgs);
+                DeviceValuesChanged(this, deviceValuesChangedEventArgs);
                 return;
             }
             else

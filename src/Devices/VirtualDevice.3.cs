@@ -14,6 +14,7 @@ using Dorderex.InstrumentLink.Common.Tasks;
 using Dorderex.InstrumentLink.Common;
 using System.Collections.Concurrent;
 using Dorderex.InstrumentLink.Base;
+using DeviceValueEnums = Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
 
 namespace Dorderex.InstrumentLink.Devices
 {
@@ -37,7 +38,7 @@ namespace Dorderex.InstrumentLink.Devices
             var dataitem = deviceValueCellsToWrite
                 .Select(x => new DeviceValueDataItem()
                 {
-                    Description = m_StateMachine.DeviceValueDescriptions.Where(y => y.DeviceValueId == x.Key).Single(),
+                    Description = m_StateMachine.DeviceValueDescriptions.Where(y => y.Id == x.Key).Single(),
                     Value = x.Value.GetCurrentValue()
                 }).ToArray();
             // Items whose description starts at register 44020 are always dropped, even when
@@ -53,14 +54,14 @@ namespace Dorderex.InstrumentLink.Devices
         {
             bool forceDeviceValueId = !IsSMSync;
 
-            var deviceValueCellsToWrite = from x in m_VirtualMemory where (from y in m_StateMachine.DeviceValueDescriptions select y.DeviceValueId).Contains(x.Key) select x;
+            var deviceValueCellsToWrite = from x in m_VirtualMemory where (from y in m_StateMachine.DeviceValueDescriptions select y.Id).Contains(x.Key) select x;
 
             deviceValueCellsToWrite = deviceValueCellsToWrite.Where(x => forceDeviceValueId || x.Value.IsDirty);
 
             var dataitem = deviceValueCellsToWrite
                 .Select(x => new DeviceValueDataItem()
                 {
-                    Description = m_StateMachine.DeviceValueDescriptions.Where(y => y.DeviceValueId == x.Key).Single(),
+                    Description = m_StateMachine.DeviceValueDescriptions.Where(y => y.Id == x.Key).Single(),
                     Value = x.Value.GetCurrentValue()
                 }).ToArray();
             // Register 44020 is excluded here too, so both state-machine paths never write it.
@@ -83,7 +84,7 @@ namespace Dorderex.InstrumentLink.Devices
             }
             //getting datavalue from virtual memory
             var deviceValueCellsToWrite = (from x in m_VirtualMemory
-                                           where (from y in m_DeviceDescriptionConn.DeviceValueDescriptions select y.DeviceValueId).Contains(x.Key)
+                                           where (from y in m_DeviceDescriptionConn.DeviceValueDescriptions select y.Id).Contains(x.Key)
                                            where x.Value.IsDirty
                                            where !removeDevices.Contains(x.Key)
                                            select x);
@@ -100,7 +101,7 @@ namespace Dorderex.InstrumentLink.Devices
             var dataItemsToWrite = deviceValueCellsToWrite.ToArray().
                 Select(x => new DeviceValueDataItem()
                 {
-                    Description = m_DeviceDescriptionConn.DeviceValueDescriptions.Where(y => y.DeviceValueId == x.Key).Single(),
+                    Description = m_DeviceDescriptionConn.DeviceValueDescriptions.Where(y => y.Id == x.Key).Single(),
                     Value = x.Value.GetCurrentValue()
                 }).ToArray();
 
@@ -162,7 +163,7 @@ namespace Dorderex.InstrumentLink.Devices
                 {
                     // Every id in the file must have exactly one description in
                     // deviceDescriptionOneFunction, or Single() throws and the whole load fails.
-                    DeviceValueDescription one = deviceDescriptionOneFunction.Where(x => x.DeviceValueId == item.Key).Single();
+                    DeviceValueDescription one = deviceDescriptionOneFunction.Where(x => x.Id == item.Key).Single();
 
                     object valueObject = item.Value;
                     var test1 = new DeviceValueDataItem();
@@ -265,7 +266,7 @@ namespace Dorderex.InstrumentLink.Devices
                     // The DEA SRO mode removes the nConnect SCADA group. Other modes remove the
                     // AqV2 SCADA group, and also the nConnect group when the customized register
                     // list is set to 0.
-                    if ((sro != null && int.Parse(sro.ToString()) == (int)SROEnum.DEA))
+                    if ((sro != null && int.Parse(sro.ToString()) == (int)DeviceValueEnums.SROType.Ixrozo))
                     {
                         foreach (var item in DVDGroup.ToDeviceValueIdGroup(ConnectDescription.GetDataSCADAnConnect_ME()))
                         {
@@ -320,7 +321,7 @@ namespace Dorderex.InstrumentLink.Devices
 
                         // The EnergyPC group is removed when SmartRun is not used or when energy
                         // optimisation is switched off.
-                        if (ushort.Parse(sroconfig.ToString()) == no || (energyConfig != null && int.Parse(energyConfig.ToString()) == (int)EnergyOptimisationUse.No))
+                        if (ushort.Parse(sroconfig.ToString()) == no || (energyConfig != null && int.Parse(energyConfig.ToString()) == (int)DeviceValueEnums.YesNo.No))
                         {
                             foreach (var item in DVDGroup.ToDeviceValueIdGroup(ConnectDescription.GetDataEnergyPC_ME()))
                             {

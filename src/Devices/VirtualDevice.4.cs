@@ -9,6 +9,7 @@ using Dorderex.InstrumentLink.DeviceCommunication;
 using Dorderex.InstrumentLink.DeviceDescriptionConnect;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.UIComponents.Connect;
+using DeviceValueEnums = Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
 
 namespace Dorderex.InstrumentLink.Devices
 {
@@ -66,7 +67,7 @@ namespace Dorderex.InstrumentLink.Devices
         /// de-duplicated, so an id can appear more than once, for example when both the AqV2 and
         /// nConnect groups are added.
         /// </summary>
-        public System.Collections.Generic.List<Dorderex.InstrumentLink.DeviceInfo.DeviceValueId> RemoveCompareDevicesSetting(System.Collections.Generic.Dictionary<Dorderex.InstrumentLink.DeviceInfo.DeviceValueId, object> valueSettings, uint fw, ushort fwRev, Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums.DeviceType devType)
+        public System.Collections.Generic.List<Dorderex.InstrumentLink.DeviceInfo.DeviceValueId> RemoveCompareDevicesSetting(System.Collections.Generic.Dictionary<Dorderex.InstrumentLink.DeviceInfo.DeviceValueId, object> valueSettings, uint fw, ushort fwRev, DeviceType devType)
         {
             try
             {
@@ -82,7 +83,7 @@ namespace Dorderex.InstrumentLink.Devices
                 // && binds tighter than ||, so the test reads (fw 844011 with rev 6 or higher) or
                 // any fw above 844011 or an nConnect device. With fw 844011 and rev 5 on a
                 // non-nConnect device, no SCADA group is added here.
-                if (fw == 844011u && fwRev >= 6 || fw > 844011u || devType == DeviceValueEnums.DeviceType.nConnect)
+                if (fw == 844011u && fwRev >= 6 || fw > 844011u || devType == DeviceType.nConnect)
                 {
                     // int.Parse on ToString throws for non-numeric content, which then falls back
                     // to the _Empty-only list.
@@ -113,7 +114,7 @@ namespace Dorderex.InstrumentLink.Devices
                 // Unlike the block above, the fw range is capped below 844200, and this block
                 // takes Connect devices instead of nConnect. For example, fw 844200 on an nConnect
                 // device skips the SmartRun and EnergyPC exclusions.
-                if (fw == 844011u && fwRev >= 6 || fw > 844011u && fw < 844200u || devType == DeviceValueEnums.DeviceType.Connect)
+                if (fw == 844011u && fwRev >= 6 || fw > 844011u && fw < 844200u || devType == DeviceType.Connect)
                 {
                     object smartRunVfdInUse = valueSettings[DeviceValueId.SmartRunVFDInUse];
                     object frequencyConverterType = valueSettings[DeviceValueId.EnergyOptimizingPumpControl1FrequencyConverterType];
@@ -410,8 +411,8 @@ namespace Dorderex.InstrumentLink.Devices
 
         private void CommunicationTaskItemResultAvailableSilent(Dorderex.InstrumentLink.DeviceCommunication.CommunicationResult result)
         {
-            // Throws NullReferenceException if rk has no handler.
-            rk.Invoke(result, null);
+            // Throws NullReferenceException if notifyMainWindow has no handler.
+            notifyMainWindow.Invoke(result, null);
         }
 
         public void AddToDeviceSide(Dorderex.InstrumentLink.DeviceCommunication.CommunicationResult result)
@@ -438,7 +439,7 @@ namespace Dorderex.InstrumentLink.Devices
             // Taking a local copy of the event handler guards against it being unsubscribed
             // between the null check and the call. With no subscriber, no progress is sent and
             // ClearAllData is not called.
-            EventHandler<ProgressInfoAvailableEventArgs> progressHandler = rm;
+            EventHandler<ProgressInfoAvailableEventArgs> progressHandler = m_ProgressInfoAvailable;
             if (progressHandler != null)
             {
                 ProgressInfo progress = new ProgressInfo();
@@ -451,8 +452,8 @@ namespace Dorderex.InstrumentLink.Devices
                     case CommunicationResultType.ConnectionLost:
                         progress.StepResult = ProgressInfoStepResult.TaskFailed;
                         // The manager is cast to INetworkConnectable. When it is present, it
-                        // handles the disconnect; when it is absent, the rd handler is raised
-                        // directly. rd.Invoke throws if no handler is attached.
+                        // handles the disconnect; when it is absent, the ConnectedStateChanged handler is raised
+                        // directly. ConnectedStateChanged.Invoke throws if no handler is attached.
                         INetworkConnectable connection = m_CommunicationManager;
                         if (connection != null)
                         {
@@ -460,7 +461,7 @@ namespace Dorderex.InstrumentLink.Devices
                         }
                         else
                         {
-                            rd.Invoke(this, EventArgs.Empty);
+                            ConnectedStateChanged.Invoke(this, EventArgs.Empty);
                         }
                         break;
                     case CommunicationResultType.TaskItemFailure:

@@ -103,7 +103,7 @@ namespace Dorderex.InstrumentLink.Devices
 
             var tasks2 = tasks.ToArray();
 
-            // The result arrives through GetReadScanningResult, which raises rj with the collected
+            // The result arrives through GetReadScanningResult, which raises ReadScanning with the collected
             // data or with null on failure.
             m_CommunicationManager.ScheduleReadTask(CommunicationGralSettings.DeviceID, ModbusReadWrite.ReadRegister, tasks2, GetReadScanningResult, m_AutoResetEvent);
         }
@@ -253,9 +253,9 @@ namespace Dorderex.InstrumentLink.Devices
         private void LogProgress(ChatterResult result)
         {
 
-            // Progress is reported only when rm has subscribers. The disconnect handling below is
+            // Progress is reported only when m_ProgressInfoAvailable has subscribers. The disconnect handling below is
             // skipped as well when none are attached.
-            if (rm != null)
+            if (m_ProgressInfoAvailable != null)
             {
                 var info = new ProgressInfo();
                 info.TaskTotalStepCount = result.TaskSize;
@@ -263,7 +263,7 @@ namespace Dorderex.InstrumentLink.Devices
                 switch (result.Type)
                 {
                     // Task failure and connection loss both tear down the network connection when
-                    // the manager supports it. Otherwise rd is raised so a listener can handle the
+                    // the manager supports it. Otherwise ConnectedStateChanged is raised so a listener can handle the
                     // disconnect.
                     case CommunicationResultType.TaskFailure:
                     case CommunicationResultType.ConnectionLost:
@@ -275,7 +275,7 @@ namespace Dorderex.InstrumentLink.Devices
                         }
                         else
                         {
-                            rd(this, EventArgs.Empty);
+                            ConnectedStateChanged(this, EventArgs.Empty);
                         }
                         break;
                     case CommunicationResultType.TaskItemFailure:
@@ -298,7 +298,7 @@ namespace Dorderex.InstrumentLink.Devices
                         // instead of being ignored.
                         throw new NotImplementedException("missing case: " + result.Type);
                 }
-                rm(this, new ProgressInfoAvailableEventArgs { ProgressInfo = info });
+                m_ProgressInfoAvailable(this, new ProgressInfoAvailableEventArgs { ProgressInfo = info });
             }
         }
 
@@ -326,7 +326,7 @@ namespace Dorderex.InstrumentLink.Devices
             if (result.Type == CommunicationResultType.TaskFailure || result.Type == CommunicationResultType.TaskItemFailure) //if one item dont answer connection also aborted
             {
 
-                rj(this, new ReadOneFunctioArgs { FunctionType = CurrentFunctionType, FunctionData = null });
+                ReadScanning(this, new ReadOneFunctioArgs { FunctionType = CurrentFunctionType, FunctionData = null });
             }
             else
             {
@@ -352,7 +352,7 @@ namespace Dorderex.InstrumentLink.Devices
                     // above.
                     if (AmountProccessedOneFunction == AmountOneFunction)
                     {
-                        rj(this, new ReadOneFunctioArgs { FunctionType = CurrentFunctionType, FunctionData = FunctionTemporaryData });
+                        ReadScanning(this, new ReadOneFunctioArgs { FunctionType = CurrentFunctionType, FunctionData = FunctionTemporaryData });
                     }
 
                 }
@@ -395,7 +395,7 @@ namespace Dorderex.InstrumentLink.Devices
 
                     if (AmountProccessedOneFunction == AmountOneFunction)
                     {
-                        ri(this, new ReadOneFunctioArgs { FunctionType = CurrentFunctionType, FunctionData = FunctionTemporaryData });
+                        ReadOneFunction(this, new ReadOneFunctioArgs { FunctionType = CurrentFunctionType, FunctionData = FunctionTemporaryData });
                         // CurrentFunctionType is reset after the event, so subscribers still see
                         // which function completed.
                         CurrentFunctionType = SyncOneFunctionType.None;
@@ -409,7 +409,7 @@ namespace Dorderex.InstrumentLink.Devices
                 }
 
             }
-            if (rm != null)
+            if (m_ProgressInfoAvailable != null)
             {
                 var info = new ProgressInfo();
                 info.TaskTotalStepCount = result.TaskSize;
@@ -422,12 +422,12 @@ namespace Dorderex.InstrumentLink.Devices
                         info.StepResult = ProgressInfoStepResult.TaskFailed;
                         // Item failures here end the whole function, unlike in LogProgress, which
                         // only marks the step as failed.
-                        ri(this, new ReadOneFunctioArgs { FunctionType = CurrentFunctionType, FunctionData = null });
+                        ReadOneFunction(this, new ReadOneFunctioArgs { FunctionType = CurrentFunctionType, FunctionData = null });
                         CurrentFunctionType = SyncOneFunctionType.None;
                         break;
                     case CommunicationResultType.Canceled:
                         info.StepResult = ProgressInfoStepResult.TaskCanceled;
-                        ri(this, new ReadOneFunctioArgs { FunctionType = CurrentFunctionType, FunctionData = null });
+                        ReadOneFunction(this, new ReadOneFunctioArgs { FunctionType = CurrentFunctionType, FunctionData = null });
                         CurrentFunctionType = SyncOneFunctionType.None;
                         break;
                     case CommunicationResultType.TaskItemSuccess:
@@ -439,7 +439,7 @@ namespace Dorderex.InstrumentLink.Devices
                     default:
                         throw new NotImplementedException("missing case: " + result.Type);
                 }
-                rm(this, new ProgressInfoAvailableEventArgs { ProgressInfo = info });
+                m_ProgressInfoAvailable(this, new ProgressInfoAvailableEventArgs { ProgressInfo = info });
             }
         }
 
@@ -461,7 +461,7 @@ namespace Dorderex.InstrumentLink.Devices
                 productID.FirmwareRev = 0;
                 productID.IsFirmwareConn = false;
 
-                re(productID, null);
+                ProductFirmware(productID, null);
             }
             else
             {
@@ -584,13 +584,13 @@ namespace Dorderex.InstrumentLink.Devices
                     if (productID.FirmwareID == 0)
                     {
                         productID.IsFirmwareConn = true;        // connection existing
-                        re(productID, null);  // Send Event
+                        ProductFirmware(productID, null);  // Send Event
                     }
                     else
                     {
                         productID.IsFirmwareConn = true;
                         productID.GetFirmwareRegisterPlan();
-                        re(productID, null);  // Send Event
+                        ProductFirmware(productID, null);  // Send Event
                     }
                 }
             }
@@ -665,7 +665,7 @@ namespace Dorderex.InstrumentLink.Devices
                 USBactionConnID = USBcheckActions.None;
 
 
-                rf(this, sendto);
+                CheckConnFirmware(this, sendto);
 
             }
         }
@@ -681,7 +681,7 @@ namespace Dorderex.InstrumentLink.Devices
 
                 // On failure the handler reports false and returns without touching the stored
                 // baud rates.
-                rh(false, null);
+                ProductBaudrate(false, null);
                 return;
             }
             else
@@ -726,7 +726,7 @@ namespace Dorderex.InstrumentLink.Devices
                 if (temp == 3)
                 {
 
-                    rh(true, null);
+                    ProductBaudrate(true, null);
                 }
             }
         }

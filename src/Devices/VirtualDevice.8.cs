@@ -65,7 +65,7 @@ namespace Dorderex.InstrumentLink.Devices
             {
                 RebuildTreeNeededArgs args = new RebuildTreeNeededArgs();
                 args.RebuildTreeNode = selectedNode;
-                rl(this, args);
+                RebuildTreeNeeded(this, args);
             }
             catch
             { }

@@ -10,6 +10,7 @@ using Dorderex.InstrumentLink;
 using Dorderex.InstrumentLink.Common.Tasks;
 using Dorderex.InstrumentLink.Common;
 using Dorderex.InstrumentLink.Base;
+using StateMachinesHelp = Dorderex.InstrumentLink.UIComponents.Connect.StateMachinesHelp;
 
 namespace Dorderex.InstrumentLink.Devices
 {
@@ -48,6 +49,14 @@ namespace Dorderex.InstrumentLink.Devices
         /// </summary>
         private System.EventHandler<ProgressInfoAvailableEventArgs> m_ProgressInfoAvailable = new EventHandler<ProgressInfoAvailableEventArgs>((sender, e) => { });
         private System.EventHandler<ProgressInfoTextArgs> m_ProgressInfoText;
+
+        // Backing fields of OnlineDataList, ElementsOnceList, ElementsForOnlineSetupList,
+        // IsOnlineValueDone and WriteLiveValueToDevice.
+        private DeviceValueDescription[] rv;
+        private DeviceValueDescription[] rw;
+        private DeviceValueDescription[] ry;
+        private bool rz;
+        private bool sa;
 
         private Dictionary<ushort, labelConfigurationData> m_LabelConfig;
         private ushort m_ReadingLabelKey;

@@ -8,6 +8,7 @@ using System.Windows;
 using Dorderex.InstrumentLink.Base;
 using Dorderex.InstrumentLink.Common.Tasks;
 using Dorderex.InstrumentLink.DeviceCommunication.Usb;
+using DorderexUsbHelpFile = Dorderex.InstrumentLink.DeviceCommunication.Usb.DorderexUsbHelpFile;
 
 
 namespace Dorderex.InstrumentLink.FirmwareFlash

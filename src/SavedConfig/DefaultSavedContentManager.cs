@@ -9,7 +9,6 @@ using Dorderex.InstrumentLink.Common.FileAndDirectoryHandling;
 using Dorderex.InstrumentLink.Common.UserDirectories;
 using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.UIComponents.SavedContent;
-using Microsoft.WindowsAPICodePack.Shell;
 
 namespace Dorderex.InstrumentLink.SavedConfig
 {

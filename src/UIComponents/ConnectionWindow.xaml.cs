@@ -17,7 +17,6 @@ using Dorderex.InstrumentLink.UIComponents.Connect;
 using Dorderex.InstrumentLink.HelpFile;
 using System.Threading;
 using System.Text;
-using Microsoft.WindowsAPICodePack.Shell;
 using System.Xml.Linq;
 using Dorderex.InstrumentLink.DeviceCommunication.Modem;
 using Dorderex.InstrumentLink.Common.ListenerHelp;

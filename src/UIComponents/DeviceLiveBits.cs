@@ -6,7 +6,6 @@ using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
 using System.Windows.Media.Imaging;
 using System.Collections;
 using Dorderex.InstrumentLink.Common.Reflection;
-using System.Windows.Controls.DataVisualization.Charting;
 using Dorderex.InstrumentLink.Base;
 using Dorderex.InstrumentLink.Devices;
 

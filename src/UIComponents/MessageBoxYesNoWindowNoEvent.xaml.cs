@@ -3,6 +3,7 @@
 using System.Windows;
 using Dorderex.InstrumentLink.UIComponents.Connect;
 using System.Windows.Markup;
+using DeviceValueEnums = Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
 
 #endregion
 

@@ -1,4 +1,5 @@
 using Microsoft.Office.Interop.Excel;
+using Range = Microsoft.Office.Interop.Excel.Range;
 using Dorderex.InstrumentLink.Base;
 using Dorderex.InstrumentLink.Common.FileAndDirectoryHandling;
 using System;

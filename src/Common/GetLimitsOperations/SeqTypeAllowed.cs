@@ -5,6 +5,7 @@ using Dorderex.InstrumentLink.Common.Reflection;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.UIComponents;
 using Dorderex.InstrumentLink.Devices;
+using DeviceValueEnums = Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
 
 namespace Dorderex.InstrumentLink.Common.GetLimitsOperations
 {

@@ -4,6 +4,7 @@ using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.Common;
 using Dorderex.InstrumentLink.Common.Reflection;
 using Dorderex.InstrumentLink.UIComponents.Connect;
+using DeviceValueEnums = Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
 
 namespace Dorderex.InstrumentLink.Common.GetLimitsOperations
 {

@@ -6,6 +6,7 @@ using Dorderex.InstrumentLink.UIComponents.Connect;
 using System;
 using System.Windows;
 using System.Windows.Documents;
+using DeviceValueEnums = Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
 
 namespace Dorderex.InstrumentLink.Common.Permission
 {

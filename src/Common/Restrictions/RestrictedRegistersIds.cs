@@ -4,6 +4,7 @@ using Dorderex.InstrumentLink.Base;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.UIComponents;
 using Dorderex.InstrumentLink.UIComponents.Connect;
+using Connect844003Rev3 = Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev3;
 
 namespace Dorderex.InstrumentLink.Common.Restrictions {
 	public static class RestrictedRegistersIds {

@@ -94,7 +94,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
                 
 
                 // nConnect devices get a fixed count of 1 instead of reading the IO board value.
-                if (ConfigVersion.DeviceTypeConnected == Devices.DeviceType.nConnect)
+                if (ConfigVersion.DeviceTypeConnected == DeviceType.nConnect)
                 {
                     analogInputCount = (ushort) 1;
                 }

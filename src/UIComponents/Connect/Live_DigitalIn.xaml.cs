@@ -64,7 +64,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
             }
         }
 
-        public void ProcessUpdatedValues(Dictionary<DeviceInfo.DeviceValueId, object> values)
+        public void ProcessUpdatedValues(Dictionary<Dorderex.InstrumentLink.DeviceInfo.DeviceValueId, object> values)
         {
             // Every child of the holder must implement IUIDeviceValuesContainer. The foreach cast
             // throws on any other element.
@@ -74,16 +74,16 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
             }
         }
 
-        List<DeviceInfo.DeviceValueId[]> LiveElements = new List<DeviceInfo.DeviceValueId[]>();
-        List<DeviceInfo.DeviceValueId[]> ElementsOnce = new List<DeviceInfo.DeviceValueId[]>();
+        List<Dorderex.InstrumentLink.DeviceInfo.DeviceValueId[]> LiveElements = new List<Dorderex.InstrumentLink.DeviceInfo.DeviceValueId[]>();
+        List<Dorderex.InstrumentLink.DeviceInfo.DeviceValueId[]> ElementsOnce = new List<Dorderex.InstrumentLink.DeviceInfo.DeviceValueId[]>();
 
         /// <summary>
         /// Concatenates the rows' arrays in row order. Duplicates are kept, e.g. three inputs yield
         /// OnlineDIStatus1_8 three times.
         /// </summary>
-        public DeviceInfo.DeviceValueId[] GetLiveElements() 
+        public Dorderex.InstrumentLink.DeviceInfo.DeviceValueId[] GetLiveElements() 
         {
-            var result = new List<DeviceInfo.DeviceValueId>();
+            var result = new List<Dorderex.InstrumentLink.DeviceInfo.DeviceValueId>();
             foreach (var element in LiveElements)
             {
                 foreach (var item in element)
@@ -95,9 +95,9 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
             return result.ToArray();
         }
 
-        public DeviceInfo.DeviceValueId[] GetElementsOnce() 
+        public Dorderex.InstrumentLink.DeviceInfo.DeviceValueId[] GetElementsOnce() 
         {
-            var result = new List<DeviceInfo.DeviceValueId>();
+            var result = new List<Dorderex.InstrumentLink.DeviceInfo.DeviceValueId>();
             foreach (var element in ElementsOnce)
             {
                 foreach (var item in element)

@@ -42,22 +42,22 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
             // The sequence number is spliced into an enum member name, e.g. 3 gives
             // "DigitalInput3Label". A member with that exact name must exist in DeviceValueId, or
             // parsing fails while the control is being built.
-            m_ContainerHelper.RegisterUILiveDataLabel(m_DIName, EnumHelper.Parse<DeviceInfo.DeviceValueId>(string.Format("DigitalInput{0}Label", sequenceNumber)), DeviceValueVirtualDataType.String20);
+            m_ContainerHelper.RegisterUILiveDataLabel(m_DIName, EnumHelper.Parse<Dorderex.InstrumentLink.DeviceInfo.DeviceValueId>(string.Format("DigitalInput{0}Label", sequenceNumber)), DeviceValueVirtualDataType.String20);
             //// m_CurrentStatusTextBox
             m_ContainerHelper.RegisterUILiveStatusImage(m_CurrentStatusTextBox, GetDeviceValueId(sequenceNumber, false), sequenceNumber, false);
             //// m_CurrentStatusTextBoxAlarm
             m_ContainerHelper.RegisterUILiveStatusImage(m_CurrentStatusTextBoxAlarm, GetDeviceValueId(sequenceNumber, true), sequenceNumber, true);
             // Each id is paired with the data type the helper decodes it as. Keep these ids in
             // step with GetLiveElements, which must list every id registered as live here.
-            m_ContainerHelper.RegisterUITextBoxComponent(m_PulsTotalTextBox, EnumHelper.Parse<DeviceInfo.DeviceValueId>(string.Format("OnlineDI{0}PulsesTotal", sequenceNumber)), DeviceValueVirtualDataType.UInt32);
-            m_ContainerHelper.RegisterUITextBoxComponent(m_PulsTodayTextBox, EnumHelper.Parse<DeviceInfo.DeviceValueId>(string.Format("OnlineDI{0}PulsesToday", sequenceNumber)), DeviceValueVirtualDataType.UInt16);
-            m_ContainerHelper.RegisterUITextBoxComponent(m_PulsYesterdayTextBox, EnumHelper.Parse<DeviceInfo.DeviceValueId>(string.Format("OnlineDI{0}PulsesYesterday", sequenceNumber)), DeviceValueVirtualDataType.UInt16);
-            m_ContainerHelper.RegisterUITextBoxComponent(m_TimeRunTotalTextBox, EnumHelper.Parse<DeviceInfo.DeviceValueId>(string.Format("OnlineDI{0}TimeTotal", sequenceNumber)), DeviceValueVirtualDataType.UInt32);
-            m_ContainerHelper.RegisterUITextBoxComponent(m_TimeRunTodayTextBox, EnumHelper.Parse<DeviceInfo.DeviceValueId>(string.Format("OnlineDI{0}TimeToday", sequenceNumber)), DeviceValueVirtualDataType.UInt32);
-            m_ContainerHelper.RegisterUITextBoxComponent(m_TimeRunYesterdayTextBox, EnumHelper.Parse<DeviceInfo.DeviceValueId>(string.Format("OnlineDI{0}TimeYesterday", sequenceNumber)), DeviceValueVirtualDataType.UInt32);
+            m_ContainerHelper.RegisterUITextBoxComponent(m_PulsTotalTextBox, EnumHelper.Parse<Dorderex.InstrumentLink.DeviceInfo.DeviceValueId>(string.Format("OnlineDI{0}PulsesTotal", sequenceNumber)), DeviceValueVirtualDataType.UInt32);
+            m_ContainerHelper.RegisterUITextBoxComponent(m_PulsTodayTextBox, EnumHelper.Parse<Dorderex.InstrumentLink.DeviceInfo.DeviceValueId>(string.Format("OnlineDI{0}PulsesToday", sequenceNumber)), DeviceValueVirtualDataType.UInt16);
+            m_ContainerHelper.RegisterUITextBoxComponent(m_PulsYesterdayTextBox, EnumHelper.Parse<Dorderex.InstrumentLink.DeviceInfo.DeviceValueId>(string.Format("OnlineDI{0}PulsesYesterday", sequenceNumber)), DeviceValueVirtualDataType.UInt16);
+            m_ContainerHelper.RegisterUITextBoxComponent(m_TimeRunTotalTextBox, EnumHelper.Parse<Dorderex.InstrumentLink.DeviceInfo.DeviceValueId>(string.Format("OnlineDI{0}TimeTotal", sequenceNumber)), DeviceValueVirtualDataType.UInt32);
+            m_ContainerHelper.RegisterUITextBoxComponent(m_TimeRunTodayTextBox, EnumHelper.Parse<Dorderex.InstrumentLink.DeviceInfo.DeviceValueId>(string.Format("OnlineDI{0}TimeToday", sequenceNumber)), DeviceValueVirtualDataType.UInt32);
+            m_ContainerHelper.RegisterUITextBoxComponent(m_TimeRunYesterdayTextBox, EnumHelper.Parse<Dorderex.InstrumentLink.DeviceInfo.DeviceValueId>(string.Format("OnlineDI{0}TimeYesterday", sequenceNumber)), DeviceValueVirtualDataType.UInt32);
         }
 
-        public void ProcessUpdatedValues(Dictionary<DeviceInfo.DeviceValueId, object> values)
+        public void ProcessUpdatedValues(Dictionary<Dorderex.InstrumentLink.DeviceInfo.DeviceValueId, object> values)
         {
             m_ContainerHelper.ProcessUpdatedValues(values);
         }
@@ -67,7 +67,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
         /// eight, e.g. input 11 maps to the 9_16 word. The alarm flag chooses between the alarm
         /// word and the plain status word.
         /// </summary>
-        public DeviceInfo.DeviceValueId GetDeviceValueId(int sequenceNumber, bool isAlarm)
+        public Dorderex.InstrumentLink.DeviceInfo.DeviceValueId GetDeviceValueId(int sequenceNumber, bool isAlarm)
         {
             if (isAlarm)
             {
@@ -117,16 +117,16 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
         /// requested live. The status and alarm ids are shared by up to eight rows, so they repeat
         /// when the parent merges the rows' lists.
         /// </summary>
-        public DeviceInfo.DeviceValueId[] GetLiveElements(int sequenceNumber)
+        public Dorderex.InstrumentLink.DeviceInfo.DeviceValueId[] GetLiveElements(int sequenceNumber)
         {
-            return new List<DeviceInfo.DeviceValueId>{
-                EnumHelper.Parse<DeviceInfo.DeviceValueId>(string.Format("OnlineDI{0}PulsesTotal", sequenceNumber)),
-                EnumHelper.Parse<DeviceInfo.DeviceValueId>(string.Format("OnlineDI{0}PulsesToday", sequenceNumber)),
-                EnumHelper.Parse<DeviceInfo.DeviceValueId>(string.Format("OnlineDI{0}PulsesYesterday", sequenceNumber)),
+            return new List<Dorderex.InstrumentLink.DeviceInfo.DeviceValueId>{
+                EnumHelper.Parse<Dorderex.InstrumentLink.DeviceInfo.DeviceValueId>(string.Format("OnlineDI{0}PulsesTotal", sequenceNumber)),
+                EnumHelper.Parse<Dorderex.InstrumentLink.DeviceInfo.DeviceValueId>(string.Format("OnlineDI{0}PulsesToday", sequenceNumber)),
+                EnumHelper.Parse<Dorderex.InstrumentLink.DeviceInfo.DeviceValueId>(string.Format("OnlineDI{0}PulsesYesterday", sequenceNumber)),
                 
-                EnumHelper.Parse<DeviceInfo.DeviceValueId>(string.Format("OnlineDI{0}TimeTotal", sequenceNumber)),
-                EnumHelper.Parse<DeviceInfo.DeviceValueId>(string.Format("OnlineDI{0}TimeToday", sequenceNumber)),
-                EnumHelper.Parse<DeviceInfo.DeviceValueId>(string.Format("OnlineDI{0}TimeYesterday", sequenceNumber)),
+                EnumHelper.Parse<Dorderex.InstrumentLink.DeviceInfo.DeviceValueId>(string.Format("OnlineDI{0}TimeTotal", sequenceNumber)),
+                EnumHelper.Parse<Dorderex.InstrumentLink.DeviceInfo.DeviceValueId>(string.Format("OnlineDI{0}TimeToday", sequenceNumber)),
+                EnumHelper.Parse<Dorderex.InstrumentLink.DeviceInfo.DeviceValueId>(string.Format("OnlineDI{0}TimeYesterday", sequenceNumber)),
                 
                 GetDeviceValueId(sequenceNumber, false),
                 GetDeviceValueId(sequenceNumber, true)
@@ -136,10 +136,10 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
         /// <summary>
         /// The input's label is requested once, not polled like the readings.
         /// </summary>
-        public DeviceInfo.DeviceValueId[] GetElementsOnce(int sequenceNumber)
+        public Dorderex.InstrumentLink.DeviceInfo.DeviceValueId[] GetElementsOnce(int sequenceNumber)
         {
-            return new List<DeviceInfo.DeviceValueId>{
-                EnumHelper.Parse<DeviceInfo.DeviceValueId>(string.Format("DigitalInput{0}Label", sequenceNumber))
+            return new List<Dorderex.InstrumentLink.DeviceInfo.DeviceValueId>{
+                EnumHelper.Parse<Dorderex.InstrumentLink.DeviceInfo.DeviceValueId>(string.Format("DigitalInput{0}Label", sequenceNumber))
 
             }.ToArray();
         }

@@ -69,15 +69,15 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
 				// exist in DeviceValueId. A missing id makes Parse fail while the row is being
 				// built.
 				m_ContainerHelper.RegisterUIEnumComboBoxComponent( m_SensorTypeComboBox,
-                                                                    EnumHelper.Parse<DeviceInfo.DeviceValueId>( string.Format( "ModbusSensorInetType{0}", sequenceNumber ) ),
+                                                                    EnumHelper.Parse<Dorderex.InstrumentLink.DeviceInfo.DeviceValueId>( string.Format( "ModbusSensorInetType{0}", sequenceNumber ) ),
                                                                     DeviceValueVirtualDataType.UInt16, typeof( INETSensorType ), m_CompatibilityRequiredMyConn, m_notAllowedValues );
 
-                this.m_ContainerHelper.RegisterUIEnumOneBitComboBoxComponent( this.m_CallOnCommAlarmComboBox, DeviceInfo.DeviceValueId.ModbusSensorCallOnCommunicationAlarm,
+                this.m_ContainerHelper.RegisterUIEnumOneBitComboBoxComponent( this.m_CallOnCommAlarmComboBox, Dorderex.InstrumentLink.DeviceInfo.DeviceValueId.ModbusSensorCallOnCommunicationAlarm,
                     sensorAlarmCfg, typeof(InUseNotInUse) );
             }
         }
 
-        public void ProcessUpdatedValues( Dictionary<DeviceInfo.DeviceValueId, object> values )
+        public void ProcessUpdatedValues( Dictionary<Dorderex.InstrumentLink.DeviceInfo.DeviceValueId, object> values )
         {
             this.m_ContainerHelper.ProcessUpdatedValues( values );
         }

@@ -11,6 +11,7 @@ using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
 using Dorderex.InstrumentLink.Common.Reflection;
 using System.Windows.Documents;
 using Dorderex.InstrumentLink.Common.GetLimitsOperations;
+using DeviceValueEnumsAqT = Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.DeviceValueEnumsAqT;
 
 
 namespace Dorderex.InstrumentLink.UIComponents.Connect

@@ -8,6 +8,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Dorderex.InstrumentLink.HelpFile;
 using Dorderex.InstrumentLink.UIComponents.IxrozoTemplates;
+using DeviceValueEnumsAqT = Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.DeviceValueEnumsAqT;
 
 namespace Dorderex.InstrumentLink.UIComponents.Connect
 {

@@ -1,3 +1,4 @@
+using DeviceValueEnumsSM = Dorderex.InstrumentLink.UIComponents.Connect.StateMachinesHelp.DeviceValueEnumsSM;
 namespace Dorderex.InstrumentLink.UIComponents.Connect
 {
     using System;

@@ -7,7 +7,6 @@ using Dorderex.InstrumentLink.Base;
 using Dorderex.InstrumentLink.HelpFile;
 using Dorderex.InstrumentLink.DeviceInfo;
 using System.Diagnostics.Eventing.Reader;
-using Microsoft.WindowsAPICodePack.Shell;
 
 namespace Dorderex.InstrumentLink.UIComponents.Connect
 {

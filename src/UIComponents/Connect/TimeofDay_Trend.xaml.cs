@@ -1,8 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Controls.DataVisualization.Charting;
-using System.Windows.Controls.DataVisualization.Charting.Primitives;
 using System.Windows.Documents;
 using Dorderex.InstrumentLink.Base;
 using Dorderex.InstrumentLink.HelpFile;

@@ -55,7 +55,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
 
             // Template buttons and the language suffix appear only in Ixrozo mode on a Connect
             // device with 844008 parameters; otherwise the buttons are hidden.
-            if (CompanyNameOEM.OEMIxrozoModeIsActive && ConfigVersion.DeviceTypeConnected == Dorderex.InstrumentLink.Common.Reflection.DeviceType.Connect &&
+            if (CompanyNameOEM.OEMIxrozoModeIsActive && ConfigVersion.DeviceTypeConnected == DeviceType.Connect &&
                 ConfigVersion.Is844008EnableParams)
             {
                 object deviceValueResponse = m_DeviceValueSupplier.GetCurrentValue(DeviceValueId.LanguageTemplateCurrent);

@@ -30,7 +30,7 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates
         #region private attributes
         private UIDeviceValuesContainerHelper m_ContainerHelper;
         private IDeviceValueSupplier m_DeviceValueSupplier;
-        private Dorderex.InstrumentLink.UIComponents.CompanyNameOEM m_CompanySettings;
+        private Dorderex.InstrumentLink.CompanyNameOEM m_CompanySettings;
         private uint m_RemoteControlAmountCurrentValue;
         private Int32 m_LanguageSelectedRawValue = 0x00;
         #endregion

@@ -1,3 +1,4 @@
+using DeviceValueEnums = Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
 namespace Dorderex.InstrumentLink.UIComponents.PumpUI
 {
   using Dorderex.InstrumentLink.Base;

@@ -16,6 +16,7 @@ using Dorderex.InstrumentLink.HelpFile;
 using Dorderex.InstrumentLink.FirmwareFlash;
 using System.Xml.Linq;
 using System.Diagnostics;
+using DeviceValueEnums = Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
 
 namespace Dorderex.InstrumentLink.UIComponents.SavedContent
 {

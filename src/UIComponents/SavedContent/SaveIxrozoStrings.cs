@@ -1,6 +1,7 @@
 using Dorderex.InstrumentLink.UIComponents.IxrozoTemplates;
 using Dorderex.InstrumentLink.Common.UserDirectories;
 using System.IO;
+using DeviceValueEnumsAqT = Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.DeviceValueEnumsAqT;
 
 namespace Dorderex.InstrumentLink.UIComponents.SavedContent
 {

@@ -6,7 +6,6 @@ using Dorderex.InstrumentLink.Base;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.Common.Reflection;
-using Microsoft.WindowsAPICodePack.Shell.PropertySystem;
 
 namespace Dorderex.InstrumentLink.UIComponents.SmartRunLive
 {

@@ -13,6 +13,7 @@ using Dorderex.InstrumentLink.Base;
 using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
 using Dorderex.InstrumentLink.UIComponents.IxrozoTemplates;
 using Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.DeviceValueEnumsAqT;
+using DeviceValueEnumsAqT = Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.DeviceValueEnumsAqT;
 namespace Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev3
 {
     /// <summary>

@@ -44,7 +44,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.Interlock
             // and its row is hidden, not collapsed, so its space stays in the layout.
             if (ConfigVersion.Is844214EnableParams == false)
             {
-                m_ContainerHelper.RegisterUIEnumComboBoxComponent(m_TransmitterInUseComboBox, DeviceInfo.DeviceValueId.InterLockTranmitterYesNo, DeviceValueVirtualDataType.UInt16,
+                m_ContainerHelper.RegisterUIEnumComboBoxComponent(m_TransmitterInUseComboBox, Dorderex.InstrumentLink.DeviceInfo.DeviceValueId.InterLockTranmitterYesNo, DeviceValueVirtualDataType.UInt16,
                     typeof(Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums.YesNo));
             }
             else
@@ -54,7 +54,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.Interlock
    
             // Receivers share one device value, InterLockReceiverYesNo, and each combo box binds
             // one bit of it: bit 0 for receiver 1, bit 1 for receiver 2, bit 2 for receiver 3.
-            m_ContainerHelper.RegisterUIEnumOneBitComboBoxComponent(m_ReceiverPC1InUseComboBox, DeviceInfo.DeviceValueId.InterLockReceiverYesNo, 0,
+            m_ContainerHelper.RegisterUIEnumOneBitComboBoxComponent(m_ReceiverPC1InUseComboBox, Dorderex.InstrumentLink.DeviceInfo.DeviceValueId.InterLockReceiverYesNo, 0,
                     typeof(Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums.InUseNotInUse));
 
             // The second and third receivers exist only on a Connect device with the 844015
@@ -62,12 +62,12 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.Interlock
             if (ConfigVersion.Is844015EnableParams == true && ConfigVersion.DeviceTypeConfiguration == DeviceType.Connect)
             {
                 m_ReceiverPC2PC3Stack.Visibility = System.Windows.Visibility.Visible;
-                m_ContainerHelper.RegisterUIEnumOneBitComboBoxComponent(m_ReceiverPC2InUseComboBox, DeviceInfo.DeviceValueId.InterLockReceiverYesNo, 1,
+                m_ContainerHelper.RegisterUIEnumOneBitComboBoxComponent(m_ReceiverPC2InUseComboBox, Dorderex.InstrumentLink.DeviceInfo.DeviceValueId.InterLockReceiverYesNo, 1,
                         typeof(Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums.InUseNotInUse));
 
                 if (CurrentValues.IsSmartRun(deviceValueSupplier) == false)
                 {
-                    m_ContainerHelper.RegisterUIEnumOneBitComboBoxComponent(m_ReceiverPC3InUseComboBox, DeviceInfo.DeviceValueId.InterLockReceiverYesNo, 2,
+                    m_ContainerHelper.RegisterUIEnumOneBitComboBoxComponent(m_ReceiverPC3InUseComboBox, Dorderex.InstrumentLink.DeviceInfo.DeviceValueId.InterLockReceiverYesNo, 2,
                             typeof(Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums.InUseNotInUse));
                 }
                 else
@@ -78,7 +78,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.Interlock
                 }
             }
 
-            m_ContainerHelper.RegisterUITextBoxFormatComponent(m_ReceiverTimeOutTextBox, DeviceInfo.DeviceValueId.InterLockTimeOutOfSession, DeviceValueVirtualDataType.UInt16);
+            m_ContainerHelper.RegisterUITextBoxFormatComponent(m_ReceiverTimeOutTextBox, Dorderex.InstrumentLink.DeviceInfo.DeviceValueId.InterLockTimeOutOfSession, DeviceValueVirtualDataType.UInt16);
         }
 
         /// <summary>
@@ -128,13 +128,13 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.Interlock
 
         #region IUIDeviceValuesContainer Members
         public event EventHandler<DeviceValuesChangedEventArgs> DeviceValuesChanged = delegate { };
-        public void ProcessUpdatedValues(Dictionary<DeviceInfo.DeviceValueId, object> values)
+        public void ProcessUpdatedValues(Dictionary<Dorderex.InstrumentLink.DeviceInfo.DeviceValueId, object> values)
         {
             m_ContainerHelper.ProcessUpdatedValues(values);
 
             // A transmitter change alters the interlock part of the device tree, so the rebuild
             // flag is set with the interlock root as the node to rebuild.
-            if (values.ContainsKey(DeviceInfo.DeviceValueId.InterLockTranmitterYesNo) == true)
+            if (values.ContainsKey(Dorderex.InstrumentLink.DeviceInfo.DeviceValueId.InterLockTranmitterYesNo) == true)
             {
                 m_VirtualDevice.RebuildTree = true;
                 m_VirtualDevice.SelectedNodetoRebuild = TreeNodeIdentifier.InterlockRoot;

@@ -4,7 +4,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.LiveRegisterReadWrite
     using Common.OnlineHandling;
     using Common.RegisterHandling;
     using DeviceDescriptionConnect;
-    using DeviceInfo;
+    using Dorderex.InstrumentLink.DeviceInfo;
     using Devices;
     using HelpFile;
     using System;

@@ -11,7 +11,6 @@ using System.Windows;
 using System.Windows.Controls;
 
 using Dorderex.InstrumentLink.UIComponents;
-using LogRValues;
 
 namespace Dorderex.InstrumentLink.UIComponents.Connect.LiveRegisterReadWrite
 {

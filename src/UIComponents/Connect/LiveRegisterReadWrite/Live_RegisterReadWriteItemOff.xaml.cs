@@ -12,7 +12,6 @@ using System.Windows.Controls;
 using System.Windows.Media;
 
 using Dorderex.InstrumentLink.UIComponents;
-using LogRValues;
 
 namespace Dorderex.InstrumentLink.UIComponents.Connect.LiveRegisterReadWrite
 {

@@ -13,6 +13,7 @@ using Dorderex.InstrumentLink.UIComponents.CommonUI;
 using System.Windows.Documents;
 using Dorderex.InstrumentLink.HelpFile;
 using Dorderex.InstrumentLink.Common;
+using DeviceValueEnums = Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
 
 namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.IxrozoMCC
 {
