@@ -398,7 +398,7 @@ namespace Dorderex.InstrumentLink
         {
             if (Directory.Exists(CompanyNameOEM.OEMManualsDir))
             {
-                System.Diagnostics.Process.Start(CompanyNameOEM.OEMManualsDir);
+                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(CompanyNameOEM.OEMManualsDir) { UseShellExecute = true });
             }
         }
         private void m_Version_OpenProgramLog_MouseDoubleClick(object sender, MouseButtonEventArgs e)

@@ -385,7 +385,7 @@ namespace Dorderex.InstrumentLink
             {
                 if (e.IsOK)
                 {
-                    Process.Start(new FileInfo(e.FilePath).DirectoryName);
+                    Process.Start(new ProcessStartInfo(new FileInfo(e.FilePath).DirectoryName) { UseShellExecute = true });
                 }
             }
             catch (Exception ex)
@@ -503,7 +503,7 @@ namespace Dorderex.InstrumentLink
 
                         updateFile.Save();
 
-                        Process.Start(updateFile.FilePath);
+                        Process.Start(new ProcessStartInfo(updateFile.FilePath) { UseShellExecute = true });
                     }
                 }
             }

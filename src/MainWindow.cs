@@ -624,7 +624,7 @@ namespace Dorderex.InstrumentLink
             // handled.
             if (e.ClickCount == 2)
             {
-                var psi = new ProcessStartInfo(companySettings.OEMCompanyInfo["Website"]);
+                var psi = new ProcessStartInfo(companySettings.OEMCompanyInfo["Website"]) { UseShellExecute = true };
                 Process.Start(psi);
             }
         }

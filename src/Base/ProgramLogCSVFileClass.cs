@@ -7,7 +7,7 @@ using Dorderex.InstrumentLink.Base;
 namespace Dorderex.InstrumentLink.Base {
     class ProgramLogCSVFileClass {
 
-        public static string StdLogFilePath = GetLogFilePath("ProgramLog");
+        public static string StdLogFilePath => GetLogFilePath("ProgramLog");
         public static bool DoTimeStamp = false;
 
         /// <summary>
@@ -89,7 +89,7 @@ namespace Dorderex.InstrumentLink.Base {
         internal static void OpenLogFile(string LogFilePath) {
             try {
                 // Opens the file with whatever program the shell associates with its extension.
-                Process.Start(LogFilePath);
+                Process.Start(new ProcessStartInfo(LogFilePath) { UseShellExecute = true });
             }
             catch (Exception ex) {
                 MessageBox.Show("Error Open Log " + Environment.NewLine + ex.Message,

@@ -4,8 +4,8 @@ namespace Dorderex.InstrumentLink.HelpFile
 {
     public static class MyHelp
     {
-        public static readonly string DefaultHelpFileName = Dorderex.InstrumentLink.CompanyNameOEM.OEMManualsName;
-        public static readonly string DefaultHelpPath = System.IO.Path.Combine(Base.AppConst.HelpFilesSystemProgramPath(), DefaultHelpFileName);
+        public static string DefaultHelpFileName => Dorderex.InstrumentLink.CompanyNameOEM.OEMManualsName;
+        public static string DefaultHelpPath => System.IO.Path.Combine(Base.AppConst.HelpFilesSystemProgramPath(), DefaultHelpFileName);
 
         
         /// <summary>

@@ -15,6 +15,8 @@ namespace InstrumentLink
     {
         public App() : base()
         {
+            // Device strings are CP1252 (DeviceValueEncoder), which .NET provides through the code pages provider.
+            System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
             Thread.CurrentThread.CurrentUICulture = new CultureInfo(UICulture);
         }
 
@@ -42,8 +44,8 @@ namespace InstrumentLink
                             MessageBoxButton.YesNo) == MessageBoxResult.Yes)
                     {
                         Current.Shutdown();
-                        var info = System.Reflection.Assembly.GetExecutingAssembly().CodeBase;
-                        System.Diagnostics.Process.Start(info);
+                        var info = Environment.ProcessPath;
+                        System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(info) { UseShellExecute = true });
                     }
                 }
             }
@@ -69,8 +71,8 @@ namespace InstrumentLink
                             MessageBoxButton.YesNo) == MessageBoxResult.Yes)
                     {
                         Current.Shutdown();
-                        var info = System.Reflection.Assembly.GetExecutingAssembly().CodeBase;
-                        System.Diagnostics.Process.Start(info);
+                        var info = Environment.ProcessPath;
+                        System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(info) { UseShellExecute = true });
                     }
                 }
             }
@@ -97,8 +99,8 @@ namespace InstrumentLink
                         MessageBoxButton.YesNo) == MessageBoxResult.Yes)
                 {
                     Current.Shutdown();
-                    var info = System.Reflection.Assembly.GetExecutingAssembly().CodeBase;
-                    System.Diagnostics.Process.Start(info);
+                    var info = Environment.ProcessPath;
+                    System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(info) { UseShellExecute = true });
                 }
             }
         }
@@ -200,8 +202,8 @@ namespace InstrumentLink
                         MessageBoxButton.YesNo) == MessageBoxResult.Yes)
                 {
                     Current.Shutdown();
-                    var info = System.Reflection.Assembly.GetExecutingAssembly().CodeBase;
-                    System.Diagnostics.Process.Start(info);
+                    var info = Environment.ProcessPath;
+                    System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(info) { UseShellExecute = true });
                 }
             }
         }

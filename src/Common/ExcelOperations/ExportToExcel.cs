@@ -282,7 +282,7 @@ namespace Dorderex.InstrumentLink.Common.ExcelOperations
         /// </summary>
         /// <param name="wkSheet"></param>
         /// <param name="data"></param>
-        public void SetWorkSheetData(Microsoft.Office.Interop.Excel.Worksheet wkSheet, int columnNumber, string[] data, bool isWrapText)
+        public void SetWorkSheetData(Microsoft.Office.Interop.Excel.Worksheet wkSheet, int columnNumber, string[] data, bool isWrapText = false)
         {
             try
             {

@@ -18,7 +18,7 @@ namespace Dorderex.InstrumentLink.Common.UserDirectories
         /// Every change deletes this file rather than rewriting it, so the next load after a change
         /// falls back to the defaults unless something else writes the list out.
         /// </summary>
-        private static string filename = Path.Combine(AppConst.UserFileSettingsPath(), "userDirectories.xml");
+        private static string filename => Path.Combine(AppConst.UserFileSettingsPath(), "userDirectories.xml");
 
         public static List<UserDirectoryType> AllListUsrList
         {
