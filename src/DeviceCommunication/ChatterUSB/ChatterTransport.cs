@@ -180,5 +180,13 @@ namespace Dorderex.InstrumentLink.DeviceCommunication.ChatterUSB
                 }
             }
 		}
+
+        /// <summary>
+        /// Only the modem path sends fast requests; here it is a plain request.
+        /// </summary>
+        public object SendFASTRequest(byte[] p)
+        {
+            return SendRequest(p);
+        }
     }
 }

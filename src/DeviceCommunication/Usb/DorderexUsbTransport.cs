@@ -146,6 +146,14 @@ namespace Dorderex.InstrumentLink.DeviceCommunication.Usb
         }
 
         /// <summary>
+        /// Only the modem path sends fast requests; here it is a plain request.
+        /// </summary>
+        object ITransport.SendFASTRequest(byte[] p)
+        {
+            return ((ITransport)this).SendRequest(p);
+        }
+
+        /// <summary>
         /// Fire-and-forget write to the protocol file from CheckUsbDrive rather than the connected
         /// exchange file; no reply is read.
         /// </summary>
