@@ -6,9 +6,9 @@ using Dorderex.InstrumentLink.DeviceInfo;
 namespace Dorderex.InstrumentLink.UIComponents
 {
     /// <summary>
-    /// Read-only label for a running time. The device value counts seconds (the pump-control
-    /// register report names these registers "Run time ... (sec)"), so it is shown through
-    /// TimeFormatHHMMSS; text that is not an integer is shown as it is.
+    /// Read-only label for a running time, shown as hh:mm (the page's "Running time (hh:mm)"). The
+    /// device value counts seconds (the pump-control register report names these registers "Run
+    /// time ... (sec)"); a value that is not a UInt32 is shown as TimeFormatMinHHMM shows it.
     /// </summary>
     public class DeviceLiveTimeLabel : Label, IUIDeviceValuePresenter
     {
@@ -19,7 +19,7 @@ namespace Dorderex.InstrumentLink.UIComponents
 
         public void UpdateWithValue(DeviceValueId deviceValueId, object value)
         {
-            Content = TimeFormatHHMMSS.GetHHMMSS(value);
+            Content = TimeFormatMinHHMM.GetHHMM(value is uint seconds ? (object)(seconds / 60) : value);
         }
 
         /// <summary>

@@ -1,13 +1,9 @@
 namespace Dorderex.InstrumentLink.UIComponents.Connect
 {
     using System;
-    using System.CodeDom.Compiler;
     using System.Collections.Generic;
-    using System.ComponentModel;
-    using System.Diagnostics;
     using System.Windows;
     using System.Windows.Controls;
-    using System.Windows.Markup;
     using Dorderex.InstrumentLink;
     using Dorderex.InstrumentLink.DeviceInfo;
     using Dorderex.InstrumentLink.Devices;
@@ -18,7 +14,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
     /// SignalPickerType. Changes from the registered combo boxes are passed on through
     /// DeviceValuesChanged.
     /// </summary>
-    public class SignalPicker : UserControl, IUIDeviceValuesContainer, IComponentConnector
+    public partial class SignalPicker : UserControl, IUIDeviceValuesContainer
     {
         /// <summary>
         /// Owns the registration of the child combo boxes and raises their value changes. This
@@ -28,16 +24,11 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
         private DeviceValueId m_SignalTypeValueId;
         private IDeviceValueSupplier m_ValueSupplier;
         private SignalPickerType m_SignalPickerType;
-        internal Label m_SequenceNumberLabel;
-        internal EnumDeviceValueComboBox m_SignalTypeCombo;
-        internal NumericSelectionComboBox m_SignalSequenceNumberCombo;
-        internal DeviceValueComboBox m_SignalSubSelectionCombo;
         /// <summary>
         /// The same condition is passed to every numeric sequence combo registration, whatever the
         /// picker type.
         /// </summary>
         private NumericTypeConditions checkNoError = NumericTypeConditions.SignalPicker;
-        private bool _contentLoaded;
 
         public SignalPicker(IDeviceValueSupplier valueSupplier, DeviceValueId signalTypeValueId, DeviceValueId signalSequenceNumberValueId, string prefixLabel, SignalPickerType signalPickerType)
         {
@@ -424,57 +415,6 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
                 // range is reset.
                 this.m_SignalSequenceNumberCombo.ResetRange(1, this.GetCurrentMaxSignalSequenceNumber(), 0);
             }
-        }
-
-        /// <summary>
-        /// Loads the XAML only once. The _contentLoaded flag guards against repeated calls.
-        /// </summary>
-        [DebuggerNonUserCode, GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        public void InitializeComponent()
-        {
-            if (!this._contentLoaded)
-            {
-                this._contentLoaded = true;
-                Uri resourceLocator = new Uri("/Connect Link;component/uicomponents/connect/signalpicker.xaml", UriKind.Relative);
-                Application.LoadComponent(this, resourceLocator);
-            }
-        }
-
-        /// <summary>
-        /// Called by the XAML loader. Each connection id assigns the named element with that id.
-        /// </summary>
-        [DebuggerNonUserCode, GeneratedCode("PresentationBuildTasks", "4.0.0.0"), EditorBrowsable(EditorBrowsableState.Never)]
-        void IComponentConnector.Connect(int connectionId, object target)
-        {
-            switch (connectionId)
-            {
-                case 1:
-                    this.m_SequenceNumberLabel = (Label)target;
-                    break;
-
-                case 2:
-                    this.m_SignalTypeCombo = (EnumDeviceValueComboBox)target;
-                    break;
-
-                case 3:
-                    this.m_SignalSequenceNumberCombo = (NumericSelectionComboBox)target;
-                    break;
-
-                case 4:
-                    this.m_SignalSubSelectionCombo = (DeviceValueComboBox)target;
-                    break;
-
-                default:
-                    // An unknown id marks the content as loaded instead of assigning a field.
-                    this._contentLoaded = true;
-                    break;
-            }
-        }
-
-        [DebuggerNonUserCode, GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        internal Delegate _CreateDelegate(Type delegateType, string handler)
-        {
-            return Delegate.CreateDelegate(delegateType, this, handler);
         }
     }
 }
