@@ -104,19 +104,20 @@ namespace Dorderex.InstrumentLink.DeviceDescriptionConnect
         }
 
         /// <summary>
-        /// Pump control 1, values of 844015: level input type and high float run.
+        /// Pump control 1, values of 844015: level input type, precision of the live level and high float run.
         /// </summary>
         public static DeviceValueDescription[] AddOnPumControl1_V5(bool added, bool settings)
         {
             DeviceValueDescription[] values = new DeviceValueDescription[]
             {
                 DVDInit.Single(5000, DeviceValueId.PumpControl1LevelInputType, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite),
-                DVDInit.SingleType(5001, DeviceValueId.PumpControl1HighFloatCallOnAlarmInUseYesNo, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite, typeof(YesNo)),
-                DVDInit.Single(5002, DeviceValueId.PumpControl1HighFloatLevel, DeviceValueDataType.F32, DeviceValueAllowedAccessDirection.ReadWrite),
-                DVDInit.Single(5004, DeviceValueId.PumpControl1HighFloatRunningTime, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite),
-                DVDInit.SingleType(5005, DeviceValueId.PumpControl1HighFloatSignalType, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite, typeof(SignalTypeOption)),
-                DVDInit.Single(5006, DeviceValueId.PumpControl1HighFloatSignalNumber, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite),
-                DVDInit.SingleType(5007, DeviceValueId.PumpControl1HighFloatLabelAddress, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite, typeof(CustomDataLabels)),
+                DVDInit.Single(5001, DeviceValueId.OnlinePC1LevelValuePrecision, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly),
+                DVDInit.SingleType(5002, DeviceValueId.PumpControl1HighFloatCallOnAlarmInUseYesNo, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite, typeof(YesNo)),
+                DVDInit.Single(5003, DeviceValueId.PumpControl1HighFloatLevel, DeviceValueDataType.F32, DeviceValueAllowedAccessDirection.ReadWrite),
+                DVDInit.Single(5005, DeviceValueId.PumpControl1HighFloatRunningTime, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite),
+                DVDInit.SingleType(5006, DeviceValueId.PumpControl1HighFloatSignalType, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite, typeof(SignalTypeOption)),
+                DVDInit.Single(5007, DeviceValueId.PumpControl1HighFloatSignalNumber, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite),
+                DVDInit.SingleType(5008, DeviceValueId.PumpControl1HighFloatLabelAddress, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite, typeof(CustomDataLabels)),
             };
             return Keep(values, settings);
         }
@@ -216,19 +217,20 @@ namespace Dorderex.InstrumentLink.DeviceDescriptionConnect
         }
 
         /// <summary>
-        /// Pump control 2, values of 844015: level input type and high float run.
+        /// Pump control 2, values of 844015: level input type, precision of the live level and high float run.
         /// </summary>
         public static DeviceValueDescription[] AddOnPumControl2_V4(bool added, bool settings)
         {
             DeviceValueDescription[] values = new DeviceValueDescription[]
             {
                 DVDInit.Single(5800, DeviceValueId.PumpControl2LevelInputType, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite),
-                DVDInit.SingleType(5801, DeviceValueId.PumpControl2HighFloatCallOnAlarmInUseYesNo, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite, typeof(YesNo)),
-                DVDInit.Single(5802, DeviceValueId.PumpControl2HighFloatLevel, DeviceValueDataType.F32, DeviceValueAllowedAccessDirection.ReadWrite),
-                DVDInit.Single(5804, DeviceValueId.PumpControl2HighFloatRunningTime, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite),
-                DVDInit.SingleType(5805, DeviceValueId.PumpControl2HighFloatSignalType, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite, typeof(SignalTypeOption)),
-                DVDInit.Single(5806, DeviceValueId.PumpControl2HighFloatSignalNumber, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite),
-                DVDInit.SingleType(5807, DeviceValueId.PumpControl2HighFloatLabelAddress, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite, typeof(CustomDataLabels)),
+                DVDInit.Single(5801, DeviceValueId.OnlinePC2LevelValuePrecision, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly),
+                DVDInit.SingleType(5802, DeviceValueId.PumpControl2HighFloatCallOnAlarmInUseYesNo, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite, typeof(YesNo)),
+                DVDInit.Single(5803, DeviceValueId.PumpControl2HighFloatLevel, DeviceValueDataType.F32, DeviceValueAllowedAccessDirection.ReadWrite),
+                DVDInit.Single(5805, DeviceValueId.PumpControl2HighFloatRunningTime, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite),
+                DVDInit.SingleType(5806, DeviceValueId.PumpControl2HighFloatSignalType, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite, typeof(SignalTypeOption)),
+                DVDInit.Single(5807, DeviceValueId.PumpControl2HighFloatSignalNumber, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite),
+                DVDInit.SingleType(5808, DeviceValueId.PumpControl2HighFloatLabelAddress, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite, typeof(CustomDataLabels)),
             };
             return Keep(values, settings);
         }
@@ -247,9 +249,9 @@ namespace Dorderex.InstrumentLink.DeviceDescriptionConnect
         }
 
         /// <summary>
-        /// Energy optimizing pump control with 8 pumps. Without added: the first table (inUse gives nothing,
-        /// that table has no in-use switch); with added: the values of 844003 Rev 7, only the in-use switch
-        /// when inUse is true and all other values when it is false.
+        /// Energy optimizing pump control with 8 pumps (with the VFD ramp times, read once). Without added: the
+        /// first table (inUse gives nothing, that table has no in-use switch); with added: the values of 844003
+        /// Rev 7, only the in-use switch when inUse is true and all other values when it is false.
         /// </summary>
         public static DeviceValueDescription[] AddOnEnergyOptimizing(bool added, bool settings, bool inUse)
         {
@@ -301,6 +303,8 @@ namespace Dorderex.InstrumentLink.DeviceDescriptionConnect
                     DVDInit.RangeType(6291, 8, 1, DeviceValueId.EnergyOptimizingPumpControl1Pump__NUMBER_TAG__MANSWITCHInUse, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite, typeof(InUseNotInUse)),
                     DVDInit.Range(6299, 8, 1, DeviceValueId.EnergyOptimizingPumpControl1Pump__NUMBER_TAG__MANSWITCHIdNumber, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite),
                     DVDInit.Range(6307, 8, 1, DeviceValueId.EnergyOptimizingPumpControl1Pump__NUMBER_TAG__AUTOSWITCHIdNumber, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite),
+                    DVDInit.Range(6315, 8, 1, DeviceValueId.OnlinePEO__NUMBER_TAG__RampeOp, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly),
+                    DVDInit.Range(6323, 8, 1, DeviceValueId.OnlinePEO__NUMBER_TAG__RampeDown, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly),
                 };
             }
             else if (added && inUse)
@@ -363,7 +367,8 @@ namespace Dorderex.InstrumentLink.DeviceDescriptionConnect
 
         /// <summary>
         /// Energy optimizing, values of 844014 Rev 3: level input, simultaneous pumps, reference unit, power
-        /// input, depth pumping stop criteria. No in-use switch was added, so inUse gives nothing.
+        /// input, precision of the live level and flow, depth pumping stop criteria. No in-use switch was
+        /// added, so inUse gives nothing.
         /// </summary>
         public static DeviceValueDescription[] AddOnEnergyOptimizing_V5(bool added, bool settings, bool inUse)
         {
@@ -376,10 +381,12 @@ namespace Dorderex.InstrumentLink.DeviceDescriptionConnect
                     DVDInit.Single(6801, DeviceValueId.EnergyOptimizingSimultaneousWorkingPumpsCount, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite),
                     DVDInit.SingleType(6802, DeviceValueId.EnergyOptimizingPumpControlReferenceUnit, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite, typeof(ReferenceUnit)),
                     DVDInit.Range(6803, 8, 1, DeviceValueId.EnergyOptimizingPumpControl1Pump__NUMBER_TAG__PowerAI, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite),
-                    DVDInit.Single(6811, DeviceValueId.EnergyOptimizingPumpControlDepthPumpningCurrentChange, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite),
-                    DVDInit.Single(6812, DeviceValueId.EnergyOptimizingPumpControlDepthPumpningFlowChange, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite),
-                    DVDInit.Single(6813, DeviceValueId.EnergyOptimizingPumpControlDepthPumpningPowerChange, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite),
-                    DVDInit.Single(6814, DeviceValueId.EnergyOptimizingPumpControlDepthPumpningSpeedChange, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite),
+                    DVDInit.Single(6811, DeviceValueId.OnlinePEOLevelValuePrecision, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly),
+                    DVDInit.Single(6812, DeviceValueId.OnlinePEOFlowValuePrecision, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly),
+                    DVDInit.Single(6813, DeviceValueId.EnergyOptimizingPumpControlDepthPumpningCurrentChange, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite),
+                    DVDInit.Single(6814, DeviceValueId.EnergyOptimizingPumpControlDepthPumpningFlowChange, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite),
+                    DVDInit.Single(6815, DeviceValueId.EnergyOptimizingPumpControlDepthPumpningPowerChange, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite),
+                    DVDInit.Single(6816, DeviceValueId.EnergyOptimizingPumpControlDepthPumpningSpeedChange, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite),
                 };
             }
             return Keep(values, settings);
@@ -518,7 +525,8 @@ namespace Dorderex.InstrumentLink.DeviceDescriptionConnect
 
         /// <summary>
         /// SmartRun VFD pumps (3): inUse gives the in-use switch, vfd the VFD settings (number, sensor scaling,
-        /// alarm calls and labels), operation the operation values AddOnOnlineSmartRun also gives.
+        /// start and stop levels, alarm calls and labels), operation the operation values AddOnOnlineSmartRun
+        /// also gives.
         /// </summary>
         public static DeviceValueDescription[] AddOnSmartRun(bool added, bool settings, bool inUse, bool vfd, bool operation)
         {
@@ -536,18 +544,20 @@ namespace Dorderex.InstrumentLink.DeviceDescriptionConnect
                 {
                     DVDInit.Single(7900, DeviceValueId.SmartRunVFDAmount, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite),
                     DVDInit.Range(7901, 3, 2, DeviceValueId.SmartRun__NUMBER_TAG__SensorScalingMaximum, DeviceValueDataType.F32, DeviceValueAllowedAccessDirection.ReadWrite),
-                    DVDInit.RangeType(7907, 3, 1, DeviceValueId.SmartRunCallOnPumpFail__NUMBER_TAG__, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite, typeof(InUseNotInUse)),
-                    DVDInit.RangeType(7910, 3, 1, DeviceValueId.SmartRunCallOnLeak__NUMBER_TAG__, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite, typeof(InUseNotInUse)),
-                    DVDInit.RangeType(7913, 3, 1, DeviceValueId.SmartRunCallOnHighTemp__NUMBER_TAG__, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite, typeof(InUseNotInUse)),
-                    DVDInit.RangeType(7916, 3, 1, DeviceValueId.SmartRunCallOnHighLevel__NUMBER_TAG__, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite, typeof(InUseNotInUse)),
-                    DVDInit.RangeType(7919, 3, 1, DeviceValueId.SmartRunCallOnSensorError__NUMBER_TAG__, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite, typeof(InUseNotInUse)),
-                    DVDInit.RangeType(7922, 3, 1, DeviceValueId.SmartRunCallOnCommError__NUMBER_TAG__, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite, typeof(InUseNotInUse)),
-                    DVDInit.Range(7925, 3, 10, DeviceValueId.SmartRunPumpFailLabel__NUMBER_TAG__, DeviceValueDataType.String20, DeviceValueAllowedAccessDirection.ReadWrite),
-                    DVDInit.Range(7955, 3, 10, DeviceValueId.SmartRunPumpLeakLabel__NUMBER_TAG__, DeviceValueDataType.String20, DeviceValueAllowedAccessDirection.ReadWrite),
-                    DVDInit.Range(7985, 3, 10, DeviceValueId.SmartRunPumpHighTempLabel__NUMBER_TAG__, DeviceValueDataType.String20, DeviceValueAllowedAccessDirection.ReadWrite),
-                    DVDInit.Range(8015, 3, 10, DeviceValueId.SmartRunHighLevelLabel__NUMBER_TAG__, DeviceValueDataType.String20, DeviceValueAllowedAccessDirection.ReadWrite),
-                    DVDInit.Range(8045, 3, 10, DeviceValueId.SmartRunSensorErrorLabel__NUMBER_TAG__, DeviceValueDataType.String20, DeviceValueAllowedAccessDirection.ReadWrite),
-                    DVDInit.Range(8075, 3, 10, DeviceValueId.SmartRunCommErrorLabel__NUMBER_TAG__, DeviceValueDataType.String20, DeviceValueAllowedAccessDirection.ReadWrite),
+                    DVDInit.Range(7907, 3, 2, DeviceValueId.SmartRun__NUMBER_TAG__StartLevel, DeviceValueDataType.F32, DeviceValueAllowedAccessDirection.ReadWrite),
+                    DVDInit.Range(7913, 3, 2, DeviceValueId.SmartRun__NUMBER_TAG__StopLevel, DeviceValueDataType.F32, DeviceValueAllowedAccessDirection.ReadWrite),
+                    DVDInit.RangeType(7919, 3, 1, DeviceValueId.SmartRunCallOnPumpFail__NUMBER_TAG__, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite, typeof(InUseNotInUse)),
+                    DVDInit.RangeType(7922, 3, 1, DeviceValueId.SmartRunCallOnLeak__NUMBER_TAG__, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite, typeof(InUseNotInUse)),
+                    DVDInit.RangeType(7925, 3, 1, DeviceValueId.SmartRunCallOnHighTemp__NUMBER_TAG__, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite, typeof(InUseNotInUse)),
+                    DVDInit.RangeType(7928, 3, 1, DeviceValueId.SmartRunCallOnHighLevel__NUMBER_TAG__, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite, typeof(InUseNotInUse)),
+                    DVDInit.RangeType(7931, 3, 1, DeviceValueId.SmartRunCallOnSensorError__NUMBER_TAG__, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite, typeof(InUseNotInUse)),
+                    DVDInit.RangeType(7934, 3, 1, DeviceValueId.SmartRunCallOnCommError__NUMBER_TAG__, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite, typeof(InUseNotInUse)),
+                    DVDInit.Range(7937, 3, 10, DeviceValueId.SmartRunPumpFailLabel__NUMBER_TAG__, DeviceValueDataType.String20, DeviceValueAllowedAccessDirection.ReadWrite),
+                    DVDInit.Range(7967, 3, 10, DeviceValueId.SmartRunPumpLeakLabel__NUMBER_TAG__, DeviceValueDataType.String20, DeviceValueAllowedAccessDirection.ReadWrite),
+                    DVDInit.Range(7997, 3, 10, DeviceValueId.SmartRunPumpHighTempLabel__NUMBER_TAG__, DeviceValueDataType.String20, DeviceValueAllowedAccessDirection.ReadWrite),
+                    DVDInit.Range(8027, 3, 10, DeviceValueId.SmartRunHighLevelLabel__NUMBER_TAG__, DeviceValueDataType.String20, DeviceValueAllowedAccessDirection.ReadWrite),
+                    DVDInit.Range(8057, 3, 10, DeviceValueId.SmartRunSensorErrorLabel__NUMBER_TAG__, DeviceValueDataType.String20, DeviceValueAllowedAccessDirection.ReadWrite),
+                    DVDInit.Range(8087, 3, 10, DeviceValueId.SmartRunCommErrorLabel__NUMBER_TAG__, DeviceValueDataType.String20, DeviceValueAllowedAccessDirection.ReadWrite),
                 }).ToArray();
             }
             if (operation)

@@ -9,23 +9,22 @@ namespace Dorderex.InstrumentLink.DeviceDescriptionConnect
     public static partial class V2
     {
         /// <summary>
-        /// Pump control 1 live values: level, pump control words (written by the live buttons), starts and run
-        /// times.
+        /// Pump control 1 live values: level and unit (its precision, read once, is in AddOnPumControl1_V5),
+        /// pump control words (written by the live buttons), starts and run times.
         /// </summary>
         public static DeviceValueDescription[] AddOnOnlinePC1(bool added, bool settings)
         {
             DeviceValueDescription[] values = new DeviceValueDescription[]
             {
                 DVDInit.Single(15900, DeviceValueId.OnlinePC1LevelValue, DeviceValueDataType.F32, DeviceValueAllowedAccessDirection.ReadOnly),
-                DVDInit.Single(15902, DeviceValueId.OnlinePC1LevelValuePrecision, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly),
-                DVDInit.SingleType(15903, DeviceValueId.OnlinePC1LevelValueUnitCode, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly, typeof(AllUnitType)),
-                DVDInit.Range(15904, 8, 1, DeviceValueId.PumpControl1Pump__NUMBER_TAG__MonitorControlWord, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite),
-                DVDInit.Range(15912, 8, 1, DeviceValueId.PumpControl1Pump__NUMBER_TAG__TotalStarts, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly),
-                DVDInit.Range(15920, 8, 1, DeviceValueId.PumpControl1Pump__NUMBER_TAG__TodayStarts, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly),
-                DVDInit.Range(15928, 8, 1, DeviceValueId.PumpControl1Pump__NUMBER_TAG__YesterdayStarts, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly),
-                DVDInit.Range(15936, 8, 2, DeviceValueId.PumpControl1Pump__NUMBER_TAG__TotalTime, DeviceValueDataType.UInt32, DeviceValueAllowedAccessDirection.ReadOnly),
-                DVDInit.Range(15952, 8, 2, DeviceValueId.PumpControl1Pump__NUMBER_TAG__TodayTime, DeviceValueDataType.UInt32, DeviceValueAllowedAccessDirection.ReadOnly),
-                DVDInit.Range(15968, 8, 2, DeviceValueId.PumpControl1Pump__NUMBER_TAG__YesterdayTime, DeviceValueDataType.UInt32, DeviceValueAllowedAccessDirection.ReadOnly),
+                DVDInit.SingleType(15902, DeviceValueId.OnlinePC1LevelValueUnitCode, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly, typeof(AllUnitType)),
+                DVDInit.Range(15903, 8, 1, DeviceValueId.PumpControl1Pump__NUMBER_TAG__MonitorControlWord, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite),
+                DVDInit.Range(15911, 8, 1, DeviceValueId.PumpControl1Pump__NUMBER_TAG__TotalStarts, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly),
+                DVDInit.Range(15919, 8, 1, DeviceValueId.PumpControl1Pump__NUMBER_TAG__TodayStarts, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly),
+                DVDInit.Range(15927, 8, 1, DeviceValueId.PumpControl1Pump__NUMBER_TAG__YesterdayStarts, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly),
+                DVDInit.Range(15935, 8, 2, DeviceValueId.PumpControl1Pump__NUMBER_TAG__TotalTime, DeviceValueDataType.UInt32, DeviceValueAllowedAccessDirection.ReadOnly),
+                DVDInit.Range(15951, 8, 2, DeviceValueId.PumpControl1Pump__NUMBER_TAG__TodayTime, DeviceValueDataType.UInt32, DeviceValueAllowedAccessDirection.ReadOnly),
+                DVDInit.Range(15967, 8, 2, DeviceValueId.PumpControl1Pump__NUMBER_TAG__YesterdayTime, DeviceValueDataType.UInt32, DeviceValueAllowedAccessDirection.ReadOnly),
             };
             return Keep(values, settings);
         }
@@ -38,15 +37,14 @@ namespace Dorderex.InstrumentLink.DeviceDescriptionConnect
             DeviceValueDescription[] values = new DeviceValueDescription[]
             {
                 DVDInit.Single(16000, DeviceValueId.OnlinePC2LevelValue, DeviceValueDataType.F32, DeviceValueAllowedAccessDirection.ReadOnly),
-                DVDInit.Single(16002, DeviceValueId.OnlinePC2LevelValuePrecision, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly),
-                DVDInit.SingleType(16003, DeviceValueId.OnlinePC2LevelValueUnitCode, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly, typeof(AllUnitType)),
-                DVDInit.Range(16004, 8, 1, DeviceValueId.PumpControl2Pump__NUMBER_TAG__MonitorControlWord, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite),
-                DVDInit.Range(16012, 8, 1, DeviceValueId.PumpControl2Pump__NUMBER_TAG__TotalStarts, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly),
-                DVDInit.Range(16020, 8, 1, DeviceValueId.PumpControl2Pump__NUMBER_TAG__TodayStarts, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly),
-                DVDInit.Range(16028, 8, 1, DeviceValueId.PumpControl2Pump__NUMBER_TAG__YesterdayStarts, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly),
-                DVDInit.Range(16036, 8, 2, DeviceValueId.PumpControl2Pump__NUMBER_TAG__TotalTime, DeviceValueDataType.UInt32, DeviceValueAllowedAccessDirection.ReadOnly),
-                DVDInit.Range(16052, 8, 2, DeviceValueId.PumpControl2Pump__NUMBER_TAG__TodayTime, DeviceValueDataType.UInt32, DeviceValueAllowedAccessDirection.ReadOnly),
-                DVDInit.Range(16068, 8, 2, DeviceValueId.PumpControl2Pump__NUMBER_TAG__YesterdayTime, DeviceValueDataType.UInt32, DeviceValueAllowedAccessDirection.ReadOnly),
+                DVDInit.SingleType(16002, DeviceValueId.OnlinePC2LevelValueUnitCode, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly, typeof(AllUnitType)),
+                DVDInit.Range(16003, 8, 1, DeviceValueId.PumpControl2Pump__NUMBER_TAG__MonitorControlWord, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite),
+                DVDInit.Range(16011, 8, 1, DeviceValueId.PumpControl2Pump__NUMBER_TAG__TotalStarts, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly),
+                DVDInit.Range(16019, 8, 1, DeviceValueId.PumpControl2Pump__NUMBER_TAG__TodayStarts, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly),
+                DVDInit.Range(16027, 8, 1, DeviceValueId.PumpControl2Pump__NUMBER_TAG__YesterdayStarts, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly),
+                DVDInit.Range(16035, 8, 2, DeviceValueId.PumpControl2Pump__NUMBER_TAG__TotalTime, DeviceValueDataType.UInt32, DeviceValueAllowedAccessDirection.ReadOnly),
+                DVDInit.Range(16051, 8, 2, DeviceValueId.PumpControl2Pump__NUMBER_TAG__TodayTime, DeviceValueDataType.UInt32, DeviceValueAllowedAccessDirection.ReadOnly),
+                DVDInit.Range(16067, 8, 2, DeviceValueId.PumpControl2Pump__NUMBER_TAG__YesterdayTime, DeviceValueDataType.UInt32, DeviceValueAllowedAccessDirection.ReadOnly),
             };
             return Keep(values, settings);
         }
@@ -66,33 +64,30 @@ namespace Dorderex.InstrumentLink.DeviceDescriptionConnect
                 DVDInit.Range(16140, 8, 1, DeviceValueId.OnlinePEO__NUMBER_TAG__Voltage, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly),
                 DVDInit.Range(16148, 8, 1, DeviceValueId.OnlinePEO__NUMBER_TAG__Temperature, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly),
                 DVDInit.Range(16156, 8, 1, DeviceValueId.OnlinePEO__NUMBER_TAG__Cleanings, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly),
-                DVDInit.Range(16164, 8, 1, DeviceValueId.OnlinePEO__NUMBER_TAG__RampeOp, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly),
-                DVDInit.Range(16172, 8, 1, DeviceValueId.OnlinePEO__NUMBER_TAG__RampeDown, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly),
-                DVDInit.Range(16180, 8, 2, DeviceValueId.OnlinePEO__NUMBER_TAG__Current, DeviceValueDataType.UInt32, DeviceValueAllowedAccessDirection.ReadOnly),
-                DVDInit.Range(16196, 8, 2, DeviceValueId.OnlinePEO__NUMBER_TAG__Power, DeviceValueDataType.UInt32, DeviceValueAllowedAccessDirection.ReadOnly),
-                DVDInit.Range(16212, 8, 2, DeviceValueId.OnlinePEO__NUMBER_TAG__kWhCounter, DeviceValueDataType.UInt32, DeviceValueAllowedAccessDirection.ReadOnly),
-                DVDInit.Range(16228, 8, 2, DeviceValueId.OnlinePEO__NUMBER_TAG__NumberStartTotal, DeviceValueDataType.UInt32, DeviceValueAllowedAccessDirection.ReadOnly),
-                DVDInit.Range(16244, 8, 2, DeviceValueId.OnlinePEO__NUMBER_TAG__RunningTimeTotal, DeviceValueDataType.UInt32, DeviceValueAllowedAccessDirection.ReadOnly),
-                DVDInit.Single(16260, DeviceValueId.OnlinePEOFlow, DeviceValueDataType.F32, DeviceValueAllowedAccessDirection.ReadOnly),
-                DVDInit.Single(16262, DeviceValueId.OnlinePEOSaved, DeviceValueDataType.F32, DeviceValueAllowedAccessDirection.ReadOnly),
-                DVDInit.Single(16264, DeviceValueId.OnlinePEOTotalVolume, DeviceValueDataType.F32, DeviceValueAllowedAccessDirection.ReadOnly),
+                DVDInit.Range(16164, 8, 2, DeviceValueId.OnlinePEO__NUMBER_TAG__Current, DeviceValueDataType.UInt32, DeviceValueAllowedAccessDirection.ReadOnly),
+                DVDInit.Range(16180, 8, 2, DeviceValueId.OnlinePEO__NUMBER_TAG__Power, DeviceValueDataType.UInt32, DeviceValueAllowedAccessDirection.ReadOnly),
+                DVDInit.Range(16196, 8, 2, DeviceValueId.OnlinePEO__NUMBER_TAG__kWhCounter, DeviceValueDataType.UInt32, DeviceValueAllowedAccessDirection.ReadOnly),
+                DVDInit.Range(16212, 8, 2, DeviceValueId.OnlinePEO__NUMBER_TAG__NumberStartTotal, DeviceValueDataType.UInt32, DeviceValueAllowedAccessDirection.ReadOnly),
+                DVDInit.Range(16228, 8, 2, DeviceValueId.OnlinePEO__NUMBER_TAG__RunningTimeTotal, DeviceValueDataType.UInt32, DeviceValueAllowedAccessDirection.ReadOnly),
+                DVDInit.Single(16244, DeviceValueId.OnlinePEOFlow, DeviceValueDataType.F32, DeviceValueAllowedAccessDirection.ReadOnly),
+                DVDInit.Single(16246, DeviceValueId.OnlinePEOSaved, DeviceValueDataType.F32, DeviceValueAllowedAccessDirection.ReadOnly),
+                DVDInit.Single(16248, DeviceValueId.OnlinePEOTotalVolume, DeviceValueDataType.F32, DeviceValueAllowedAccessDirection.ReadOnly),
             };
             return Keep(values, settings);
         }
 
         /// <summary>
-        /// Energy optimizing live level and flow with precision and unit (844014 Rev 3).
+        /// Energy optimizing live level and flow with their units (844014 Rev 3); the precisions, read once,
+        /// are in AddOnEnergyOptimizing_V5.
         /// </summary>
         public static DeviceValueDescription[] AddOnOnlinePEO_V2(bool added, bool settings)
         {
             DeviceValueDescription[] values = new DeviceValueDescription[]
             {
                 DVDInit.Single(16300, DeviceValueId.OnlinePEOLevelValue, DeviceValueDataType.F32, DeviceValueAllowedAccessDirection.ReadOnly),
-                DVDInit.Single(16302, DeviceValueId.OnlinePEOLevelValuePrecision, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly),
-                DVDInit.SingleType(16303, DeviceValueId.OnlinePEOLevelValueUnitCode, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly, typeof(AllUnitType)),
-                DVDInit.Single(16304, DeviceValueId.OnlinePEOFlowValue, DeviceValueDataType.F32, DeviceValueAllowedAccessDirection.ReadOnly),
-                DVDInit.Single(16306, DeviceValueId.OnlinePEOFlowValuePrecision, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly),
-                DVDInit.SingleType(16307, DeviceValueId.OnlinePEOFlowValueUnitCode, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly, typeof(AllUnitType)),
+                DVDInit.SingleType(16302, DeviceValueId.OnlinePEOLevelValueUnitCode, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly, typeof(AllUnitType)),
+                DVDInit.Single(16303, DeviceValueId.OnlinePEOFlowValue, DeviceValueDataType.F32, DeviceValueAllowedAccessDirection.ReadOnly),
+                DVDInit.SingleType(16305, DeviceValueId.OnlinePEOFlowValueUnitCode, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly, typeof(AllUnitType)),
             };
             return Keep(values, settings);
         }
@@ -104,25 +99,23 @@ namespace Dorderex.InstrumentLink.DeviceDescriptionConnect
         {
             DeviceValueDescription[] values = new DeviceValueDescription[]
             {
-                DVDInit.Range(16400, 3, 2, DeviceValueId.SmartRun__NUMBER_TAG__StartLevel, DeviceValueDataType.F32, DeviceValueAllowedAccessDirection.ReadOnly),
-                DVDInit.Range(16406, 3, 2, DeviceValueId.SmartRun__NUMBER_TAG__StopLevel, DeviceValueDataType.F32, DeviceValueAllowedAccessDirection.ReadOnly),
-                DVDInit.Range(16412, 3, 2, DeviceValueId.SmartRunOperation__NUMBER_TAG__Level, DeviceValueDataType.F32, DeviceValueAllowedAccessDirection.ReadOnly),
-                DVDInit.Range(16418, 3, 2, DeviceValueId.SmartRunOperation__NUMBER_TAG__Frequency, DeviceValueDataType.F32, DeviceValueAllowedAccessDirection.ReadOnly),
-                DVDInit.Range(16424, 3, 2, DeviceValueId.SmartRunOperation__NUMBER_TAG__OptimalFrequency, DeviceValueDataType.F32, DeviceValueAllowedAccessDirection.ReadOnly),
-                DVDInit.Range(16430, 3, 2, DeviceValueId.SmartRunOperation__NUMBER_TAG__Current, DeviceValueDataType.F32, DeviceValueAllowedAccessDirection.ReadOnly),
-                DVDInit.Range(16436, 3, 2, DeviceValueId.SmartRunOperation__NUMBER_TAG__Power, DeviceValueDataType.F32, DeviceValueAllowedAccessDirection.ReadOnly),
-                DVDInit.RangeType(16442, 3, 1, DeviceValueId.SmartRunOperation__NUMBER_TAG__ErrorCode, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly, typeof(SmartErrorCode)),
-                DVDInit.Range(16445, 3, 1, DeviceValueId.SmartRunOperation__NUMBER_TAG__SumpIndicator, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly),
-                DVDInit.Range(16448, 3, 1, DeviceValueId.SmartRunOperation__NUMBER_TAG__PLCfw, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly),
-                DVDInit.Range(16451, 3, 2, DeviceValueId.SmartRunOperation__NUMBER_TAG__NumberOfStartsTotal, DeviceValueDataType.UInt32, DeviceValueAllowedAccessDirection.ReadOnly),
-                DVDInit.Range(16457, 3, 1, DeviceValueId.SmartRunOperation__NUMBER_TAG__NumberOfStartsToday, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly),
-                DVDInit.Range(16460, 3, 1, DeviceValueId.SmartRunOperation__NUMBER_TAG__NumberOfStartsYesterday, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly),
-                DVDInit.Range(16463, 3, 2, DeviceValueId.SmartRunOperation__NUMBER_TAG__OperationTimeTotal, DeviceValueDataType.UInt32, DeviceValueAllowedAccessDirection.ReadOnly),
-                DVDInit.Range(16469, 3, 2, DeviceValueId.SmartRunOperation__NUMBER_TAG__OperationTimeToday, DeviceValueDataType.UInt32, DeviceValueAllowedAccessDirection.ReadOnly),
-                DVDInit.Range(16475, 3, 2, DeviceValueId.SmartRunOperation__NUMBER_TAG__OperationTimeYesterday, DeviceValueDataType.UInt32, DeviceValueAllowedAccessDirection.ReadOnly),
-                DVDInit.Range(16481, 3, 2, DeviceValueId.SmartRunOperation__NUMBER_TAG__kWhCounterTotal, DeviceValueDataType.UInt32, DeviceValueAllowedAccessDirection.ReadOnly),
-                DVDInit.Range(16487, 3, 1, DeviceValueId.SmartRunOperation__NUMBER_TAG__kWhCounterToday, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly),
-                DVDInit.Range(16490, 3, 1, DeviceValueId.SmartRunOperation__NUMBER_TAG__kWhCounterYesterday, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly),
+                DVDInit.Range(16400, 3, 2, DeviceValueId.SmartRunOperation__NUMBER_TAG__Level, DeviceValueDataType.F32, DeviceValueAllowedAccessDirection.ReadOnly),
+                DVDInit.Range(16406, 3, 2, DeviceValueId.SmartRunOperation__NUMBER_TAG__Frequency, DeviceValueDataType.F32, DeviceValueAllowedAccessDirection.ReadOnly),
+                DVDInit.Range(16412, 3, 2, DeviceValueId.SmartRunOperation__NUMBER_TAG__OptimalFrequency, DeviceValueDataType.F32, DeviceValueAllowedAccessDirection.ReadOnly),
+                DVDInit.Range(16418, 3, 2, DeviceValueId.SmartRunOperation__NUMBER_TAG__Current, DeviceValueDataType.F32, DeviceValueAllowedAccessDirection.ReadOnly),
+                DVDInit.Range(16424, 3, 2, DeviceValueId.SmartRunOperation__NUMBER_TAG__Power, DeviceValueDataType.F32, DeviceValueAllowedAccessDirection.ReadOnly),
+                DVDInit.RangeType(16430, 3, 1, DeviceValueId.SmartRunOperation__NUMBER_TAG__ErrorCode, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly, typeof(SmartErrorCode)),
+                DVDInit.Range(16433, 3, 1, DeviceValueId.SmartRunOperation__NUMBER_TAG__SumpIndicator, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly),
+                DVDInit.Range(16436, 3, 1, DeviceValueId.SmartRunOperation__NUMBER_TAG__PLCfw, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly),
+                DVDInit.Range(16439, 3, 2, DeviceValueId.SmartRunOperation__NUMBER_TAG__NumberOfStartsTotal, DeviceValueDataType.UInt32, DeviceValueAllowedAccessDirection.ReadOnly),
+                DVDInit.Range(16445, 3, 1, DeviceValueId.SmartRunOperation__NUMBER_TAG__NumberOfStartsToday, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly),
+                DVDInit.Range(16448, 3, 1, DeviceValueId.SmartRunOperation__NUMBER_TAG__NumberOfStartsYesterday, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly),
+                DVDInit.Range(16451, 3, 2, DeviceValueId.SmartRunOperation__NUMBER_TAG__OperationTimeTotal, DeviceValueDataType.UInt32, DeviceValueAllowedAccessDirection.ReadOnly),
+                DVDInit.Range(16457, 3, 2, DeviceValueId.SmartRunOperation__NUMBER_TAG__OperationTimeToday, DeviceValueDataType.UInt32, DeviceValueAllowedAccessDirection.ReadOnly),
+                DVDInit.Range(16463, 3, 2, DeviceValueId.SmartRunOperation__NUMBER_TAG__OperationTimeYesterday, DeviceValueDataType.UInt32, DeviceValueAllowedAccessDirection.ReadOnly),
+                DVDInit.Range(16469, 3, 2, DeviceValueId.SmartRunOperation__NUMBER_TAG__kWhCounterTotal, DeviceValueDataType.UInt32, DeviceValueAllowedAccessDirection.ReadOnly),
+                DVDInit.Range(16475, 3, 1, DeviceValueId.SmartRunOperation__NUMBER_TAG__kWhCounterToday, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly),
+                DVDInit.Range(16478, 3, 1, DeviceValueId.SmartRunOperation__NUMBER_TAG__kWhCounterYesterday, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly),
             };
             return Keep(values, settings);
         }
