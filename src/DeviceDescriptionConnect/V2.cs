@@ -1,14 +1,12 @@
-// Register layout of these plans. The addresses the program's own code names are kept: 0 device type,
-// 2 firmware number, 10 device name, 22 number of analog inputs, 40 firmware revision, 45 interlock output,
-// 51 device clock, 53 compile time, 122 modem status, 138 service mode, the online counters of DO, DI,
-// AI, IF and VAI from 692 to 3595 (ConnectDescriptionOperations), 1990 INET transactions, 5120 reset,
-// 40000-43998 state machines (40000 + 400 per machine + 4 per line, data 2 further; Statemachine.xml),
-// 51013 + 58 per VAI and 59014 + 88 per AI number formats, 55500 INET scan, 63215/63216 data logger,
-// 64388-64390 baud rate, 64405 no status telegram, 64422 customized register list.
-// Everything else is this build's own layout: 20, 21, 23 (numbers of DI, DO, AO next to 22), 1992 (INET
-// transaction errors next to 1990), and from 4000 up one block per builder part (each firmware version of a
-// group is its own part), each starting on a multiple of 100, the values in the order listed, no register
-// used twice. Ids of tables that never share a plan (first and second Ixrozo tables) keep one address.
+// Registers the program's own code names are kept: 0 device type, 2 firmware number, 10 name,
+// 22 number of AI, 40 revision, 45 interlock output, 51 clock, 53 compile time, 122 modem status,
+// 138 service mode, the online DO/DI/AI/IF/VAI counters at 692-3741, 1990 INET transactions, 5120 reset,
+// 40000-43998 state machines (Statemachine.xml), AI and VAI number formats at 59014 + 88 n and
+// 51013 + 58 n, 55500 INET scan, 63215/63216 data logger, 64388-64390 baud rate, 64405, 64422 (SCADA).
+// All other addresses are this build's own layout: 20, 21, 23 and 1992 next to the named ones, and from
+// 4000 up one block per builder part (each firmware version of a group its own part) on a multiple of
+// 100, values in the order listed, no register used twice; tables that never share a plan (first and
+// second Ixrozo tables) give an id the same address.
 using System.Linq;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
@@ -29,7 +27,7 @@ namespace Dorderex.InstrumentLink.DeviceDescriptionConnect
         /// <summary>
         /// Returns the values, without the ReadWrite ones when settings is false.
         /// </summary>
-        private static DeviceValueDescription[] Keep(DeviceValueDescription[] values, bool settings)
+        internal static DeviceValueDescription[] Keep(DeviceValueDescription[] values, bool settings)
         {
             if (settings)
             {

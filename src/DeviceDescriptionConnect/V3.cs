@@ -1,4 +1,3 @@
-using System.Linq;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
 
@@ -10,18 +9,6 @@ namespace Dorderex.InstrumentLink.DeviceDescriptionConnect
     /// </summary>
     public static class V3
     {
-        /// <summary>
-        /// Returns the values, without the ReadWrite ones when settings is false.
-        /// </summary>
-        private static DeviceValueDescription[] Keep(DeviceValueDescription[] values, bool settings)
-        {
-            if (settings)
-            {
-                return values;
-            }
-            return values.Where(x => x.AllowedAccessDirection != DeviceValueAllowedAccessDirection.ReadWrite).ToArray();
-        }
-
         /// <summary>
         /// Modbus slaves: up to 100 slave registers read by the device.
         /// </summary>
@@ -37,7 +24,7 @@ namespace Dorderex.InstrumentLink.DeviceDescriptionConnect
                 DVDInit.RangeType(8412, 100, 1, DeviceValueId.ModbusSlaveDataFormat__NUMBER_TAG__, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite, typeof(SmartRunNetDataType)),
                 DVDInit.RangeType(8512, 100, 1, DeviceValueId.ModbusSlaveIntervalSec__NUMBER_TAG__, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite, typeof(ModbusInterval)),
             };
-            return Keep(values, settings);
+            return V2.Keep(values, settings);
         }
 
         /// <summary>
@@ -50,7 +37,7 @@ namespace Dorderex.InstrumentLink.DeviceDescriptionConnect
                 DVDInit.Single(8700, DeviceValueId.ModbusSensorCallOnCommunicationAlarm, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite),
                 DVDInit.RangeType(8701, 16, 1, DeviceValueId.ModbusSensorInetType__NUMBER_TAG__, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadWrite, typeof(INETSensorType)),
             };
-            return Keep(values, settings);
+            return V2.Keep(values, settings);
         }
 
         /// <summary>
@@ -62,7 +49,7 @@ namespace Dorderex.InstrumentLink.DeviceDescriptionConnect
             {
                 DVDInit.Range(15300, 100, 2, DeviceValueId.nConnectSlaves__NUMBER_TAG__, DeviceValueDataType.UInt32, DeviceValueAllowedAccessDirection.ReadWrite),
             };
-            return Keep(values, settings);
+            return V2.Keep(values, settings);
         }
 
         /// <summary>
@@ -74,7 +61,7 @@ namespace Dorderex.InstrumentLink.DeviceDescriptionConnect
             {
                 DVDInit.Range(15500, 100, 2, DeviceValueId.ComliHiModbusRegister__NUMBER_TAG__, DeviceValueDataType.UInt32, DeviceValueAllowedAccessDirection.ReadWrite),
             };
-            return Keep(values, settings);
+            return V2.Keep(values, settings);
         }
 
         /// <summary>
@@ -87,7 +74,7 @@ namespace Dorderex.InstrumentLink.DeviceDescriptionConnect
                 DVDInit.Single(15700, DeviceValueId.WIFI_SSID, DeviceValueDataType.String18, DeviceValueAllowedAccessDirection.ReadWrite),
                 DVDInit.Single(15709, DeviceValueId.WIFI_Password, DeviceValueDataType.String18, DeviceValueAllowedAccessDirection.ReadWrite),
             };
-            return Keep(values, settings);
+            return V2.Keep(values, settings);
         }
 
         /// <summary>
@@ -109,7 +96,7 @@ namespace Dorderex.InstrumentLink.DeviceDescriptionConnect
                 DVDInit.Range(18557, 16, 1, DeviceValueId.INETDeviceUnitSecondary__NUMBER_TAG__, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly),
                 DVDInit.Range(18573, 16, 10, DeviceValueId.INETDeviceNameSecondary__NUMBER_TAG__, DeviceValueDataType.String20, DeviceValueAllowedAccessDirection.ReadOnly),
             };
-            return Keep(values, settings);
+            return V2.Keep(values, settings);
         }
 
         /// <summary>
@@ -124,7 +111,7 @@ namespace Dorderex.InstrumentLink.DeviceDescriptionConnect
                 DVDInit.Single(64389, DeviceValueId.BaudRateMin, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly),
                 DVDInit.Single(64390, DeviceValueId.BaudRateMax, DeviceValueDataType.UInt16, DeviceValueAllowedAccessDirection.ReadOnly),
             };
-            return Keep(values, settings);
+            return V2.Keep(values, settings);
         }
 
         /// <summary>
