@@ -136,7 +136,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
                     m_AlarmCallCallIntervalTextBox.IsEnabled = true;
                     break;
                 // Voice and any unlisted type get phone number and interval but no SMS text.
-                case DeviceValueEnums.AlarmCallType.Voice:
+                case DeviceValueEnums.AlarmCallType.Call:
                 default:
                     m_AlarmCallSmsMessageTextBox.IsEnabled = false;
                     m_AlarmCallPhoneNumberTextBox.IsEnabled = true;

@@ -62,7 +62,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
             // registered below, so hidden labels keep receiving updates.
             switch (_devicetype)
             {
-                case (ushort)INETDevices.None:
+                case (ushort)INETDevices.NotInUse:
                     INETline.Visibility = Visibility.Collapsed;
                     break;
                 case (ushort)INETDevices.HartSensor:
@@ -72,7 +72,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
                     m_DeviceValueSecondary.Visibility = Visibility.Collapsed;
                     m_DeviceUnitSecondary.Visibility = Visibility.Collapsed;
                     break;
-                case (ushort)INETDevices.IOExpander:
+                case (ushort)INETDevices.Connect_IO_exp:
                 case (ushort)INETDevices.CanSensor:
                 case (ushort)INETDevices.RadioMeter:
                 case (ushort)INETDevices.Hart4_20mA:

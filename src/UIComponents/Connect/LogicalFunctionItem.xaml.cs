@@ -139,14 +139,14 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
 
             // The Tag is unboxed straight to UInt16, so it must hold a boxed UInt16. A tag boxed
             // as another integer type would throw InvalidCastException here.
-            if ((UInt16)(m_LogicalFunctionComboBox.SelectedItem as ComboBoxItem).Tag == (UInt16)DeviceValueEnums.LogicalFunctionOperationTypes.NOT_used6)
+            if ((UInt16)(m_LogicalFunctionComboBox.SelectedItem as ComboBoxItem).Tag == (UInt16)DeviceValueEnums.LogicalFunctionOperationTypes.CLOCK)
             {
                 m_StartTimeTextBox.IsEnabled = m_StopTimeTextBox.IsEnabled = true;
                 // The delay is written as "0" even though its box stays disabled for this
                 // operator.
                 m_DelayTextBox.Text = "0";
             }
-            if ((UInt16)(m_LogicalFunctionComboBox.SelectedItem as ComboBoxItem).Tag == (UInt16)DeviceValueEnums.LogicalFunctionOperationTypes.NOT_used5)
+            if ((UInt16)(m_LogicalFunctionComboBox.SelectedItem as ComboBoxItem).Tag == (UInt16)DeviceValueEnums.LogicalFunctionOperationTypes.PRESETCOUNTER)
             {
                 m_DelayTextBox.IsEnabled = m_PresetCountValueTextBox.IsEnabled = m_PresetCountCloseTimeTextBox.IsEnabled = true;
             }
@@ -158,7 +158,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
             {
                 m_Operant1TypeSignalPickerPresenter.IsEnabled = m_Operant2TypeSignalPickerPresenter.IsEnabled = m_DelayTextBox.IsEnabled = true;
             }
-            if ((UInt16)(m_LogicalFunctionComboBox.SelectedItem as ComboBoxItem).Tag == (UInt16)DeviceValueEnums.LogicalFunctionOperationTypes.XOR)
+            if ((UInt16)(m_LogicalFunctionComboBox.SelectedItem as ComboBoxItem).Tag == (UInt16)DeviceValueEnums.LogicalFunctionOperationTypes.SETRESET)
             {
                 m_Operant1TypeSignalPickerPresenter.IsEnabled = m_Operant2TypeSignalPickerPresenter.IsEnabled = m_DelayTextBox.IsEnabled = true;
             }
@@ -170,7 +170,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
             {
                 m_Operant1TypeSignalPickerPresenter.IsEnabled = m_Operant2TypeSignalPickerPresenter.IsEnabled = m_DelayTextBox.IsEnabled = true;
             }
-            if ((UInt16)(m_LogicalFunctionComboBox.SelectedItem as ComboBoxItem).Tag == (UInt16)DeviceValueEnums.LogicalFunctionOperationTypes.PresetCounter)
+            if ((UInt16)(m_LogicalFunctionComboBox.SelectedItem as ComboBoxItem).Tag == (UInt16)DeviceValueEnums.LogicalFunctionOperationTypes.INTEGRATOR)
             {
                 // For PresetCounter, the operand 1 picker and the integrator presenter share grid
                 // row 1, column 1, and the two counter labels share row 2, column 0. Hiding one of

@@ -107,7 +107,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.Communication
                 // here already fires the SelectionChanged handler, which writes the same type back
                 // through IsDefaultForced.
                 m_InterfaceType = (ushort)deviceValueSupplier.GetCurrentValue(DeviceValueId.RSLinkInterfaceType);
-                if (m_InterfaceType == (ushort)InterfaceType.ExternModem)
+                if (m_InterfaceType == (ushort)InterfaceType.Modem_External)
                 {
                     m_ExterModemInUseComboBox.SelectedIndex = 1;
                     ShowModemStrings();
@@ -142,7 +142,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.Communication
                 m_InterfaceType = (ushort)deviceValueSupplier.GetCurrentValue(DeviceValueId.RSLinkInterfaceType);
                 // Service mode needs a non-empty APN, no "@" in the init string and no external
                 // modem. This matches the rule in ProcessUpdatedValues.
-                if (!m_InitString.Contains("@") && !String.IsNullOrEmpty(m_APNname) && m_InterfaceType != (ushort)InterfaceType.ExternModem)
+                if (!m_InitString.Contains("@") && !String.IsNullOrEmpty(m_APNname) && m_InterfaceType != (ushort)InterfaceType.Modem_External)
                 {
                     ShowServiceMode();
                 }
@@ -185,7 +185,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.Communication
                 // row may be wider than the view, so horizontal scrolling is turned on.
                 if (ConfigVersion.Is844011Rev06EnableParams && ConfigVersion.Is844214EnableParams)
                 {
-                    if ((ushort)m_DeviceValueSupplier.GetCurrentValue(DeviceValueId.RSLinkInterfaceType) == (ushort)InterfaceType.ExternModem &&
+                    if ((ushort)m_DeviceValueSupplier.GetCurrentValue(DeviceValueId.RSLinkInterfaceType) == (ushort)InterfaceType.Modem_External &&
                         (ushort)m_DeviceValueSupplier.GetCurrentValue(DeviceValueId.ModemStringsNumberOf) > 5)
                     {
                         m_ScrollViewer.HorizontalScrollBarVisibility = ScrollBarVisibility.Auto;
@@ -244,7 +244,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.Communication
                 {
                     m_APNname = m_DeviceValueSupplier.GetCurrentValue(DeviceValueId.APNName).ToString();
                     m_InterfaceType = (ushort)m_DeviceValueSupplier.GetCurrentValue(DeviceValueId.RSLinkInterfaceType);
-                    if (!m_InitString.Contains("@") && !String.IsNullOrEmpty(m_APNname) && m_InterfaceType != (ushort)InterfaceType.ExternModem)
+                    if (!m_InitString.Contains("@") && !String.IsNullOrEmpty(m_APNname) && m_InterfaceType != (ushort)InterfaceType.Modem_External)
                     {
                         m_ServiceModeStackPanel.Visibility = Visibility.Visible;
                         // ServiceMode is rebuilt on each update while the conditions hold.
@@ -291,7 +291,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.Communication
 
             if (m_ExterModemInUseComboBox.SelectedIndex == 1)
             {
-                selectedIndex = (ushort)InterfaceType.ExternModem;
+                selectedIndex = (ushort)InterfaceType.Modem_External;
                 // An external modem and service mode exclude each other, so service mode is hidden
                 // whenever modem strings are shown.
                 m_ServiceModeStackPanel.Visibility = Visibility.Collapsed;

@@ -45,7 +45,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev1
             // The whole section stays disabled unless this pump control has at least one pump and
             // the instrument's primary function is pump control.
             var yes = (((UInt16)deviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(String.Format("PumpControl{0}PumpsCount", pumpControlNumber)))) > 0);
-            var application = ((UInt16)deviceValueSupplier.GetCurrentValue(DeviceValueId.PrimaryFunction)) == (int)PrimaryFunction.Pumpcontrol;
+            var application = ((UInt16)deviceValueSupplier.GetCurrentValue(DeviceValueId.PrimaryFunction)) == (int)DeviceValueEnums.PrimaryFunction.PumpControl1and2;
             m_AddFunctionsNoPumpsInPumpControl.IsEnabled =  yes && application;
                  
 
@@ -93,7 +93,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev1
         {
             // The Tag of the selected item holds the enum value; this throws if nothing is
             // selected.
-            m_TimeOfDayTimePicker.IsEnabled = (ushort)((ComboBoxItem)m_TimeOfDayComboBox.SelectedItem).Tag == (ushort)DeviceValueEnums.InUse.InUse;
+            m_TimeOfDayTimePicker.IsEnabled = (ushort)((ComboBoxItem)m_TimeOfDayComboBox.SelectedItem).Tag == (ushort)DeviceValueEnums.InUseNotInUse.InUse;
         }
 
         public event EventHandler<DeviceValuesChangedEventArgs> DeviceValuesChanged = (param0, param1) => { };

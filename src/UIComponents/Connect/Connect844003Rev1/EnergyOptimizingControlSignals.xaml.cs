@@ -27,7 +27,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev1
             // control has at least one pump, so an empty group shows no section.
             m_ControlSignals.Visibility = Visibility.Hidden;
 
-            if ((UInt16)deviceValueSupplier.GetCurrentValue(DeviceValueId.PrimaryFunction) == (int)PrimaryFunction.EnOpt)
+            if ((UInt16)deviceValueSupplier.GetCurrentValue(DeviceValueId.PrimaryFunction) == (int)PrimaryFunction.PumpControl2and3)
             {
                 if ((UInt16)deviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("EnergyOptimizingPumpControl{0}PumpsCount", pumpControlNumber))) > 0)
                 {

@@ -35,7 +35,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev1
             if (CompanyNameOEM.OEMCompany != OEMCiaName.Dorderex)
                 LocalLanguageResource_Initialized();
             bool isEnabled = ((UInt16)deviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("EnergyOptimizingPumpControl{0}PumpsCount", pumpControlNumber))) > 0) ? true : false;
-            bool isEnabled_7 = ((UInt16)deviceValueSupplier.GetCurrentValue(DeviceValueId.PrimaryFunction) == (int)PrimaryFunction.EnOpt) ? true : false;
+            bool isEnabled_7 = ((UInt16)deviceValueSupplier.GetCurrentValue(DeviceValueId.PrimaryFunction) == (int)PrimaryFunction.PumpControl2and3) ? true : false;
 
             // The wider duration range replaces the default 0 to 300 seconds before registration,
             // because the limits are passed to the text box when it is registered below.

@@ -94,12 +94,12 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev1
 
 			// The Tag must be a boxed ushort, since unboxing to any other type throws. A null
 			// SelectedItem, as when nothing is selected, throws a NullReferenceException.
-			if ((ushort)((ComboBoxItem)this.m_FlowInputConverterTypeCombo.SelectedItem).Tag == (ushort)VolumeFlowInputConverterType.SpecialDevice)
+			if ((ushort)((ComboBoxItem)this.m_FlowInputConverterTypeCombo.SelectedItem).Tag == (ushort)VolumeFlowInputConverterType.Dorderex_MagFlux)
 			{
 				this.Choice1.Visibility = Visibility.Visible;
 				this.Choice2.Visibility = Visibility.Collapsed;
 			}
-			else if ((ushort)((ComboBoxItem)this.m_FlowInputConverterTypeCombo.SelectedItem).Tag == (ushort)VolumeFlowInputConverterType.AnalogInput)
+			else if ((ushort)((ComboBoxItem)this.m_FlowInputConverterTypeCombo.SelectedItem).Tag == (ushort)VolumeFlowInputConverterType.Others)
 			{
 				this.Choice1.Visibility = Visibility.Collapsed;
 				this.Choice2.Visibility = Visibility.Visible;

@@ -48,7 +48,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev1
 
             // Enabled state is read once here; a later change of PrimaryFunction does not
             // re-enable or disable the setup area.
-            m_SetupArea.IsEnabled = ((UInt16)deviceValueSupplier.GetCurrentValue(DeviceValueId.PrimaryFunction) == (UInt16)PrimaryFunction.PumpControl);
+            m_SetupArea.IsEnabled = ((UInt16)deviceValueSupplier.GetCurrentValue(DeviceValueId.PrimaryFunction) == (UInt16)DeviceValueEnums.PrimaryFunction.PumpControl1and2);
 
             // Device value ids are built by name, e.g. number 2 gives "PumpControl2PumpsCount"; a
             // number with no matching enum member makes the parse fail here.

@@ -7,6 +7,7 @@ using System;
 using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
 using Dorderex.InstrumentLink.Common;
 using Dorderex.InstrumentLink.Common.Reflection;
+using GetLimitsOperations = Dorderex.InstrumentLink.Common.GetLimitsOperations;
 
 namespace Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev1
 {

@@ -27,7 +27,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev1
 
             m_pumpControlNumber = (ushort)pumpControlNumber;
 
-            m_SetupArea.IsEnabled = (ushort)deviceValueSupplier.GetCurrentValue(DeviceValueId.PrimaryFunction) == (ushort)DeviceValueEnums.PrimaryFunction.Monitoring;
+            m_SetupArea.IsEnabled = (ushort)deviceValueSupplier.GetCurrentValue(DeviceValueId.PrimaryFunction) == (ushort)DeviceValueEnums.PrimaryFunction.PumpControl1and2;
 
             m_ContainerHelper = new UIDeviceValuesContainerHelper(deviceValueSupplier);
             m_ContainerHelper.DeviceValuesChanged += (sender, ea) => DeviceValuesChanged(this, ea);
