@@ -28,7 +28,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect {
         {
             this.InitializeComponent();
 
-            this.m_HeaderTitle.Content = Dorderex.InstrumentLink.UIComponents.Connect.CompanyNameOEM.OEMLanguageString("Energy_Optimizing_Pump_Control_Label");
+            this.m_HeaderTitle.Content = CompanyNameOEM.OEMLanguageString("Energy_Optimizing_Pump_Control_Label");
             m_ContainerHelper = new UIDeviceValuesContainerHelper(deviceValueSupplier);
             m_ContainerHelper.DeviceValuesChanged += (sender, ea) => DeviceValuesChangedInternal(this, ea);
 

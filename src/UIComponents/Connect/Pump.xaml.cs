@@ -12,6 +12,7 @@ using Dorderex.InstrumentLink.Common.Reflection;
 using System.Windows.Documents;
 using Dorderex.InstrumentLink.Common.GetLimitsOperations;
 using DeviceValueEnumsAqT = Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.DeviceValueEnumsAqT;
+using GetLimitsOperations = Dorderex.InstrumentLink.Common.GetLimitsOperations;
 
 
 namespace Dorderex.InstrumentLink.UIComponents.Connect

@@ -98,7 +98,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
                     // exceeded. Example: 6 + 4 forces group 2 to 2.
                     if (numberPumpControl2Pumps > m_NumberOfPumpsAllowed)
                     {
-                        m_deviceValueSupplier.IsDefaultForced(DeviceValueId.PumpControl2PumpsCount, m_NumberOfPumpsAllowed);
+                        m_deviceValueSupplier.IsDefaultForced(DeviceValueId.PumpControl2PumpsCount, m_NumberOfPumpsAllowed, true);
                     }
                 }
             }
@@ -124,7 +124,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
                     m_notMeasurementTypeValues = new EnumValueWithRawValue[1];
                     m_nConnect_AOType = new EnumValueWithRawValue();
                     m_nConnect_AOType.EnumValue = DeviceValueEnums.MeasuremenIOType.Analog_Output_Acronym;
-                    m_nConnect_AOType.RawValue = (int)MeasurementIOType.AnalogOutput;
+                    m_nConnect_AOType.RawValue = (int)DeviceValueEnums.MeasuremenIOType.Analog_Output_Acronym;
                     m_notMeasurementTypeValues[0] = m_nConnect_AOType;
                 }
                 else
@@ -198,17 +198,17 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
                     // selection change that fires before it is filled is ignored.
                     if (m_NumberOfSimultanPumpsInPumpControl.Items.Count > 0)
                     {
-                        m_NumberOfSimultanPumpsInPumpControl.ResetRange(0, newSelectedNumberOfPumps);
+                        m_NumberOfSimultanPumpsInPumpControl.ResetRange(0, newSelectedNumberOfPumps, 0);
                         if (currentSelectedNumberOfSimultaneousPumps > newSelectedNumberOfPumps)
                         {
                             // The forcing uses the simultaneous value read before any change was
                             // made here. So when the pump count is 0, only the first clamp can
                             // apply.
-                            m_deviceValueSupplier.IsDefaultForced(EnumHelper.Parse<DeviceValueId>(string.Format("PumpControl{0}SimultaneousWorkingPumpsCount", m_pumpControlNumber)), (ushort)newSelectedNumberOfPumps);
+                            m_deviceValueSupplier.IsDefaultForced(EnumHelper.Parse<DeviceValueId>(string.Format("PumpControl{0}SimultaneousWorkingPumpsCount", m_pumpControlNumber)), (ushort)newSelectedNumberOfPumps, true);
                         }
                         if((newSelectedNumberOfPumps > 0) && (currentSelectedNumberOfSimultaneousPumps == 0))
                         {
-                            m_deviceValueSupplier.IsDefaultForced(EnumHelper.Parse<DeviceValueId>(string.Format("PumpControl{0}SimultaneousWorkingPumpsCount", m_pumpControlNumber)), 1);
+                            m_deviceValueSupplier.IsDefaultForced(EnumHelper.Parse<DeviceValueId>(string.Format("PumpControl{0}SimultaneousWorkingPumpsCount", m_pumpControlNumber)), (ushort)1, true);
                         }
                     }
                 }

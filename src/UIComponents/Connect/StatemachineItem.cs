@@ -5,6 +5,7 @@ using Dorderex.InstrumentLink.UIComponents.Connect.StateMachinesHelp;
 using System;
 using System.Windows;
 using System.Windows.Controls;
+using Dorderex.InstrumentLink.Base;
 
 namespace Dorderex.InstrumentLink.UIComponents.Connect
 {

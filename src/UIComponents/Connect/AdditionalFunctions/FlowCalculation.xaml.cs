@@ -10,6 +10,7 @@ using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.HelpFile;
 
 using Dorderex.InstrumentLink.UIComponents.Connect;
+using GetLimitsOperations = Dorderex.InstrumentLink.Common.GetLimitsOperations;
 
 namespace Dorderex.InstrumentLink.UIComponents.Connect.AdditionalFunctions
 {
@@ -59,13 +60,13 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.AdditionalFunctions
                     minStopLevel = (float)GetLimitsOperations.SeqTypeAllowed.getMinValuefromMaxSeqType(deviceValueSupplier, DeviceValueEnums.SeqType.FlowCalcPC1);
                     maxStopLevel = (float)GetLimitsOperations.SetPumpLimits.getMaxValuefromSetpoint(deviceValueSupplier, DeviceValueEnums.SeqType.FlowCalcPC1);
                     minStartLevel = (float)GetLimitsOperations.SetPumpLimits.getMinValuefromSetpoint(deviceValueSupplier, DeviceValueEnums.SeqType.FlowCalcPC1);
-                    maxStartLevel = (float)GetLimitsOperations.SeqTypeAllowed.getMaxValuefromMinSeqType(deviceValueSupplier, DeviceValueEnums.SeqType.FlowCalcPC1);
+                    maxStartLevel = (float)GetLimitsOperations.SeqTypeAllowed.getMaxValuefromMinSeqType(deviceValueSupplier, DeviceValueEnums.SeqType.FlowCalcPC1, 0);
                     break;
                 case DeviceValueEnums.PumpControlNumber.PumpControl2:
                     minStopLevel = (float)GetLimitsOperations.SeqTypeAllowed.getMinValuefromMaxSeqType(deviceValueSupplier, DeviceValueEnums.SeqType.FlowCalcPC2);
                     maxStopLevel = (float)GetLimitsOperations.SetPumpLimits.getMaxValuefromSetpoint(deviceValueSupplier, DeviceValueEnums.SeqType.FlowCalcPC2);
                     minStartLevel = (float)GetLimitsOperations.SetPumpLimits.getMinValuefromSetpoint(deviceValueSupplier, DeviceValueEnums.SeqType.FlowCalcPC2);
-                    maxStartLevel = (float)GetLimitsOperations.SeqTypeAllowed.getMaxValuefromMinSeqType(deviceValueSupplier, DeviceValueEnums.SeqType.FlowCalcPC2);
+                    maxStartLevel = (float)GetLimitsOperations.SeqTypeAllowed.getMaxValuefromMinSeqType(deviceValueSupplier, DeviceValueEnums.SeqType.FlowCalcPC2, 0);
                     break;
                 default:
                     break;

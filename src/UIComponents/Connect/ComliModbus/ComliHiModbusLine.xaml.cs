@@ -222,7 +222,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.ComliModbus
                         // The device value id is built from the position, for example row 4 maps
                         // to ComliHiModbusRegister4, so that enum member must exist for every row
                         // count.
-                        this.m_DeviceValueSupplier.IsDefaultForced(Common.Reflection.EnumHelper.Parse<DeviceInfo.DeviceValueId>(String.Format("ComliHiModbusRegister{0}", this.m_SequenceNumber)), dataValue, true);
+                        this.m_DeviceValueSupplier.IsDefaultForced(Common.Reflection.EnumHelper.Parse<Dorderex.InstrumentLink.DeviceInfo.DeviceValueId>(String.Format("ComliHiModbusRegister{0}", this.m_SequenceNumber)), dataValue, true);
 
                         CommonUI.LineEventActionsArgs gralEvent = new CommonUI.LineEventActionsArgs();
                         gralEvent.OperationRequired = CommonUI.OperationTypeGral.Replace;

@@ -52,19 +52,19 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev3
 
             // The text box minimum and maximum are passed boxed as uint, so the helper receives
             // them as objects rather than typed limits.
-            m_ContainerHelper.RegisterUITextBoxFormatComponent(this.m_FlowChangeTextBox, DeviceValueId.EnergyOptimizingPumpControlDepthPumpningFlowChange, Dorderex.InstrumentLink.DeviceInfo.DeviceValueVirtualDataType.UInt16, (object)minSec, (object)maxSec);
+            m_ContainerHelper.RegisterUITextBoxFormatComponent(this.m_FlowChangeTextBox, DeviceValueId.EnergyOptimizingPumpControlDepthPumpningFlowChange, DeviceValueVirtualDataType.UInt16, (object)minSec, (object)maxSec);
 
             m_ContainerHelper.RegisterUIEnumOneBitComboBoxComponent(m_SpeedChangeComboBox, DeviceValueId.EnergyOptimizingPumpControl1DepthPumpningInUseYesNo, 2, typeof(YesNo));
 
-            m_ContainerHelper.RegisterUITextBoxFormatComponent(this.m_SpeedChangeTextBox, DeviceValueId.EnergyOptimizingPumpControlDepthPumpningSpeedChange, Dorderex.InstrumentLink.DeviceInfo.DeviceValueVirtualDataType.UInt16, (object)minSec, (object)maxSec);
+            m_ContainerHelper.RegisterUITextBoxFormatComponent(this.m_SpeedChangeTextBox, DeviceValueId.EnergyOptimizingPumpControlDepthPumpningSpeedChange, DeviceValueVirtualDataType.UInt16, (object)minSec, (object)maxSec);
 
             m_ContainerHelper.RegisterUIEnumOneBitComboBoxComponent(m_CurrentChangeComboBox, DeviceValueId.EnergyOptimizingPumpControl1DepthPumpningInUseYesNo, 3, typeof(YesNo));
 
-            m_ContainerHelper.RegisterUITextBoxFormatComponent(this.m_CurrentChangeTextBox, DeviceValueId.EnergyOptimizingPumpControlDepthPumpningCurrentChange, Dorderex.InstrumentLink.DeviceInfo.DeviceValueVirtualDataType.UInt16, (object)minSec, (object)maxSec);
+            m_ContainerHelper.RegisterUITextBoxFormatComponent(this.m_CurrentChangeTextBox, DeviceValueId.EnergyOptimizingPumpControlDepthPumpningCurrentChange, DeviceValueVirtualDataType.UInt16, (object)minSec, (object)maxSec);
 
             m_ContainerHelper.RegisterUIEnumOneBitComboBoxComponent(m_PowerChangeComboBox, DeviceValueId.EnergyOptimizingPumpControl1DepthPumpningInUseYesNo, 4, typeof(YesNo));
 
-            m_ContainerHelper.RegisterUITextBoxFormatComponent(this.m_PowerChangeTextBox, DeviceValueId.EnergyOptimizingPumpControlDepthPumpningPowerChange, Dorderex.InstrumentLink.DeviceInfo.DeviceValueVirtualDataType.UInt16, (object)minSec, (object)maxSec);
+            m_ContainerHelper.RegisterUITextBoxFormatComponent(this.m_PowerChangeTextBox, DeviceValueId.EnergyOptimizingPumpControlDepthPumpningPowerChange, DeviceValueVirtualDataType.UInt16, (object)minSec, (object)maxSec);
         }
         #endregion
 
