@@ -62,7 +62,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.WIFI
             {   //Register Device Values for SSID TextBox
                 // Without this mode the SSID text box is bound directly; SSID and password are
                 // both limited to the String18 type.
-                m_ContainerHelper.RegisterUITextBoxComponent(m_Wifi_SSID, DeviceValueId.WIFI_SSID, DeviceValueVirtualDataType.String18, true);
+                m_ContainerHelper.RegisterUITextBoxComponent(m_Wifi_SSID, DeviceValueId.WIFI_SSID, DeviceValueVirtualDataType.String18, 1);
             }
             //Register Device Values for Password TextBox
             m_ContainerHelper.RegisterUITextBoxComponent(m_Wifi_Password, DeviceValueId.WIFI_Password, DeviceValueVirtualDataType.String18);
