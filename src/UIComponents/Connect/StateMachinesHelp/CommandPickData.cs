@@ -28,7 +28,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.StateMachinesHelp
         /// </summary>
         public bool NotAllowedSignalTypeValues { get; private set; }
 
-        public CommandPickData(SMCommandTypeInfo[] cmdTags, Type signalType, bool notAllowedSignalTypeValues, SMSignalNr signalNr, ushort signalNrMin, ushort signalNrMax, SMDataType dataType)
+        private CommandPickData(SMCommandTypeInfo[] cmdTags, Type signalType, bool notAllowedSignalTypeValues, SMSignalNr signalNr, ushort signalNrMin, ushort signalNrMax, SMDataType dataType)
         {
             CommandsTags = cmdTags;
             CommandSignalType = signalType;
