@@ -22,6 +22,8 @@ using Dorderex.InstrumentLink.DeviceCommunication.Modem;
 using Dorderex.InstrumentLink.Common.ListenerHelp;
 using InstrumentLink;
 using static System.Net.Mime.MediaTypeNames;
+using ErrorType = Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums.ErrorType;
+using TCPServiceMode = Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums.TCPServiceMode;
 
 namespace Dorderex.InstrumentLink.UIComponents
 {

@@ -752,7 +752,7 @@ namespace Dorderex.InstrumentLink.UIComponents
             {
                 // The tooltip shows the full allowed range in the current base, e.g. [0-FFFF] for
                 // an unbounded UInt16 in hex.
-                m_ToolText = Dorderex.InstrumentLink.UIComponents.Resources.Strings.Global_Range + " [" + testNumStrMin + "-" + testNumStrMax + "]";
+                m_ToolText = Dorderex.InstrumentLink.Resources.Strings.Global_Range + " [" + testNumStrMin + "-" + testNumStrMax + "]";
             }
             CheckError(m_ErrorFound, m_ToolText);
 

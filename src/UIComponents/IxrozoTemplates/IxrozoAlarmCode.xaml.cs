@@ -104,7 +104,7 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates
             // nConnect devices use 8 virtual analog inputs and 8 internal flags, and every other
             // device type uses 16. These counts bound the VAI and IF loops in ShowWindow and
             // GetAlarList.
-            if (Dorderex.InstrumentLink.UIComponents.Preferences.ConfigVersion.DeviceTypeConfiguration == DeviceType.nConnect)
+            if (Dorderex.InstrumentLink.ConfigVersion.DeviceTypeConfiguration == DeviceType.nConnect)
             {
                 m_amountVAI = 8;
                 m_amountIF = 8;
@@ -191,7 +191,7 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates
             // in GetAlarList also adds nothing there, even though that section does not check the
             // device type itself.
             if (AlarmCodePC2InUse != null && AlarmCodePC2Monitoring != null
-                && Dorderex.InstrumentLink.UIComponents.Preferences.ConfigVersion.DeviceTypeConfiguration != DeviceType.nConnect)
+                && Dorderex.InstrumentLink.ConfigVersion.DeviceTypeConfiguration != DeviceType.nConnect)
             {
                 bool pc2InUse = (ushort)AlarmCodePC2InUse == 1;
                 bool pc2Monitoring = (ushort)AlarmCodePC2Monitoring == 1;
@@ -398,7 +398,7 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates
                 }
 
                 // Rain intensity is not listed on nConnect devices.
-                if (Dorderex.InstrumentLink.UIComponents.Preferences.ConfigVersion.DeviceTypeConfiguration != DeviceType.nConnect)
+                if (Dorderex.InstrumentLink.ConfigVersion.DeviceTypeConfiguration != DeviceType.nConnect)
                 {
                     object AlarmCodeRainIntensityRSN = m_DeviceValueSupplier.GetCurrentValue(DeviceValueId.RainIntensityLabel);
                     string ControlAlarmCodeRainIntensityRSN = GetaAlarmCodeValues.GetAlarmCode(AlarmCodeRainIntensityRSN.ToString());
@@ -474,7 +474,7 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates
 
                 // Pump control 2 is skipped on nConnect. This matches the constructor, which never
                 // enables PC2 on that device type.
-                if (Dorderex.InstrumentLink.UIComponents.Preferences.ConfigVersion.DeviceTypeConfiguration != DeviceType.nConnect)
+                if (Dorderex.InstrumentLink.ConfigVersion.DeviceTypeConfiguration != DeviceType.nConnect)
                 {
                     if (m_AlarmCodePC2InUse)
                     {
@@ -573,7 +573,7 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates
                 #endregion
 
                 // SmartRun alarms are listed only on non-nConnect devices with SmartRun in use.
-                if (Dorderex.InstrumentLink.UIComponents.Preferences.ConfigVersion.DeviceTypeConfiguration != DeviceType.nConnect)
+                if (Dorderex.InstrumentLink.ConfigVersion.DeviceTypeConfiguration != DeviceType.nConnect)
                 {
                     if (m_SmartRunInUse)
                     {
@@ -1203,7 +1203,7 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates
                     list.Add(item);
                 }
 
-                if (Dorderex.InstrumentLink.UIComponents.Preferences.ConfigVersion.DeviceTypeConfiguration != DeviceType.nConnect)
+                if (Dorderex.InstrumentLink.ConfigVersion.DeviceTypeConfiguration != DeviceType.nConnect)
                 {
                     if (m_SmartRunInUse)
                     {

@@ -33,8 +33,8 @@ namespace Dorderex.InstrumentLink.UIComponents.PumpUI
 			// The unit label is filled once from the supplier's current values so it shows before
 			// the first update arrives; the casts assume both values are boxed ushorts.
 			m_AIUnitTypeLabel.Content = GetUnit((UnitType)(ushort)deviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(String.Format("AnalogInput{0}UnitType", m_AiNumber))), (ushort)deviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(String.Format("AnalogInput{0}Unit", m_AiNumber))));
-			m_ContainerHelper.RegisterUILiveDataLabel(m_AINameLabel, EnumHelper.Parse<DeviceValueId>(String.Format("AnalogInput{0}Label", m_AiNumber)), Connect.DeviceValueVirtualDataType.String20);
-			m_ContainerHelper.RegisterUILiveDataLabel(m_Niveau, EnumHelper.Parse<DeviceValueId>(String.Format("OnlineAI{0}ScalledValue", m_AiNumber)), Connect.DeviceValueVirtualDataType.F32);
+			m_ContainerHelper.RegisterUILiveDataLabel(m_AINameLabel, EnumHelper.Parse<DeviceValueId>(String.Format("AnalogInput{0}Label", m_AiNumber)), DeviceValueVirtualDataType.String20);
+			m_ContainerHelper.RegisterUILiveDataLabel(m_Niveau, EnumHelper.Parse<DeviceValueId>(String.Format("OnlineAI{0}ScalledValue", m_AiNumber)), DeviceValueVirtualDataType.F32);
 			m_ContainerHelper.RegisterUITextBoxFormatComponent(m_HighAlarm, EnumHelper.Parse<DeviceValueId>(String.Format("AnalogInput{0}HighAlarmValue", m_AiNumber)), DeviceValueVirtualDataType.F32);
 		}
 

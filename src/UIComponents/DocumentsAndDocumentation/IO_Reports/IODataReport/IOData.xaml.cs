@@ -18,6 +18,7 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
     using CommonUI;
     using InstrumentLink.Common;
     using InstrumentLink.HelpFile;
+    using UserDirectories = Dorderex.InstrumentLink.Common.UserDirectories;
 
     public partial class IOData :
          UserControl,

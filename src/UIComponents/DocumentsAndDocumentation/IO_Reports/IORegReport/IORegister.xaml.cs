@@ -1054,7 +1054,7 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
                         // are left out of the file too.
                         IORegReport.IORegHelpList.DORegxcelData CreateExcelDor = new IORegReport.IORegHelpList.DORegxcelData(m_List, this.newExcelFile);
                         CreateExcelDor.ExcelExportData();
-                        newExcelFile.SaveWokSheet(Common.ExcelOperations.DocType.Excel);
+                        newExcelFile.SaveWokSheet(DocType.Excel);
                         break;
                     case CommonReports.IOtypes.Digital_Input_Acronym:
                         newExcelFile.ExportFilenameXLS = CompanyNameOEM.OEMLanguageString("Global_Digital_Intput_Acronym_Register");
@@ -1062,7 +1062,7 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
                         newExcelFile.CreateWorkBookAllSheets(0);
                         IORegReport.IORegHelpList.DIRegxcelData CreateExceldir = new IORegReport.IORegHelpList.DIRegxcelData(m_List, this.newExcelFile);
                         CreateExceldir.ExcelExportData();
-                        newExcelFile.SaveWokSheet(Common.ExcelOperations.DocType.Excel);
+                        newExcelFile.SaveWokSheet(DocType.Excel);
                         break;
                     case CommonReports.IOtypes.Analog_Input_Acronym:
                         newExcelFile.ExportFilenameXLS = CompanyNameOEM.OEMLanguageString("Global_Analog_Input_Acronym_Register");
@@ -1070,7 +1070,7 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
                         newExcelFile.CreateWorkBookAllSheets(0);
                         IORegReport.IORegHelpList.AIRegxcelData CreateExcelair = new IORegReport.IORegHelpList.AIRegxcelData(m_List, this.newExcelFile);
                         CreateExcelair.ExcelExportData();
-                        newExcelFile.SaveWokSheet(Common.ExcelOperations.DocType.Excel);
+                        newExcelFile.SaveWokSheet(DocType.Excel);
                         break;
                     case CommonReports.IOtypes.Analog_Output_Acronym:
 
@@ -1079,7 +1079,7 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
                         newExcelFile.CreateWorkBookAllSheets(0);
                         IORegReport.IORegHelpList.AORegxcelData CreateExcelaor = new IORegReport.IORegHelpList.AORegxcelData(m_List, this.newExcelFile);
                         CreateExcelaor.ExcelExportData();
-                        newExcelFile.SaveWokSheet(Common.ExcelOperations.DocType.Excel);
+                        newExcelFile.SaveWokSheet(DocType.Excel);
                         break;
                     case CommonReports.IOtypes.Virtual_Analog_Input_Acronym:
 
@@ -1088,7 +1088,7 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
                         newExcelFile.CreateWorkBookAllSheets(0);
                         IORegReport.IORegHelpList.VAIRegxcelData CreateExcelvair = new IORegReport.IORegHelpList.VAIRegxcelData(m_List, this.newExcelFile);
                         CreateExcelvair.ExcelExportData();
-                        newExcelFile.SaveWokSheet(Common.ExcelOperations.DocType.Excel);
+                        newExcelFile.SaveWokSheet(DocType.Excel);
 
                         break;
                     case CommonReports.IOtypes.Internal_Flag_Acronym:
@@ -1098,7 +1098,7 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
                         newExcelFile.CreateWorkBookAllSheets(0);
                         IORegReport.IORegHelpList.IFIRegxcelData Createxcelifir = new IORegReport.IORegHelpList.IFIRegxcelData(m_List, this.newExcelFile);
                         Createxcelifir.ExcelExportData();
-                        newExcelFile.SaveWokSheet(Common.ExcelOperations.DocType.Excel);
+                        newExcelFile.SaveWokSheet(DocType.Excel);
                         break;
                 }
                 // Refreshes the directory view so the new file shows up. The button is only
