@@ -129,7 +129,7 @@ namespace Dorderex.InstrumentLink.UIComponents
                     {
                         // The downgrade prompt shows the file's version as version-revision with a
                         // three-digit revision, next to the installed one.
-                        var lowerVersionQuestion = new MessageBoxYesNoWindow(this.m_firmwareToFlash.Version + "-" + this.m_firmwareToFlash.Revision.ToString("000") + " " + CompanyNameOEM.OEMLanguageString("Global_Firmware_Lower_Download_Question"), CompanyNameOEM.OEMLanguageString("Global_Firmware_Current_Is") + ": " + this.m_FirmwareNumber.Content, this.DoFlashChoice, this, type: DeviceValueEnums.ErrorType.Warning);
+                        var lowerVersionQuestion = new MessageBoxYesNoWindow(this.m_firmwareToFlash.Version + "-" + this.m_firmwareToFlash.Revision.ToString("000") + " " + CompanyNameOEM.OEMLanguageString("Global_Firmware_Lower_Download_Question"), CompanyNameOEM.OEMLanguageString("Global_Firmware_Current_Is") + ": " + this.m_FirmwareNumber.Content, this.DoFlashChoice, this, showImage: DeviceValueEnums.ErrorType.Warning);
                     }
                 }
                 else

@@ -150,7 +150,7 @@ namespace Dorderex.InstrumentLink.UIComponents.GeneralLabels
             catch (Exception exc)
             {
 
-                Dorderex.InstrumentLink.Base.ProgramLogCSVFileClass.AddToProgramLogFile(programLogMessageSeverityIsError: true, messageCategory: "Error in IxroZoMRC and func. LocalLanguageResource_Initialized()", message: exc.Message);
+                Dorderex.InstrumentLink.Base.ProgramLogCSVFileClass.AddToProgramLogFile(true, "Error in IxroZoMRC and func. LocalLanguageResource_Initialized()", exc.Message);
             }
         }
         private void Help_Click(object sender, System.Windows.RoutedEventArgs e)

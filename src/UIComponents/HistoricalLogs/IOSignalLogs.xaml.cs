@@ -118,7 +118,7 @@ namespace Dorderex.InstrumentLink.UIComponents.HistoricalLogs
                     this.m_DeviceValueSupplier.IsDefaultForced(
                         DeviceValueId.IOLogsWithoutTimeStamp,
                         this.m_allSelected,
-                        pClearWriteValue: true);
+                        isForced: true);
                 }
             }
             catch (Exception e)
@@ -198,7 +198,7 @@ namespace Dorderex.InstrumentLink.UIComponents.HistoricalLogs
                 this.m_DeviceValueSupplier.IsDefaultForced(
                     DeviceValueId.IOLogsWithoutTimeStamp,
                     this.m_allSelected,
-                    pClearWriteValue: true);
+                    isForced: true);
                 this.ShowLines();
             }
             catch (Exception exception)
@@ -220,7 +220,7 @@ namespace Dorderex.InstrumentLink.UIComponents.HistoricalLogs
                 this.m_DeviceValueSupplier.IsDefaultForced(
                     DeviceValueId.IOLogsWithoutTimeStamp,
                     this.m_NoneSelected,
-                    pClearWriteValue: true);
+                    isForced: true);
                 this.ShowLines();
             }
             catch (Exception exception)

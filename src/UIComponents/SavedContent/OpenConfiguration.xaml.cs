@@ -660,9 +660,9 @@ namespace Dorderex.InstrumentLink.UIComponents.SavedContent
 
                 String message = CompanyNameOEM.OEMLanguageString("Global_Directory_AttachDocs_Delete_Question") + ": \n" + m_AttachedFolderToDelete + "?";
 
-                ResultAttachedFolderValidation = new MessageBoxYesNoWindow(message, caption: CompanyNameOEM.OEMLanguageString("Global_Configuration_Attachments"),
-                                                                     delegateMethod: new EventHandler<YesNoResultArgs>(DoAttachedDocsExistQuestion), parentWindowOfPopup: null, dialogWithWarnAndAlsoOkButton: false, useTimer: 0,
-                                                                     showCompanyImageInCaption: false, errorType: DeviceValueEnums.ErrorType.None);
+                ResultAttachedFolderValidation = new MessageBoxYesNoWindow(message, headerText: CompanyNameOEM.OEMLanguageString("Global_Configuration_Attachments"),
+                                                                     onCloseClick: new EventHandler<YesNoResultArgs>(DoAttachedDocsExistQuestion), owner: null,
+                                                                     showImage: DeviceValueEnums.ErrorType.None);
             }
             catch (Exception ex)
             {

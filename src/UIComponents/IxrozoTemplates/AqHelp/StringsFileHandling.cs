@@ -1,3 +1,4 @@
+using Dorderex.InstrumentLink.Base;
 using Dorderex.InstrumentLink.Common;
 using Dorderex.InstrumentLink.Common.RegisterHandling;
 using Dorderex.InstrumentLink.DeviceDescriptionConnect;
@@ -149,7 +150,7 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.AqHelp
                     ResultFileImported.Close();
                     ResultFileImported = null;
                 }
-                ResultFileImported = new MessageBoxSimpleWindow(_message + " " + CompanyNameOEM.OEMLanguageString("Global_Excel_Import_Message_Succesful"), CompanyNameOEM.OEMProductName, ErrorType.Information, true);
+                ResultFileImported = new MessageBoxSimpleWindow(_message + " " + CompanyNameOEM.OEMLanguageString("Global_Excel_Import_Message_Succesful"), CompanyNameOEM.OEMProductName);
                 ResultFileImported.Focus();
                 ResultFileImported.Topmost = true;
                 ResultFileImported.BringIntoView();        

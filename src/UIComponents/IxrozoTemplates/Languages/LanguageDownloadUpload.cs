@@ -341,7 +341,7 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.Languages
                     {
 
                         LanguagesAQV values = (LanguagesAQV)lanCurrent;
-                        language = values.GetUIText();
+                        language = EnumResolver.GetUIText(values);
                     }
                     LanguageExcelData myLanguageExcelData = new LanguageExcelData();
                     myLanguageExcelData.ImportIxrozoFromExcel(lanCurrent, m_FileName);

@@ -171,7 +171,7 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.Templates
                                             ResultAqTemplates = null;
                                         }
 
-                                        ResultAqTemplates = new MessageBoxSimpleWindow(langUIText + " " + CompanyNameOEM.OEMLanguageString("Global_Ixrozo_Template_Result"), CompanyNameOEM.OEMProductName, MessageBoxSimpleWindow.Buttons.OK, true);
+                                        ResultAqTemplates = new MessageBoxSimpleWindow(langUIText + " " + CompanyNameOEM.OEMLanguageString("Global_Ixrozo_Template_Result"), CompanyNameOEM.OEMProductName);
                                         ResultAqTemplates.Topmost = true;
                                         ResultAqTemplates.BringIntoView();
 
