@@ -20,7 +20,7 @@ namespace Dorderex.InstrumentLink.UIComponents.HistoricalLogs
         /// </summary>
         public static DeviceValueDescription[] ReadIOLogsArray(IDeviceValueSupplier deviceValueSupplier)
         {
-            DeviceValueDescription[] IOLogs = new DeviceValueDescription[0];
+            DeviceValueDescription[] ioLogs = new DeviceValueDescription[0];
             try
             {
                 UInt64 valueInAlarmLog;
@@ -124,8 +124,8 @@ namespace Dorderex.InstrumentLink.UIComponents.HistoricalLogs
                                 // is copied at the current end. With two 2880-entry logs, the
                                 // second is copied starting at index 2880, giving 5760 entries in
                                 // total.
-                                Array.Resize(ref IOLogs, (IOLogs.Length + returnArray.Length));
-                                System.Array.Copy(returnArray, 0, IOLogs, currentPosition, returnArray.Length);
+                                Array.Resize(ref ioLogs, (ioLogs.Length + returnArray.Length));
+                                System.Array.Copy(returnArray, 0, ioLogs, currentPosition, returnArray.Length);
                                 // currentPosition always equals the filled length, so the next
                                 // block follows this one directly.
                                 currentPosition += returnArray.Length;
@@ -134,14 +134,14 @@ namespace Dorderex.InstrumentLink.UIComponents.HistoricalLogs
                     }
                 }
                 // Logs are appended in enum order, not in the order of their bits.
-                return IOLogs;
+                return ioLogs;
             }
             catch (Exception exc)
             {
                 // On an error the logs gathered so far are still returned, so the result may be
                 // partial.
-                Dorderex.InstrumentLink.Base.ProgramLogCSVFileClass.AddToProgramLogFile(programLogMessageSeverityIsError: true, messageCategory: "Error in IOLogsArray", message: exc.Message);
-                return IOLogs;
+                Dorderex.InstrumentLink.Base.ProgramLogCSVFileClass.AddToProgramLogFile(true, "Error in IOLogsArray", exc.Message);
+                return ioLogs;
             }
         }
     }

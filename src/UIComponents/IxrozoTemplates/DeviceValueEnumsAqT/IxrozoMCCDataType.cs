@@ -23,5 +23,10 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.DeviceValueEnumsA
 		Text = 84,                              //-- char DeviceValueType_Text = 'T';
 		Integer_U16_U32 = 48,                   //-- char Integer_DeviceValueType_U16_U32 = '0'; 
 		Group = 85,                             //-- char DeviceValueType_Group = 'U';
+		/// <summary>
+		/// No type letter yet: the value GetDataType gives for a format byte of 0, as in a new state.
+		/// </summary>
+		TypeNone = 0,
+		MCC_NoMenu = 0,
 	}
 }

@@ -457,14 +457,13 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
                         String numTypeData = numType + " " + num;
 
                         // A row is left out only when the label still equals the default text, the
-                        // function type is Normal, and the default-name box is unchecked. Example:
-                        // the box is unchecked, the label is the default text for num 2, and the
-                        // type is Normal; the row is hidden whatever the not-in-use box says.
-                        // Checking the default-name box, renaming the signal, or any other
-                        // function type makes the row appear. The not-in-use terms cannot change
-                        // the result: once the type is Normal it cannot also be NotInUse.
+                        // function type is NotInUse, and both boxes are unchecked. Example: both
+                        // boxes unchecked, the label is the default text for num 2, and the type
+                        // is NotInUse; the row is hidden. Checking the default-name box or the
+                        // not-in-use box, renaming the signal, or any other function type makes
+                        // the row appear.
                         if (!(m_DefaultName.IsChecked.Value && m_NotInUse.IsChecked.Value) &&
-                            (numTypeData == currentVAISignalType.ToString().TrimEnd() && IOType == FunctionType.Normal &&
+                            (numTypeData == currentVAISignalType.ToString().TrimEnd() && IOType == FunctionType.NotInUse &&
                             !(IOType == FunctionType.NotInUse && m_NotInUse.IsChecked.Value)) &&
                             !(numTypeData == currentVAISignalType.ToString().TrimEnd() && m_DefaultName.IsChecked.Value))
                         { }
@@ -517,12 +516,11 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
                         //Get the default values
                         String numTypeData = numType + " " + num;
 
-                        // Same rule as the virtual analog inputs, keyed on NotUsed. A row is
-                        // skipped only when its label is the default text, its output signal type
-                        // is NotUsed, and the default-name box is unchecked. Every other
-                        // combination adds the row.
+                        // Same rule as the virtual analog inputs. A row is skipped only when its
+                        // label is the default text, its output signal type is NotInUse, and both
+                        // boxes are unchecked. Every other combination adds the row.
                         if ( !(m_DefaultName.IsChecked.Value && m_NotInUse.IsChecked.Value) && 
-                            (numTypeData == currentIFSignalType.ToString().TrimEnd() && IOType == DigitalOutputAndIntFlag.NotUsed && 
+                            (numTypeData == currentIFSignalType.ToString().TrimEnd() && IOType == DigitalOutputAndIntFlag.NotInUse && 
                             !(IOType == DigitalOutputAndIntFlag.NotInUse && m_NotInUse.IsChecked.Value)) && 
                             !(numTypeData == currentIFSignalType.ToString().TrimEnd() && m_DefaultName.IsChecked.Value))
                         {}
