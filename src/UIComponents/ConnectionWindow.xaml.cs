@@ -699,6 +699,7 @@ namespace Dorderex.InstrumentLink.UIComponents
                             // Kept so that CloseModemPorts can close this port before the next
                             // attempt.
                             m_ModemPortToUse = modemConnector.m_SerialPort;
+                            OnModemConnection(this, new ModemStatusArgs { ModemPort = m_ModemPortToUse });
 
                             // Subscribed before StartTask so the first AT exchange is shown in the
                             // status box.

@@ -255,7 +255,7 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation
                     {
                         // Process.Start with a path opens the file with its associated default
                         // program. A folder path opens it in the shell.
-                        Process.Start(path.ToString());
+                        Process.Start(new ProcessStartInfo(path.ToString()) { UseShellExecute = true });
                     }
                 }
                 catch (Exception x)

@@ -266,7 +266,7 @@ namespace Dorderex.InstrumentLink.UIComponents.SavedContent
                             ResultFailedExportTask = new MessageBoxSimpleWindow(failedExports.Length + " " + CompanyNameOEM.OEMLanguageString("Global_Error_Configuration_Export"), CompanyNameOEM.OEMProductName, 10);
                     }
                     // The destination folder is opened in the shell even when some exports failed.
-                    Process.Start(fbd.SelectedPath);
+                    Process.Start(new ProcessStartInfo(fbd.SelectedPath) { UseShellExecute = true });
                 }
 
             }

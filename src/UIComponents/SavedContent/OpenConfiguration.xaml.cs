@@ -611,7 +611,8 @@ namespace Dorderex.InstrumentLink.UIComponents.SavedContent
                 System.Diagnostics.ProcessStartInfo startInfo = new System.Diagnostics.ProcessStartInfo
                 {
                     Arguments = path,
-                    FileName = filename
+                    FileName = filename,
+                    UseShellExecute = true
                 };
                 System.Diagnostics.Process.Start(startInfo);
             }
