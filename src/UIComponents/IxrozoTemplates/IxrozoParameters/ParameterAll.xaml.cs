@@ -78,8 +78,8 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.IxrozoParameters
             m_ContainerHelper.DeviceValuesChanged += (sender, ea) => DeviceValuesChanged(this, ea);
 
             //Amount of Registers to be processed (registers to be read or written)
-            m_ContainerHelper.RegisterNumericSelectionComboBox(m_Register_Telegram_NumberOfComboBox, 0, (uint)(m_maxAmountParameter), DeviceValueId.ParameterNumberOf, DeviceValueVirtualDataType.UInt16,
-            companySettings.OEMUserRights);
+            m_ContainerHelper.RegisterNumericSelectionComboBox(m_Register_Telegram_NumberOfComboBox, 0, m_maxAmountParameter, DeviceValueId.ParameterNumberOf, DeviceValueVirtualDataType.UInt16,
+            companySettings.OEMUserRights, Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums.WordUint32.None);
             //Building the lines and Services
             m_Parameter_Lines.Children.Clear();
             var LinesLabel = new ParameterLabel();
