@@ -359,13 +359,16 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.AqHelp
                 // then rewritten from the first dropped index onward.
                 if (errorInDevices.Count() > 0)
                 {
-                    foreach (int value in errorInDevices)
+                    // Removed from the last index down, so each index still names the entry it
+                    // was recorded for; the first one is kept, as the recount clears the list.
+                    int firstDropped = errorInDevices.ElementAt(0);
+                    foreach (int value in errorInDevices.OrderByDescending(x => x))
                     {
                         MCC_ValuesList.RemoveAt(value);
                     }
 
                     SetConnectLastIDPos(deviceValueSupplier);
-                    ChangeDeviceIDValues(errorInDevices.ElementAt(0), deviceValueSupplier);
+                    ChangeDeviceIDValues(firstDropped, deviceValueSupplier);
                 }
                 
                 SetAmountDevices(deviceValueSupplier);
