@@ -1,0 +1,150 @@
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using Dorderex.InstrumentLink;
+using Dorderex.InstrumentLink.Common.UserDirectories;
+using Dorderex.InstrumentLink.SavedConfig;
+using Dorderex.InstrumentLink.UIComponents.SavedContent;
+using Xunit;
+
+namespace InstrumentLink.Tests
+{
+    /// <summary>
+    /// The saved configurations behind OpenConfiguration, SaveConfigurationStd and
+    /// ManageConfigurations (those windows are WPF): saving, export, import and delete through the
+    /// program's content manager, in a folder of the test's own.
+    /// </summary>
+    public class SavedContentTests
+    {
+        /// <summary>
+        /// The factory keeps the first manager it builds, with the folder configurations were in
+        /// then, so all these tests share one folder, emptied before each.
+        /// </summary>
+        private static readonly string s_Configurations = UITempFolders.New("configurations");
+        private readonly string m_Elsewhere = UITempFolders.New("elsewhere");
+        private readonly ISavedContentManager m_Manager;
+        private readonly string m_Extension = "." + CompanyNameOEM.OEMXmlExtension;
+
+        public SavedContentTests()
+        {
+            UserVariable.ConnectLinkDirectory = s_Configurations;
+            m_Manager = SavedContentManagerFactory.GetManager(SavedContentType.ConnectConfiguration);
+            foreach (string file in Directory.GetFiles(s_Configurations))
+                File.Delete(file);
+            foreach (string folder in Directory.GetDirectories(s_Configurations))
+                Directory.Delete(folder, true);
+            m_Manager.Refresh();
+        }
+
+        private SavedContentItemInfo Save(string name, string attachedFolder = "")
+        {
+            var cells = new XElement("deviceValueCells",
+                new XElement("deviceValueCell", new XAttribute("id", "StationID"), new XAttribute("value", "PS " + name)));
+            return m_Manager.PersistData(Path.Combine(s_Configurations, name + m_Extension), "Pump station", cells, false, false, attachedFolder);
+        }
+
+        private string[] Listed()
+        {
+            m_Manager.Refresh();
+            return m_Manager.GetSavedContent().Select(x => x.FileName).OrderBy(x => x).ToArray();
+        }
+
+        [Fact]
+        public void AConfigurationIsSavedExportedImportedAndDeleted()
+        {
+            SavedContentItemInfo saved = Save("Station1");
+
+            Assert.Equal(new[] { "Station1" }, Listed());
+            Assert.Equal("PS Station1", m_Manager.LoadData(saved).Element("deviceValueCell").Attribute("value").Value);
+
+            SavedContentItemInfo[] failed;
+            m_Manager.Export(new[] { saved }, m_Elsewhere, out failed);
+            m_Manager.Export(new[] { saved }, m_Elsewhere, out failed);
+            string copy = Path.Combine(m_Elsewhere, "Station1_New" + m_Extension);
+            Assert.Empty(failed);
+            Assert.True(File.Exists(Path.Combine(m_Elsewhere, "Station1" + m_Extension)));
+            Assert.Equal("Station1_New", Title(copy));
+
+            string[] failedUris;
+            SavedContentItemInfo[] imported = m_Manager.Import(new[] { new ImportProperties(copy, true, false) }.ToList(), out failedUris);
+            Assert.Empty(failedUris);
+            Assert.Equal(Path.Combine(s_Configurations, "Station1_New" + m_Extension), imported.Single().Uri);
+            Assert.Equal(new[] { "Station1", "Station1_New" }, Listed());
+
+            m_Manager.Delete(m_Manager.GetSavedContent().Single(x => x.FileName == "Station1"));
+            Assert.False(File.Exists(saved.Uri));
+            Assert.Equal(new[] { "Station1_New" }, Listed());
+        }
+
+        private static string Title(string file)
+        {
+            return XElement.Load(file).Element("contentInfo").Element("title").Value;
+        }
+
+        /// <summary>
+        /// Comparing a saved file with the current configuration starts from its values by id and
+        /// from the four settings that decide which registers the compare leaves out.
+        /// </summary>
+        [Fact]
+        public void TheCompareReadsTheSavedValuesByIdAndTheSettingsThatLeaveRegistersOut()
+        {
+            var cells = new XElement("deviceValueCells",
+                new XElement("deviceValueCell", new XAttribute("id", "StationID"), new XAttribute("value", "PS 7")),
+                new XElement("deviceValueCell", new XAttribute("id", "SRO"), new XAttribute("value", "7")));
+            SavedContentItemInfo saved = m_Manager.PersistData(Path.Combine(s_Configurations, "Compare" + m_Extension), "", cells, false, false, "");
+
+            var values = XMLToDeviceId.DeviceIdXML(m_Manager.LoadData(saved));
+            var settings = RemoveFunctionValues.ValueRemoveSettingsXML(values);
+
+            Assert.Equal("PS 7", values[UIDeviceValues.Id("StationID")]);
+            Assert.Equal(new[] { "SRO", "CustomizedRegisterlisteYesNo", "SmartRunVFDInUse", "EnergyOptimizingPumpControl1FrequencyConverterType" }, settings.Keys.Select(x => x.ToString()));
+            Assert.Equal(new object[] { "7", null, null, null }, settings.Values);
+        }
+
+        /// <summary>
+        /// An export never overwrites: each copy under an existing name gets _New, _New1, _New2...,
+        /// and its title and id are renamed with it.
+        /// </summary>
+        [Fact]
+        public void EachExportUnderATakenNameGetsTheNextFreeName()
+        {
+            SavedContentItemInfo saved = Save("Lift");
+            SavedContentItemInfo[] failed;
+
+            for (int i = 0; i < 4; i++)
+                m_Manager.Export(new[] { saved }, m_Elsewhere, out failed);
+
+            string[] names = new[] { "Lift", "Lift_New", "Lift_New1", "Lift_New2" };
+            Assert.Equal(names.Select(x => x + m_Extension).OrderBy(x => x), Directory.GetFiles(m_Elsewhere).Select(Path.GetFileName).OrderBy(x => x));
+            foreach (string name in names)
+            {
+                XElement info = XElement.Load(Path.Combine(m_Elsewhere, name + m_Extension)).Element("contentInfo");
+                Assert.Equal(name, info.Element("title").Value);
+                Assert.Equal(name, info.Element("id").Value);
+            }
+        }
+
+        /// <summary>
+        /// A configuration's attached documents travel with it: out on export, in on import (where
+        /// an existing folder of that name is replaced only when the folder is asked for).
+        /// </summary>
+        [Theory]
+        [InlineData(true, "new")]
+        [InlineData(false, "old")]
+        public void AttachedDocumentsTravelWithTheConfiguration(bool importFolder, string kept)
+        {
+            SavedContentItemInfo saved = Save("Sump", "Sump");
+            File.WriteAllText(Path.Combine(s_Configurations, "Sump", "drawing.txt"), "new");
+            SavedContentItemInfo[] failed;
+            m_Manager.Export(new[] { saved }, m_Elsewhere, out failed);
+            Assert.Equal("new", File.ReadAllText(Path.Combine(m_Elsewhere, "Sump", "drawing.txt")));
+
+            File.WriteAllText(Path.Combine(s_Configurations, "Sump", "drawing.txt"), "old");
+            string[] failedUris;
+            m_Manager.Import(new[] { new ImportProperties(Path.Combine(m_Elsewhere, "Sump" + m_Extension), true, importFolder) }.ToList(), out failedUris);
+
+            Assert.Empty(failedUris);
+            Assert.Equal(kept, File.ReadAllText(Path.Combine(s_Configurations, "Sump", "drawing.txt")));
+        }
+    }
+}

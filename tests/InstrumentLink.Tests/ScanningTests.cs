@@ -1,0 +1,85 @@
+using System.Collections.Generic;
+using System.Linq;
+using Dorderex.InstrumentLink;
+using Dorderex.InstrumentLink.DeviceCommunication;
+using Dorderex.InstrumentLink.DeviceDescriptionConnect;
+using Dorderex.InstrumentLink.DeviceInfo;
+using Dorderex.InstrumentLink.UIComponents.INETScanning;
+using Dorderex.InstrumentLink.UIComponents.IOScanning;
+using Xunit;
+
+namespace InstrumentLink.Tests
+{
+    /// <summary>
+    /// The results of an IO module scan (one IOModuleID per slot, from the boards at its rear and
+    /// front) and of an INET scan (16 network slots).
+    /// </summary>
+    public class ScanningTests
+    {
+        private static string Acronym(string key)
+        {
+            return CompanyNameOEM.OEMLanguageString(key);
+        }
+
+        [Theory]
+        [InlineData(IOsignals.DI, IOsignals.DO, 6, 6, 0, 0, "6 DI/6 DO")]
+        [InlineData(IOsignals.DI, IOsignals.DI, 12, 0, 0, 0, "12 DI")]
+        [InlineData(IOsignals.None, IOsignals.DO, 0, 6, 0, 0, "6 DO")]
+        [InlineData(IOsignals.AI, IOsignals.None, 0, 0, 3, 0, "3 AI")]
+        [InlineData(IOsignals.AI, IOsignals.AO, 0, 0, 3, 3, "3 AI/3 AO")]
+        public void AModuleCountsTheSignalsOfBothBoards(IOsignals rear, IOsignals front, int di, int dout, int ai, int ao, string text)
+        {
+            var module = new IOModuleID(rear, front, 4);
+
+            Assert.True(module.IsModuleInUse);
+            Assert.Equal("ID4", module.IDnr);
+            Assert.Equal(new[] { di, dout, ai, ao }, new int[] { module.DIamount, module.DOamount, module.AIamount, module.AOamount });
+            Assert.Equal(text.Replace("AI", Acronym("Global_Analog_Input_Acronym")).Replace("AO", Acronym("Global_Analog_Output_Acronym")), module.IOstr);
+        }
+
+        [Theory]
+        [InlineData(IOsignals.None, IOsignals.None)]
+        [InlineData(IOsignals.IOConnect, IOsignals.None)]
+        public void ASlotWithoutAKnownBoardIsNotInUse(IOsignals rear, IOsignals front)
+        {
+            var module = new IOModuleID(rear, front, 1);
+
+            Assert.False(module.IsModuleInUse);
+            Assert.Equal("", module.IOstr);
+        }
+
+        private static DeviceValueDataItem Item(string id, object value)
+        {
+            return new DeviceValueDataItem { Description = DVDInit.Single(0, UIDeviceValues.Id(id), DeviceValueDataType.UInt16), Value = value };
+        }
+
+        [Fact]
+        public void TheINETListHasOneRowPerSlotWithTheReadingsItsDeviceTypeCarries()
+        {
+            var items = new List<DeviceValueDataItem>();
+            for (int slot = 1; slot <= 16; slot++)
+                items.Add(Item("INETID" + slot, (ushort)INETDevices.NotInUse));
+            items[0].Value = (ushort)INETDevices.Magflux;
+            items[1].Value = (ushort)INETDevices.SuSix;
+            items[2].Value = (ushort)INETDevices.HartSensor;
+            foreach (int slot in new[] { 1, 2, 3 })
+            {
+                items.Add(Item("INETDeviceValuePrimary" + slot, 12.5f * slot));
+                items.Add(Item("INETDeviceUnitPrimary" + slot, (ushort)slot));
+                items.Add(Item("INETDeviceNamePrimary" + slot, "Flow " + slot));
+                items.Add(Item("INETDeviceValueSecondary" + slot, 100f * slot));
+                items.Add(Item("INETDeviceUnitSecondary" + slot, (ushort)(10 + slot)));
+                items.Add(Item("INETDeviceNameSecondary" + slot, "Volume " + slot));
+            }
+
+            INETDeviceData[] rows = new INETDevicesGetData(items.ToArray()).INETDeviceDataArray;
+
+            Assert.Equal(Enumerable.Range(1, 16).Select(x => (ushort)x), rows.Select(x => x.DeviceID));
+            Assert.Equal(("Flow 1", 12.5f, (ushort)1, "Volume 1", 100f, (ushort)11),
+                (rows[0].PrimaryDeviceName, rows[0].PrimaryValue, rows[0].PrimaryUnit, rows[0].SecondaryDeviceName, rows[0].SecondaryValue, rows[0].SecondaryUnit));
+            Assert.Equal(("Flow 2", 25f, "", 0f), (rows[1].PrimaryDeviceName, rows[1].PrimaryValue, rows[1].SecondaryDeviceName, rows[1].SecondaryValue));
+            Assert.Equal(((ushort)INETDevices.HartSensor, "", 0f), (rows[2].DeviceType, rows[2].PrimaryDeviceName, rows[2].PrimaryValue));
+            Assert.All(rows.Skip(3), x => Assert.Equal((ushort)INETDevices.NotInUse, x.DeviceType));
+        }
+    }
+}
