@@ -3,6 +3,10 @@ using Dorderex.InstrumentLink.Common.Tasks;
 using Dorderex.InstrumentLink.DeviceCommunication;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.Devices;
+using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
+using Dorderex.InstrumentLink.UIComponents.Connect.GetCurrentValues;
+using System;
+using System.Linq;
 using Xunit;
 
 namespace InstrumentLink.Tests
@@ -69,6 +73,30 @@ namespace InstrumentLink.Tests
                 Assert.Equal(4711u, bench.Device.GetCurrentValue(DeviceValueId.DeviceChipSerial));
                 Assert.Equal((ushort)30, bench.Device.GetCurrentValue(DeviceValueId.DigitalInput3Delay));
                 Assert.Equal((ushort)0, bench.Device.GetCurrentValue(DeviceValueId.DigitalInput4Delay));
+            }
+        }
+
+        /// <summary>
+        /// The pages' current-value checks read what was read from the controller.
+        /// </summary>
+        [Fact]
+        public void CurrentValuesComeFromTheConnectedDevice()
+        {
+            using (Bench bench = new Bench(CommunicationScheme.ModbusTcp))
+            {
+                DeviceDescription plan = Plans.Load(bench.Device, 844018, 1)[0];
+                Func<DeviceValueId, int> register = id => plan.DeviceValueDescriptions.Single(d => d.Id == id).StartRegister;
+                bench.Controller[register(DeviceValueId.PumpControl1PumpsCount)] = 2;
+                bench.Controller[register(DeviceValueId.PumpControl1InUseYesNo)] = 1;
+                bench.Controller[register(DeviceValueId.PumpControl2PumpsCount)] = 2;
+                bench.Controller[register(DeviceValueId.SmartRunVFDInUse)] = 6;
+
+                Assert.Equal(ProgressInfoStepResult.TaskSuccessful, bench.Run(() => bench.Device.SyncFromConnectedDevice(false)));
+
+                Assert.True(CurrentValues.IsPumpControlEnable(bench.Device, PumpControlNumber.PumpControl1));
+                Assert.False(CurrentValues.IsPumpControlEnable(bench.Device, PumpControlNumber.PumpControl2));
+                Assert.True(CurrentValues.IsSmartRun(bench.Device));
+                Assert.False(CurrentValues.IsTransmitterInUse(bench.Device));
             }
         }
     }
