@@ -22,6 +22,8 @@ using Dorderex.InstrumentLink.DeviceCommunication.Modem;
 using Dorderex.InstrumentLink.Common.ListenerHelp;
 using InstrumentLink;
 using static System.Net.Mime.MediaTypeNames;
+using ErrorType = Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums.ErrorType;
+using TCPServiceMode = Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums.TCPServiceMode;
 
 namespace Dorderex.InstrumentLink.UIComponents
 {
@@ -697,6 +699,7 @@ namespace Dorderex.InstrumentLink.UIComponents
                             // Kept so that CloseModemPorts can close this port before the next
                             // attempt.
                             m_ModemPortToUse = modemConnector.m_SerialPort;
+                            OnModemConnection(this, new ModemStatusArgs { ModemPort = m_ModemPortToUse });
 
                             // Subscribed before StartTask so the first AT exchange is shown in the
                             // status box.
