@@ -17,12 +17,15 @@ namespace InstrumentLink.Tests
     /// is null every log path is Path.Combine(null, ...), which throws) and m_ProductVersion (the assembly revision
     /// padded to three digits, which UpdateInfoClass parses). The FTP user, password and host stay unset. Note: the
     /// program log's own calls (AddToProgramLogFile) still throw in this process, because they go through AppConst,
-    /// which can't load here (see BaseCommonTests). The old values come back on Dispose.
+    /// which can't load here (see BaseCommonTests). The user settings (Properties.Settings) go to user.config under
+    /// LocalApplicationData, on Linux $XDG_DATA_HOME, else $HOME/.local/share (none at all when that folder is
+    /// missing): XDG_DATA_HOME points into the temp folder. The old values come back on Dispose.
     /// </summary>
     public sealed class BaseCommonFixture : IDisposable
     {
         private readonly object m_OldCompanyDir;
         private readonly object m_OldProductVersion;
+        private readonly string m_OldDataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
         private VsftpdServer m_Ftp;
 
         public BaseCommonFixture()
@@ -33,9 +36,14 @@ namespace InstrumentLink.Tests
             m_OldProductVersion = Field("m_ProductVersion").GetValue(null);
             Field("m_CompanyDir").SetValue(null, CompanyDir);
             Field("m_ProductVersion").SetValue(null, typeof(CompanyNameOEM).Assembly.GetName().Version.Revision.ToString().PadLeft(3, '0'));
+            DataHome = Directory.CreateDirectory(Path.Combine(CompanyDir, "data")).FullName;
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", DataHome);
         }
 
         public string CompanyDir { get; }
+
+        /// <summary>Where the user settings' user.config goes.</summary>
+        public string DataHome { get; }
 
         /// <summary>The FTP server, started on first use so that only the update tests need vsftpd.</summary>
         public VsftpdServer Ftp => m_Ftp ??= new VsftpdServer(Path.Combine(CompanyDir, "ftp"));
@@ -45,6 +53,7 @@ namespace InstrumentLink.Tests
             m_Ftp?.Dispose();
             Field("m_CompanyDir").SetValue(null, m_OldCompanyDir);
             Field("m_ProductVersion").SetValue(null, m_OldProductVersion);
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", m_OldDataHome);
             try
             {
                 Directory.Delete(CompanyDir, true);

@@ -39,7 +39,7 @@ namespace InstrumentLink.Tests
 
         /// <summary>
         /// App reads and writes each setting through a new Settings instance and Save(); the values go to the user's
-        /// user.config. The value found before is put back afterwards.
+        /// user.config (here under the fixture's DataHome).
         /// </summary>
         [Theory]
         [InlineData("PreferedLanguage", "de-DE")]
@@ -53,19 +53,11 @@ namespace InstrumentLink.Tests
         {
             PropertyInfo property = typeof(Settings).GetProperty(name);
             Settings settings = new Settings();
-            object before = property.GetValue(settings);
-            try
-            {
-                property.SetValue(settings, value);
-                settings.Save();
+            property.SetValue(settings, value);
+            settings.Save();
 
-                Assert.Equal(value, property.GetValue(new Settings()));
-            }
-            finally
-            {
-                property.SetValue(settings, before);
-                settings.Save();
-            }
+            Assert.Single(Directory.GetFiles(m_Fixture.DataHome, "user.config", SearchOption.AllDirectories));
+            Assert.Equal(value, property.GetValue(new Settings()));
         }
 
         /// <summary>
