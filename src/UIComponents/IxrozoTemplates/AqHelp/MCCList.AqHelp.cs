@@ -450,7 +450,7 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.AqHelp
             {
                 MCCDataAqValue = 0x00000000,
                 MCCDataValue = 0x00000000,
-                DataType = IxrozoMCCDataType.MCC_NoMenu
+                DataType = IxrozoMCCDataType.TypeNone
             };
         }
 

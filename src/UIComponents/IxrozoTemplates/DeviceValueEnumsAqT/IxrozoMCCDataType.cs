@@ -27,6 +27,5 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.DeviceValueEnumsA
 		/// No type letter yet: the value GetDataType gives for a format byte of 0, as in a new state.
 		/// </summary>
 		TypeNone = 0,
-		MCC_NoMenu = 0,
 	}
 }
