@@ -67,7 +67,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.LiveRegisterReadWrite
                 // A register is hidden only when it is in the restricted list, no OEM company is
                 // set, and the user lacks AllPermissions; the result is written back onto the
                 // shared slot entry.
-                freeReg.IsRestrictedReg = RestrictedRegistersIds.ListRestrictedRegisters().Contains(value) && (CompanyNameOEM.OEMCompany == CompList.OM_None
+                freeReg.IsRestrictedReg = RestrictedRegistersIds.ListRestrictedRegisters().Contains(value) && (CompanyNameOEM.OEMCompany == OEMCiaName.Dorderex
                                                                                                                && !(companySettings.OEMUserRights == Common.Permission.UserRights.AllPermissions));
             }
 

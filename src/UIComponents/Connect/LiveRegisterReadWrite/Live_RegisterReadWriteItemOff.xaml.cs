@@ -86,7 +86,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.LiveRegisterReadWrite
                             m_RegAddressTextBox.Text = m_RegData.StartReg.ToString();
                             // Same rule as the live row: restricted list, no OEM company, and not
                             // AllPermissions.
-                            m_RegData.IsRestrictedReg = RestrictedRegistersIds.ListRestrictedRegisters().Contains(value) && (CompanyNameOEM.OEMCompany == CompList.OM_None
+                            m_RegData.IsRestrictedReg = RestrictedRegistersIds.ListRestrictedRegisters().Contains(value) && (CompanyNameOEM.OEMCompany == OEMCiaName.Dorderex
                                                                                                                             && !(companySettings.OEMUserRights == Common.Permission.UserRights.AllPermissions));
 
                             if (m_RegData.IsRestrictedReg)
