@@ -7,19 +7,24 @@
 //   the register data at [192..], low byte first; byte 128 is written last, so a half-written reply is
 //   never accepted. The file is only ever rewritten in place (never recreated), which also works when it
 //   is Hidden on Windows;
-// - Modbus RTU on a serial device (CRC-16, a gap of 100 ms ends a frame).
+// - Modbus RTU on a serial device (CRC-16, a gap of 100 ms ends a frame); with Modem set, a modem stands in
+//   front of it: in command mode it answers AT lines (no echo; atd... gives CONNECT and passes the bytes on
+//   to the Modbus RTU side, any other AT line gives OK), and "+++" between 1 s guard silences returns to
+//   command mode (OK).
 // Firmware packets in protocol.dat (cmd 55 / 52 / 53, see FirmwareFlash/PcCommand.cs): 55 starts a new image,
 // 52 puts its data at its address, 53 "programs" the image when the CRC-16 over its count bytes matches:
 // the image goes to ProgrammedImage and to programmed.bin in the folder.
 using System;
 using System.Buffers.Binary;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.IO.Ports;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 
 namespace Dorderex.InstrumentLink.Stubs.Controller
@@ -36,6 +41,11 @@ namespace Dorderex.InstrumentLink.Stubs.Controller
         private SerialPort m_SerialPort;
         private string m_Folder;
         private List<byte> m_Firmware = new List<byte>();
+        private static readonly TimeSpan GuardTime = TimeSpan.FromSeconds(1);
+        private readonly Stopwatch m_Silence = Stopwatch.StartNew();
+        private readonly StringBuilder m_Line = new StringBuilder();
+        private bool m_Online;
+        private int m_Pluses;
 
         /// <summary>
         /// The TCP port listened on (the free port chosen when Start was given 0).
@@ -46,6 +56,11 @@ namespace Dorderex.InstrumentLink.Stubs.Controller
         /// The image of the last program command whose CRC matched, else null.
         /// </summary>
         public byte[] ProgrammedImage { get; private set; }
+
+        /// <summary>
+        /// Set before Start: the serial side is a modem in front of the controller (see the top comment).
+        /// </summary>
+        public bool Modem { get; set; }
 
         public ushort this[int address]
         {
@@ -377,11 +392,18 @@ namespace Dorderex.InstrumentLink.Stubs.Controller
                 catch (TimeoutException)
                 {
                     frame.Clear();
+                    if (Modem)
+                        ModemSilence();
                     continue;
                 }
                 catch (Exception)
                 {
                     return;
+                }
+                if (Modem && !ModemPassesOn(frame[frame.Count - 1]))
+                {
+                    frame.Clear();
+                    continue;
                 }
 
                 int length = RtuFrameLength(frame);
@@ -406,6 +428,61 @@ namespace Dorderex.InstrumentLink.Stubs.Controller
                 reply[reply.Length - 1] = (byte)(crc >> 8);
                 m_SerialPort.Write(reply, 0, reply.Length);
             }
+        }
+
+        // ---------- Modem ----------
+
+        /// <summary>
+        /// Takes a byte received; true when it is on line and passes on to the Modbus RTU side.
+        /// </summary>
+        private bool ModemPassesOn(byte b)
+        {
+            bool afterGuard = m_Silence.Elapsed >= GuardTime;
+            m_Silence.Restart();
+            if (m_Online)
+            {
+                m_Pluses = b == '+' && (m_Pluses > 0 ? m_Pluses < 3 : afterGuard) ? m_Pluses + 1 : 0;
+                return true;
+            }
+            if (b != '\r')
+            {
+                m_Line.Append((char)b);
+                return false;
+            }
+            string line = m_Line.ToString().ToUpperInvariant();
+            m_Line.Clear();
+            int at = line.IndexOf("AT", StringComparison.Ordinal);
+            if (at < 0)
+                return false;
+            if (line.Substring(at + 2).StartsWith("D", StringComparison.Ordinal))
+            {
+                m_Online = true;
+                m_Pluses = 0;
+                ModemReply("CONNECT " + m_SerialPort.BaudRate);
+            }
+            else
+            {
+                ModemReply("OK");
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Called at every read timeout: "+++" followed by the guard silence returns to command mode.
+        /// </summary>
+        private void ModemSilence()
+        {
+            if (m_Online && m_Pluses == 3 && m_Silence.Elapsed >= GuardTime)
+            {
+                m_Online = false;
+                m_Pluses = 0;
+                ModemReply("OK");
+            }
+        }
+
+        private void ModemReply(string code)
+        {
+            m_SerialPort.Write("\r\n" + code + "\r\n");
         }
 
         /// <summary>

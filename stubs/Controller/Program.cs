@@ -1,8 +1,11 @@
 // Stand-in for the pump/IO controller device, not the real device: it answers from its register bank only.
 // Usage: dotnet run --project stubs/Controller -- [--tcp PORT] [--folder DIR] [--serial DEVICE] [--baud N]
-//        [--registers FILE]   (FILE: one "address=value" per line, decimal or 0x hex, # starts a comment)
+//        [--registers FILE] [--modem]
+// FILE: one "address=value" per line, decimal or 0x hex, # starts a comment.
+// --modem puts a modem (AT commands, atd... connects) in front of the serial side.
 // Runs until Ctrl+C or SIGTERM.
 using System;
+using System.Linq;
 using System.Threading;
 
 namespace Dorderex.InstrumentLink.Stubs.Controller
@@ -16,6 +19,8 @@ namespace Dorderex.InstrumentLink.Stubs.Controller
             string folder = null;
             string serialPort = null;
             ControllerStandIn controller = new ControllerStandIn();
+            controller.Modem = args.Contains("--modem");
+            args = args.Where(arg => arg != "--modem").ToArray();
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
                 switch (args[i])
@@ -37,7 +42,8 @@ namespace Dorderex.InstrumentLink.Stubs.Controller
             Console.WriteLine("Controller stand-in ready:"
                 + (tcpPort >= 0 ? " tcp 127.0.0.1:" + controller.TcpPort : "")
                 + (folder != null ? " folder " + folder : "")
-                + (serialPort != null ? " serial " + serialPort : ""));
+                + (serialPort != null ? " serial " + serialPort : "")
+                + (controller.Modem ? " (modem)" : ""));
             stop.Wait();
             controller.Stop();
             return 0;

@@ -1,11 +1,14 @@
 using Dorderex.InstrumentLink;
+using Dorderex.InstrumentLink.Common.ListenerHelp;
 using Dorderex.InstrumentLink.Common.Tasks;
 using Dorderex.InstrumentLink.DeviceCommunication;
+using Dorderex.InstrumentLink.DeviceCommunication.Modem;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums;
 using Dorderex.InstrumentLink.UIComponents.Connect.GetCurrentValues;
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Xunit;
 
@@ -49,6 +52,50 @@ namespace InstrumentLink.Tests
                 Assert.Equal(needToDisconnect, check.NeedtoDisconnect);
                 Assert.Equal(USBcheckActions.GetFromDevice, check.mainAction);
             }
+        }
+
+        /// <summary>
+        /// Over the modem: the connector dials the stand-in's modem (the AT dialogue, seen through ModemTransport's
+        /// Listener), the firmware check reads through the call as in the RS232 row, and disconnecting hangs up
+        /// (+++, then ath). The transport's own pauses make this take some 6 s.
+        /// </summary>
+        [Fact]
+        public void DialsReadsAndHangsUpOverTheModem()
+        {
+            ConfigVersion.DeviceTypeConnected = DeviceType.Connect;
+            ConfigVersion.ConfigFirmwareConn = 844018;
+            ConfigVersion.ConfigFirmwareRevConn = 1;
+            List<string> dialogue = new List<string>();
+            EventHandler<ModemRxTxArgs> listener = (sender, e) => dialogue.Add(e.Tx.Trim() + " -> " + e.Rx.Trim());
+            ModemTransport.Listener += listener;
+            try
+            {
+                using (Bench bench = new Bench(CommunicationScheme.ModbusOverModem))
+                {
+                    TaskProgressEventArgs end = Bench.Await<TaskProgressEventArgs>(
+                        report => bench.Connector.ProgressInfoAvailable += (sender, e) => report(e),
+                        () => bench.Connector.StartTask());
+                    Assert.True(end.StepResult == StepResult.TaskSucceeded, end.StepResult + ": " + end.StepResourceKey);
+                    Assert.True(bench.IsConnected);
+                    bench.Controller[0] = (ushort)DeviceType.Connect;
+                    bench.Controller[2] = 0xE0F2;
+                    bench.Controller[3] = 0x000C;
+                    bench.Controller[40] = 1;
+
+                    USBFirmwareArgs check = Bench.Await<USBFirmwareArgs>(
+                        report => bench.Device.CheckConnFirmware += (sender, e) => report(e),
+                        () => bench.Device.GetConnectedFirmware(USBcheckActions.GetFromDevice));
+
+                    Assert.False(check.NeedtoDisconnect);
+                    ((INetworkConnectable)bench.Device).DisconnectFromNetwork();
+                    Assert.False(bench.IsConnected);
+                }
+            }
+            finally
+            {
+                ModemTransport.Listener -= listener;
+            }
+            Assert.Equal(new[] { "at -> OK", "atz -> OK", "AT+MS=V32 -> OK", "atd5551234 -> CONN", "ath -> OK" }, dialogue);
         }
 
         /// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.IO.Ports;
 using System.Reflection;
 using System.Text;
 using System.Threading;
@@ -9,6 +10,7 @@ using Dorderex.InstrumentLink;
 using Dorderex.InstrumentLink.Common.Tasks;
 using Dorderex.InstrumentLink.Common.UserDirectories;
 using Dorderex.InstrumentLink.DeviceCommunication;
+using Dorderex.InstrumentLink.DeviceCommunication.Modem;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.Stubs.Controller;
@@ -69,7 +71,10 @@ namespace InstrumentLink.Tests
     /// <summary>
     /// A controller stand-in and a VirtualDevice connected to it over one scheme through
     /// INetworkConnectable.RequestConnectToNetwork, with the details the connection window passes.
-    /// RS232 runs over a pseudo-terminal pair made by socat: the test fails if socat isn't installed.
+    /// RS232 and the modem run over a pseudo-terminal pair made by socat: the test fails if socat isn't installed.
+    /// The modem's connect is asynchronous: Connector is the task the program returned, not yet started. A pty
+    /// has no modem control lines: System.IO.Ports' Open fails setting RTS/DTR there (IOException "Inappropriate
+    /// ioctl for device"), and ModemTransport turns both on, so they are turned off on the connector's port.
     /// </summary>
     public sealed class Bench : IDisposable
     {
@@ -77,6 +82,7 @@ namespace InstrumentLink.Tests
         public DeviceDescription Description { get; } = DeviceDescription.LoadFrom("Comms.xml", KindOfDeviceDescription.CommunicationType);
         public VirtualDevice Device { get; }
         public string Folder { get; } = Directory.CreateTempSubdirectory("instrumentlink-bench-").FullName;
+        public IAsyncTaskController Connector { get; }
         private Process m_Socat;
 
         public Bench(CommunicationScheme scheme)
@@ -98,14 +104,25 @@ namespace InstrumentLink.Tests
                     m_Socat = Process.Start(new ProcessStartInfo("socat", "-d -d pty,raw,echo=0,link=" + programSide + " pty,raw,echo=0,link=" + deviceSide) { RedirectStandardError = true });
                     for (int i = 0; i < 100 && !(File.Exists(programSide) && File.Exists(deviceSide)); i++)
                         Thread.Sleep(50);
+                    Controller.Modem = scheme == CommunicationScheme.ModbusOverModem;
                     Controller.Start(-1, null, deviceSide, 115200);
                     details = new Dictionary<string, object>
                     {
                         { "portName", programSide }, { "BaudRate", "115200" }, { "StopBits", "One" }, { "DataBits", "8" }, { "Parity", "None" }, { "Handshake", "None" }
                     };
+                    if (Controller.Modem)
+                    {
+                        details["dialString"] = "5551234";
+                        details["modemInitString"] = "AT+MS=V32";
+                    }
                     break;
             }
-            ((INetworkConnectable)Device).RequestConnectToNetwork(scheme, details);
+            Connector = ((INetworkConnectable)Device).RequestConnectToNetwork(scheme, details);
+            if (Controller.Modem)
+            {
+                SerialPort port = ((ModemTransport.ModemConnector)Connector).m_SerialPort;
+                port.RtsEnable = port.DtrEnable = false;
+            }
         }
 
         public bool IsConnected
