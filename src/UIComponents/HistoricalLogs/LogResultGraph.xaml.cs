@@ -53,18 +53,17 @@ namespace Dorderex.InstrumentLink.UIComponents.HistoricalLogs {
                 // Starts at row 1 and plots maxLog - minLog points, so rows 1 to 2779 are shown
                 // and row 0 is left out.
                 int j = 1;
-                List<KeyValuePair<DateTime, int>> listdata = new List<KeyValuePair<DateTime, int>>();
-                int value = 0;
+                List<KeyValuePair<DateTime, double>> listdata = new List<KeyValuePair<DateTime, double>>();
+                double value = 0;
 
                 for (int i = minLog; i < maxLog; i++) {
                     var dataValue = dTable.Rows[j].ItemArray[logNumber];
                     var getTimestamp = dTable.Rows[j].ItemArray[rows - 1];
-                    // Values are parsed as int, so scaled values with decimals fail to parse and
-                    // keep the previous point's value. The first one falls back to 0.
-                    if (int.TryParse(dataValue.ToString(), out value)) ;
+                    // Values are parsed as numbers with decimals, as the table shows them.
+                    if (double.TryParse(dataValue.ToString(), out value)) ;
                     // On a failed parse datetime becomes DateTime.MinValue.
                     if (DateTime.TryParse(getTimestamp.ToString(), out datetime)) ;
-                    listdata.Add(new KeyValuePair<DateTime, int>(datetime, value));
+                    listdata.Add(new KeyValuePair<DateTime, double>(datetime, value));
                     j++;
                 }
                 m_IOLineGraph.Title = dTable.Columns[logNumber].ColumnName + " " + m_Interval + " " + CompanyNameOEM.OEMLanguageString("Global_Seconds");
