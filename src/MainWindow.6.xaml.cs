@@ -207,6 +207,7 @@ namespace Dorderex.InstrumentLink
                                     new WaitWindowScanning(55500, 5, SettingsTasks.Scan_INETModules, m_VirtualDevice) { Owner = this, WindowStartupLocation = System.Windows.WindowStartupLocation.CenterOwner }.ShowDialog();
                                 else
                                     new WaitWindow(35, SettingsTasks.Scan_INETModules) { Owner = this, WindowStartupLocation = System.Windows.WindowStartupLocation.CenterOwner }.ShowDialog();
+                                m_VirtualDevice.SyncOneFunctionFromConnectedDevice(ConnectDescription.GetDataINETScan().ToDeviceValueDescripton(), SyncOneFunctionType.INETScan, ModbusFunctionCode.Read_HoldingRegister);
                             }
                         }
                         ReloadPage();

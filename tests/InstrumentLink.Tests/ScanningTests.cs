@@ -1,9 +1,12 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using Dorderex.InstrumentLink;
+using Dorderex.InstrumentLink.Common;
 using Dorderex.InstrumentLink.DeviceCommunication;
 using Dorderex.InstrumentLink.DeviceDescriptionConnect;
 using Dorderex.InstrumentLink.DeviceInfo;
+using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.UIComponents.INETScanning;
 using Dorderex.InstrumentLink.UIComponents.IOScanning;
 using Xunit;
@@ -14,6 +17,7 @@ namespace InstrumentLink.Tests
     /// The results of an IO module scan (one IOModuleID per slot, from the boards at its rear and
     /// front) and of an INET scan (16 network slots).
     /// </summary>
+    [Collection("Program")]
     public class ScanningTests
     {
         private static string Acronym(string key)
@@ -80,6 +84,36 @@ namespace InstrumentLink.Tests
             Assert.Equal(("Flow 2", 25f, "", 0f), (rows[1].PrimaryDeviceName, rows[1].PrimaryValue, rows[1].SecondaryDeviceName, rows[1].SecondaryValue));
             Assert.Equal(((ushort)INETDevices.HartSensor, "", 0f), (rows[2].DeviceType, rows[2].PrimaryDeviceName, rows[2].PrimaryValue));
             Assert.All(rows.Skip(3), x => Assert.Equal((ushort)INETDevices.NotInUse, x.DeviceType));
+        }
+
+        /// <summary>
+        /// Settings -> Scan INET modules: after the wait, the INET scan block is read from the controller and the
+        /// read-one-function result carries the scanned devices (slot 1 Magflux, slot 2 SuSix; F32 low word first,
+        /// strings two characters a register, low byte first).
+        /// </summary>
+        [Fact]
+        public void TheINETScanResultCarriesTheDevicesTheControllerHolds()
+        {
+            using (Bench bench = new Bench(CommunicationScheme.ModbusTcp))
+            {
+                string registers = Path.Combine(bench.Folder, "inet.txt");
+                File.WriteAllLines(registers, new[]
+                {
+                    "18301=2", "18318=0x4148", "18349=3", "18365=0x6C46", "18366=0x776F", "18526=0x42C8", "18557=5", "18573=0x7553", "18574=0x006D",
+                    "18302=9", "18320=0x40E8", "18350=1", "18375=0x324F",
+                });
+                bench.Controller.LoadRegisters(registers);
+
+                ReadOneFunctioArgs result = Bench.Await<ReadOneFunctioArgs>(report => bench.Device.ReadOneFunction += (sender, e) => report(e),
+                    () => bench.Device.SyncOneFunctionFromConnectedDevice(ConnectDescription.GetDataINETScan().ToDeviceValueDescripton(), SyncOneFunctionType.INETScan, ModbusFunctionCode.Read_HoldingRegister));
+
+                Assert.Equal(SyncOneFunctionType.INETScan, result.FunctionType);
+                INETDeviceData[] rows = new INETDevicesGetData(result.FunctionData).INETDeviceDataArray;
+                Assert.Equal(((ushort)INETDevices.Magflux, "Flow", 12.5f, (ushort)3, "Sum", 100f, (ushort)5),
+                    (rows[0].DeviceType, rows[0].PrimaryDeviceName, rows[0].PrimaryValue, rows[0].PrimaryUnit, rows[0].SecondaryDeviceName, rows[0].SecondaryValue, rows[0].SecondaryUnit));
+                Assert.Equal(((ushort)INETDevices.SuSix, "O2", 7.25f, (ushort)1), (rows[1].DeviceType, rows[1].PrimaryDeviceName, rows[1].PrimaryValue, rows[1].PrimaryUnit));
+                Assert.All(rows.Skip(2), x => Assert.Equal((ushort)INETDevices.NotInUse, x.DeviceType));
+            }
         }
     }
 }
