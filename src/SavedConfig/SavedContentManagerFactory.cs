@@ -42,7 +42,7 @@ namespace Dorderex.InstrumentLink.SavedConfig
                         throw new NotImplementedException("Missing: " + contentType);
                 }
 
-                s_Managers.Add(contentType, rtn);
+                s_Managers[contentType] = rtn;
                 return rtn;
             }
         }

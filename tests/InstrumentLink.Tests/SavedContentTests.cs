@@ -146,5 +146,23 @@ namespace InstrumentLink.Tests
             Assert.Empty(failedUris);
             Assert.Equal(kept, File.ReadAllText(Path.Combine(s_Configurations, "Sump", "drawing.txt")));
         }
+
+        /// <summary>
+        /// After the open or save window picks another folder, a configuration saved through the
+        /// factory's manager keeps its attached documents in that folder and is listed there.
+        /// </summary>
+        [Fact]
+        public void AfterAFolderChangeASavedConfigurationLandsInTheNewFolder()
+        {
+            string folder = UITempFolders.New("picked");
+            UserVariable.ConnectLinkDirectory = folder;
+            ISavedContentManager manager = SavedContentManagerFactory.GetManager(SavedContentType.ConnectConfiguration);
+
+            manager.PersistData(Path.Combine(folder, "Moved" + m_Extension), "", new XElement("deviceValueCells"), false, false, "Moved");
+            manager.Refresh();
+
+            Assert.True(Directory.Exists(Path.Combine(folder, "Moved")));
+            Assert.Equal(new[] { "Moved" }, manager.GetSavedContent().Select(x => x.FileName));
+        }
     }
 }

@@ -21,7 +21,7 @@ namespace Dorderex.InstrumentLink.Common.UserDirectories
         public static string AttachDocDirectory { get => _AttachDocDirectory; set => _AttachDocDirectory = value; }
         public static string AQVSelectedDirectory { get => _AQVSelectedDirectory; set => _AQVSelectedDirectory = value; }
         public static string ComliDirectory { get => _ComliDirectory; set => _ComliDirectory = value; }
-        public static string ConnectLinkDirectory { get => _ConnectLinkDirectory; set => _ConnectLinkDirectory = value; }
+        public static string ConnectLinkDirectory { get => _ConnectLinkDirectory; set { _ConnectLinkDirectory = value; DirectorySettings.RefreshDirectory = true; } }
         public static string CountersDirectory { get => _CountersDirectory; set => _CountersDirectory = value; }
         public static string FirmwareDirectory { get => _FirmwareDirectory; set => _FirmwareDirectory = value; }
         public static string IOReportsDirectory { get => _IOReportsDirectory; set => _IOReportsDirectory = value; }
