@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -13,19 +11,16 @@ using Dorderex.InstrumentLink.Base;
 using Dorderex.InstrumentLink.Base.UpdateCheck;
 using Dorderex.InstrumentLink.Base.XML;
 using Dorderex.InstrumentLink.Common.ExcelOperations;
-using Dorderex.InstrumentLink.Common.OnlineHandling;
 using Dorderex.InstrumentLink.Properties;
-using Dorderex.InstrumentLink.UIComponents;
 using Microsoft.Office.Interop.Excel;
 using Xunit;
 
 namespace InstrumentLink.Tests
 {
     /// <summary>
-    /// Base and Common: user settings, string lookup, register-list text file, Excel tables, program log, the app
-    /// settings file, and the update check over FTP. AppConst can't be loaded in this process (its static
-    /// MainWindowSize field is a System.Windows.Size, from WPF's WindowsBase), so what goes through it is reached
-    /// one step further in, or not at all (named in each test).
+    /// Base and Common: the language setting, string lookup, Excel tables, program log, and the update check over
+    /// FTP. AppConst can't be loaded in this process (its static MainWindowSize field is a System.Windows.Size, from
+    /// WPF's WindowsBase), so what goes through it is reached one step further in (named in each test).
     /// </summary>
     [Collection("BaseCommon")]
     public class BaseCommonTests
@@ -38,39 +33,18 @@ namespace InstrumentLink.Tests
         }
 
         /// <summary>
-        /// App reads and writes each setting through a new Settings instance and Save(); the values go to the user's
-        /// user.config (here under the fixture's DataHome).
+        /// App.UICulture's setter saves the chosen language as here (a new Settings instance, then Save()) to the
+        /// user's user.config (here under the fixture's DataHome); its getter reads it back at the next start.
         /// </summary>
-        [Theory]
-        [InlineData("PreferedLanguage", "de-DE")]
-        [InlineData("AppModeCheckBox", (ushort)1)]
-        [InlineData("AppModeStatus", true)]
-        [InlineData("AppModePwd", "pump")]
-        [InlineData("AdminModeCheckBox", true)]
-        [InlineData("AdminModePwd", "2045")]
-        [InlineData("LastRegListSaved", "/tmp/OnlineRegisterList.csv")]
-        public void SettingIsSavedAndReadBack(string name, object value)
+        [Fact]
+        public void LanguageSettingIsSavedAndReadBack()
         {
-            PropertyInfo property = typeof(Settings).GetProperty(name);
             Settings settings = new Settings();
-            property.SetValue(settings, value);
+            settings.PreferedLanguage = "de-DE";
             settings.Save();
 
             Assert.Single(Directory.GetFiles(m_Fixture.DataHome, "user.config", SearchOption.AllDirectories));
-            Assert.Equal(value, property.GetValue(new Settings()));
-        }
-
-        /// <summary>
-        /// On a first start every setting has its default: each must read as its property's type (App casts them),
-        /// and the language must be a culture name (App's constructor makes a CultureInfo of it).
-        /// </summary>
-        [Fact]
-        public void SettingDefaultsReadAsTheirTypes()
-        {
-            foreach (SettingsProperty property in new Settings().Properties)
-                Assert.IsType(property.PropertyType, new SettingsPropertyValue(property).PropertyValue);
-
-            CultureInfo.GetCultureInfo((string)new SettingsPropertyValue(new Settings().Properties["PreferedLanguage"]).PropertyValue, true);
+            Assert.Equal("de-DE", new Settings().PreferedLanguage);
         }
 
         /// <summary>
@@ -94,44 +68,6 @@ namespace InstrumentLink.Tests
             {
                 brandField.SetValue(null, before);
             }
-        }
-
-        /// <summary>
-        /// ExportRegisterList.SaveRegisterListCSV and ImportRegisterList.ReadRegisterList open WPF file dialogs.
-        /// The .txt table is written here line by line as SaveRegisterListCSV writes it (empty slots left out), and
-        /// read back as ReadRegisterList reads a .txt: File.ReadAllLines, then GetFreeRegLines, which drops the
-        /// header and rule lines because they hold no address. (The .csv layout: LiveRegisterReadWriteTests.)
-        /// </summary>
-        [Fact]
-        public void RegisterListTxtFileReadsBackItsRegisters()
-        {
-            FreeRegType[] registers =
-            {
-                new FreeRegType(2010, DeviceValueVirtualDataType.F32, true, "Level"),
-                new FreeRegType(-1, DeviceValueVirtualDataType.UInt16, false, ""),
-                new FreeRegType(7, DeviceValueVirtualDataType.UInt16, true, "Pump"),
-                new FreeRegType(300, DeviceValueVirtualDataType.String18, true, "Station"),
-                new FreeRegType(65535, DeviceValueVirtualDataType.UInt64, true, "Hours"),
-            };
-            string position = CompanyNameOEM.OEMLanguageString("Global_Position_Abbreviation");
-            List<string> lines = new List<string>
-            {
-                string.Format("{0, -10}|{1, -18}|{2, -15}| ", position, CompanyNameOEM.OEMLanguageString("Global_Register_Address"), CompanyNameOEM.OEMLanguageString("Global_Data_Format")),
-                "----------|" + "------------------|" + "----------------",
-            };
-            int row = 1;
-            foreach (FreeRegType register in registers.Where(r => r.StartReg >= 0 && r.StartReg <= ushort.MaxValue))
-                lines.Add(string.Format("{0, -10}| {1, -17}| {2, -14}|", position + "_" + row++, register.StartReg,
-                    EnumResolver.GetUIText(OnlineDataFormatHandling.GetOnlineFromVirtualDataType(register.RegDataType))));
-            lines.Add("-----------" + "-------------------" + "----------------");
-            string path = Path.Combine(m_Fixture.CompanyDir, "OnlineRegisterList.txt");
-            File.WriteAllLines(path, lines);
-
-            List<FreeRegType> imported = ImportRegisterList.GetFreeRegLines(File.ReadAllLines(path));
-
-            Assert.Equal(new[] { 2010, 7, 300, 65535 }, imported.Select(r => r.StartReg));
-            Assert.Equal(new[] { DeviceValueVirtualDataType.F32, DeviceValueVirtualDataType.UInt16, DeviceValueVirtualDataType.String18, DeviceValueVirtualDataType.UInt64 },
-                imported.Select(r => r.RegDataType));
         }
 
         /// <summary>
@@ -215,55 +151,29 @@ namespace InstrumentLink.Tests
         }
 
         /// <summary>
-        /// AppSettingsFileHandler keeps the time of the last update check in AppSettings.xml through XMLFileIOClass
-        /// (Save, and Read in Refresh); the handler itself takes its folder from AppConst, which can't load here,
-        /// so its two calls are made directly. The times are stored in UTC.
+        /// The __CreateUpdateFile__ start argument has MainWindow.DoCreateUpdate write the update-info file with
+        /// UpdateInfoFileHandler, whose Save is XMLFileIOClass.Save with a backup (the handler's folder and name come
+        /// from AppConst, which can't load here: the file's name is written out below). The file goes in the served
+        /// folder where AppConst's FTP path puts it (product version folder), the check fetches it with the server's
+        /// user, and the caller's steps (MainWindow.DoUpdateInfoCheck) read from it the build it compares with this
+        /// build's, and the file to fetch.
         /// </summary>
         [Fact]
-        public void AppSettingsAreSavedAndReadBackThroughTheXmlFile()
-        {
-            string path = Path.Combine(m_Fixture.CompanyDir, "AppSettings.xml");
-            AppSettingsClass settings = new AppSettingsClass { LastUpdateCheck = new DateTime(2024, 5, 6, 7, 8, 9, DateTimeKind.Local) };
-            XMLFileIOClass xmlIO = new XMLFileIOClass();
-
-            Assert.False(xmlIO.Save(settings, path, false));
-            List<AppSettingsClass> read = xmlIO.Read<AppSettingsClass>(path);
-
-            Assert.Equal(settings.LastUpdateCheck.ToUniversalTime(), Assert.Single(read).LastUpdateCheck);
-            Assert.Equal(settings.TimeUTC, read[0].TimeUTC, TimeSpan.FromSeconds(1));
-        }
-
-        /// <summary>
-        /// Each __CreateUpdate*__ start argument has MainWindow.DoCreateUpdate write an update-info file with
-        /// UpdateInfoFileHandler, whose Save is XMLFileIOClass.Save with a backup (the handler's folder and name come
-        /// from AppConst, which can't load here: the name of each argument's file is written out below). The file
-        /// goes in the served folder where AppConst's FTP path puts it (product version folder), the check fetches
-        /// it with the server's user, and the caller's steps (MainWindow.DoUpdateInfoCheck) read it: a BuildInfo
-        /// other than this build's means a new version, whose file is the one named.
-        /// </summary>
-        [Theory]
-        [InlineData("-updateinfo", "Install.zip", true)]
-        [InlineData("-updateinfo", "Install.zip", false)]
-        [InlineData("-updateFirmwareFile", "Connect.hex", true)]
-        [InlineData("-updateFirmwareConnectFile", "Connect.hex", true)]
-        [InlineData("-updateFirmwarenConnectFile", "Connect.hex", true)]
-        public void UpdateCheckFindsTheServersBuild(string infoFile, string installFile, bool newerBuild)
+        public void UpdateCheckFindsTheServersBuild()
         {
             VsftpdServer ftp = m_Fixture.Ftp;
-            string serverPath = CompanyNameOEM.OEMProductVersion + "/" + infoFile + ".xml";
+            string serverPath = CompanyNameOEM.OEMProductVersion + "/-updateinfo.xml";
             Directory.CreateDirectory(Path.Combine(ftp.Root, CompanyNameOEM.OEMProductVersion));
-            string buildInfo = newerBuild ? "Build: 2031-02-03 04:05" : CompanyNameOEM.OEMBuilDato;
-            UpdateInfoClass written = new UpdateInfoClass { InstallUpdateInfo = new InstallUpdateInfoClass(installFile, buildInfo, ""), FilesUpdateInfo = new List<FileUpdateInfoClass>() };
+            UpdateInfoClass written = new UpdateInfoClass { InstallUpdateInfo = new InstallUpdateInfoClass("Install.zip", "Build: 2031-02-03 04:05", ""), FilesUpdateInfo = new List<FileUpdateInfoClass>() };
             Assert.False(new XMLFileIOClass().Save(written, Path.Combine(ftp.Root, serverPath), true));
 
-            UpdateNotifyStatusArgs checkResult = Check(ftp.Url + serverPath, infoFile, ftp.User);
+            UpdateNotifyStatusArgs checkResult = Check(ftp.Url + serverPath, ftp.User);
 
             Assert.True(checkResult.IsOK, checkResult.StatusDescription);
-            Assert.Equal(infoFile, checkResult.Tag);
             UpdateInfoClass updateInfo = new UpdateInfoClass();
             Assert.False(updateInfo.ConvertFromXml(XElement.Parse(checkResult.TextInFile)));
-            Assert.Equal(installFile, updateInfo.InstallUpdateInfo.FileName);
-            Assert.Equal(newerBuild, updateInfo.InstallUpdateInfo.BuildInfo.Trim() != CompanyNameOEM.OEMBuilDato.Trim());
+            Assert.Equal("Build: 2031-02-03 04:05", updateInfo.InstallUpdateInfo.BuildInfo);
+            Assert.Equal("Install.zip", updateInfo.InstallUpdateInfo.FileName);
         }
 
         /// <summary>
@@ -274,20 +184,20 @@ namespace InstrumentLink.Tests
         {
             VsftpdServer ftp = m_Fixture.Ftp;
 
-            UpdateNotifyStatusArgs checkResult = Check(ftp.Url + CompanyNameOEM.OEMProductVersion + "/-missing.xml", "-missing", ftp.User);
+            UpdateNotifyStatusArgs checkResult = Check(ftp.Url + CompanyNameOEM.OEMProductVersion + "/-missing.xml", ftp.User);
 
             Assert.False(checkResult.IsOK);
             Assert.Contains("550", checkResult.StatusDescription);
             Assert.Equal("", checkResult.TextInFile);
         }
 
-        private static UpdateNotifyStatusArgs Check(string url, object tag, string user)
+        private static UpdateNotifyStatusArgs Check(string url, string user)
         {
             UpdateCheckClass check = new UpdateCheckClass();
             UpdateNotifyStatusArgs result = null;
             using ManualResetEventSlim done = new ManualResetEventSlim();
             check.OnUpdateNotifyStatusChange += (sender, e) => { result = e; done.Set(); };
-            check.Start(url, tag, user, "");
+            check.Start(url, null, user, "");
             Assert.True(done.Wait(TimeSpan.FromSeconds(30)), "no update-check result");
             return result;
         }

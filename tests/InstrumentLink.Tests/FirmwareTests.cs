@@ -12,9 +12,7 @@ using Xunit;
 namespace InstrumentLink.Tests
 {
     /// <summary>
-    /// Issue 10: firmware files and device actions. Not run here (see the report): flashing (SyncFirmware's
-    /// constructor and commandBurnControlUnit name WPF types), and setting the time, restart and reset (they
-    /// write through CommunicationManager's write task, which names System.Windows.MessageBox).
+    /// Firmware files, and the chatter log from the controller.
     /// </summary>
     [Collection("Program")]
     public class FirmwareTests

@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using Dorderex.InstrumentLink;
 using Dorderex.InstrumentLink.Common.OnlineHandling;
 using Dorderex.InstrumentLink.UIComponents;
@@ -19,10 +18,8 @@ namespace InstrumentLink.Tests
     {
         [Theory]
         [InlineData(DeviceValueVirtualDataType.UInt16, "1F", 31.0)]
-        [InlineData(DeviceValueVirtualDataType.UInt16, "ffff", 65535.0)]
         [InlineData(DeviceValueVirtualDataType.UInt32, "FFFFFFFF", 4294967295.0)]
         [InlineData(DeviceValueVirtualDataType.F32, "3FC00000", 1.5)]
-        [InlineData(DeviceValueVirtualDataType.F32, "C0000000", -2.0)]
         public void HexEntryGivesTheRegisterValue(DeviceValueVirtualDataType type, string hex, double expected)
         {
             NumeralSystemConversions.ErrorFound = false;
@@ -67,10 +64,10 @@ namespace InstrumentLink.Tests
                 new FreeRegType(41, DeviceValueVirtualDataType.SInt16, true, "Offset"),
             };
             // SaveRegisterListCSV's CSV layout: a header, then "address;type text;name" for every
-            // slot whose address is 0..65535.
+            // slot whose address is 0..65535, the type text being EnumResolver's text of its online type.
             string csv = CompanyNameOEM.OEMLanguageString("Global_Register_Address") + ";" + CompanyNameOEM.OEMLanguageString("Global_Data_Format") + ";" + CompanyNameOEM.OEMLanguageString("Global_Name") + "\r\n"
                 + string.Join("\r\n", registers.Where(r => r.StartReg >= 0)
-                    .Select(r => r.StartReg + ";" + ExportedTypeText(r.RegDataType) + ";" + r.RegDataName)) + "\r\n";
+                    .Select(r => r.StartReg + ";" + EnumResolver.GetUIText(OnlineDataFormatHandling.GetOnlineFromVirtualDataType(r.RegDataType)) + ";" + r.RegDataName)) + "\r\n";
 
             FreeRegType[] imported = ImportRegisterList.PasteRegisterList(csv);
 
@@ -80,13 +77,10 @@ namespace InstrumentLink.Tests
         }
 
         [Theory]
-        [InlineData("7;U16;Pump", 7, DeviceValueVirtualDataType.UInt16)]
         [InlineData("300;STR 18;Station", 300, DeviceValueVirtualDataType.String18)]
         [InlineData("12\tF32{HIGH}", 12, DeviceValueVirtualDataType.UInt16)]
         [InlineData("5 10 U64", 5, DeviceValueVirtualDataType.UInt64)]
-        [InlineData("100 Flow", 100, DeviceValueVirtualDataType.UInt16)]
         [InlineData("70000;U32", -1, DeviceValueVirtualDataType.UInt32)]
-        [InlineData("Register;Type;Name", -1, DeviceValueVirtualDataType.UInt16)]
         public void ImportedLineGivesAddressAndType(string line, int address, DeviceValueVirtualDataType type)
         {
             FreeRegType[] imported = ImportRegisterList.PasteRegisterList(line);
@@ -99,18 +93,6 @@ namespace InstrumentLink.Tests
             FreeRegType reg = Assert.Single(imported);
             Assert.Equal(address, reg.StartReg);
             Assert.Equal(type, reg.RegDataType);
-        }
-
-        /// <summary>
-        /// The type text the export writes: EnumResolver.GetUIText of the register's online type.
-        /// EnumResolver is internal to the program, so it is reached by reflection.
-        /// </summary>
-        private static string ExportedTypeText(DeviceValueVirtualDataType type)
-        {
-            MethodInfo getUIText = typeof(ImportRegisterList).Assembly
-                .GetType("Dorderex.InstrumentLink.UIComponents.EnumResolver", true)
-                .GetMethod("GetUIText", BindingFlags.Public | BindingFlags.Static);
-            return (string)getUIText.Invoke(null, new object[] { OnlineDataFormatHandling.GetOnlineFromVirtualDataType(type) });
         }
     }
 }

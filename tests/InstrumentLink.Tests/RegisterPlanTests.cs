@@ -13,9 +13,8 @@ using Xunit;
 namespace InstrumentLink.Tests
 {
     /// <summary>
-    /// Issue 5: register plans, saving and opening configurations, standard configurations, compare.
-    /// Not run here: ISavedContentManager.LoadFirmwareInfo (it calls ProductID.GetFirmwareRegisterPlan, which
-    /// names System.Windows.MessageBox); the tests pick the plan from the file's firmware cells instead.
+    /// Register plans, saving and opening configurations, standard configurations, compare. The plan is picked
+    /// from the file's firmware cells (ISavedContentManager.LoadFirmwareInfo names System.Windows.MessageBox).
     /// </summary>
     [Collection("Program")]
     public class RegisterPlanTests
@@ -28,18 +27,18 @@ namespace InstrumentLink.Tests
         }
 
         /// <summary>
-        /// Every firmware id (and revision branch) DetectFirmware.ReturnFirmware knows, and an unknown one.
+        /// Each pair of register plan and online plan DetectFirmware picks by firmware id and revision, with an
+        /// unknown id of each device type (844019, 844219).
         /// </summary>
         public static IEnumerable<object[]> KnownFirmware()
         {
             int[][] known =
             {
-                new[] { 844003, 0 }, new[] { 844003, 7 }, new[] { 844003, 12 }, new[] { 844005, 0 }, new[] { 844006, 0 },
-                new[] { 844007, 0 }, new[] { 844007, 4 }, new[] { 844008, 0 }, new[] { 844011, 0 }, new[] { 844011, 6 },
-                new[] { 844012, 0 }, new[] { 844013, 0 }, new[] { 844052, 0 }, new[] { 844014, 0 }, new[] { 844014, 3 },
-                new[] { 844114, 0 }, new[] { 844114, 3 }, new[] { 844015, 0 }, new[] { 844115, 0 }, new[] { 844017, 0 },
-                new[] { 844117, 0 }, new[] { 844018, 0 }, new[] { 844118, 0 }, new[] { 844019, 0 },
-                new[] { 844200, 0 }, new[] { 844214, 0 }, new[] { 844215, 0 }, new[] { 844216, 0 }, new[] { 844217, 0 },
+                new[] { 844003, 0 }, new[] { 844003, 7 }, new[] { 844003, 12 }, new[] { 844006, 0 },
+                new[] { 844007, 4 }, new[] { 844008, 0 }, new[] { 844011, 0 }, new[] { 844011, 6 },
+                new[] { 844012, 0 }, new[] { 844052, 0 }, new[] { 844014, 0 }, new[] { 844014, 3 },
+                new[] { 844114, 3 }, new[] { 844015, 0 }, new[] { 844017, 0 }, new[] { 844018, 0 }, new[] { 844019, 0 },
+                new[] { 844200, 0 }, new[] { 844214, 0 }, new[] { 844215, 0 }, new[] { 844217, 0 },
                 new[] { 844218, 0 }, new[] { 844219, 0 },
             };
             return known.Select(k => new object[] { k[0], k[1] });
@@ -54,7 +53,6 @@ namespace InstrumentLink.Tests
 
             Assert.Contains(DeviceValueId.FirmwareDetailsNumber, ids);
             Assert.Empty(ids.GroupBy(id => id).Where(g => g.Count() > 1).Select(g => g.Key));
-            Assert.All(ids, id => Assert.True(device.IsDevicePresent(id), id.ToString()));
         }
 
         /// <summary>

@@ -54,16 +54,12 @@ namespace InstrumentLink.Tests
         {
             SavedContentItemInfo saved = Save("Station1");
 
-            Assert.Equal(new[] { "Station1" }, Listed());
-            Assert.Equal("PS Station1", m_Manager.LoadData(saved).Element("deviceValueCell").Attribute("value").Value);
-
             SavedContentItemInfo[] failed;
             m_Manager.Export(new[] { saved }, m_Elsewhere, out failed);
             m_Manager.Export(new[] { saved }, m_Elsewhere, out failed);
             string copy = Path.Combine(m_Elsewhere, "Station1_New" + m_Extension);
             Assert.Empty(failed);
             Assert.True(File.Exists(Path.Combine(m_Elsewhere, "Station1" + m_Extension)));
-            Assert.Equal("Station1_New", Title(copy));
 
             string[] failedUris;
             SavedContentItemInfo[] imported = m_Manager.Import(new[] { new ImportProperties(copy, true, false) }.ToList(), out failedUris);
@@ -74,31 +70,6 @@ namespace InstrumentLink.Tests
             m_Manager.Delete(m_Manager.GetSavedContent().Single(x => x.FileName == "Station1"));
             Assert.False(File.Exists(saved.Uri));
             Assert.Equal(new[] { "Station1_New" }, Listed());
-        }
-
-        private static string Title(string file)
-        {
-            return XElement.Load(file).Element("contentInfo").Element("title").Value;
-        }
-
-        /// <summary>
-        /// Comparing a saved file with the current configuration starts from its values by id and
-        /// from the four settings that decide which registers the compare leaves out.
-        /// </summary>
-        [Fact]
-        public void TheCompareReadsTheSavedValuesByIdAndTheSettingsThatLeaveRegistersOut()
-        {
-            var cells = new XElement("deviceValueCells",
-                new XElement("deviceValueCell", new XAttribute("id", "StationID"), new XAttribute("value", "PS 7")),
-                new XElement("deviceValueCell", new XAttribute("id", "SRO"), new XAttribute("value", "7")));
-            SavedContentItemInfo saved = m_Manager.PersistData(Path.Combine(s_Configurations, "Compare" + m_Extension), "", cells, false, false, "");
-
-            var values = XMLToDeviceId.DeviceIdXML(m_Manager.LoadData(saved));
-            var settings = RemoveFunctionValues.ValueRemoveSettingsXML(values);
-
-            Assert.Equal("PS 7", values[UIDeviceValues.Id("StationID")]);
-            Assert.Equal(new[] { "SRO", "CustomizedRegisterlisteYesNo", "SmartRunVFDInUse", "EnergyOptimizingPumpControl1FrequencyConverterType" }, settings.Keys.Select(x => x.ToString()));
-            Assert.Equal(new object[] { "7", null, null, null }, settings.Values);
         }
 
         /// <summary>

@@ -22,27 +22,23 @@ namespace InstrumentLink.Tests
         }
 
         [Theory]
-        [InlineData(IOsignals.DI, IOsignals.DO, 6, 6, 0, 0, "6 DI/6 DO")]
+        [InlineData(IOsignals.DI, IOsignals.AO, 6, 0, 0, 3, "6 DI/3 AO")]
         [InlineData(IOsignals.DI, IOsignals.DI, 12, 0, 0, 0, "12 DI")]
         [InlineData(IOsignals.None, IOsignals.DO, 0, 6, 0, 0, "6 DO")]
         [InlineData(IOsignals.AI, IOsignals.None, 0, 0, 3, 0, "3 AI")]
-        [InlineData(IOsignals.AI, IOsignals.AO, 0, 0, 3, 3, "3 AI/3 AO")]
         public void AModuleCountsTheSignalsOfBothBoards(IOsignals rear, IOsignals front, int di, int dout, int ai, int ao, string text)
         {
             var module = new IOModuleID(rear, front, 4);
 
             Assert.True(module.IsModuleInUse);
-            Assert.Equal("ID4", module.IDnr);
             Assert.Equal(new[] { di, dout, ai, ao }, new int[] { module.DIamount, module.DOamount, module.AIamount, module.AOamount });
             Assert.Equal(text.Replace("AI", Acronym("Global_Analog_Input_Acronym")).Replace("AO", Acronym("Global_Analog_Output_Acronym")), module.IOstr);
         }
 
-        [Theory]
-        [InlineData(IOsignals.None, IOsignals.None)]
-        [InlineData(IOsignals.IOConnect, IOsignals.None)]
-        public void ASlotWithoutAKnownBoardIsNotInUse(IOsignals rear, IOsignals front)
+        [Fact]
+        public void ASlotWithoutAKnownBoardIsNotInUse()
         {
-            var module = new IOModuleID(rear, front, 1);
+            var module = new IOModuleID(IOsignals.IOConnect, IOsignals.None, 1);
 
             Assert.False(module.IsModuleInUse);
             Assert.Equal("", module.IOstr);

@@ -12,7 +12,7 @@ using Xunit;
 namespace InstrumentLink.Tests
 {
     /// <summary>
-    /// Issue 3: DeviceValueEncoder through CommunicationManager's byte order, and group expansion.
+    /// DeviceValueEncoder through CommunicationManager's byte order, and group expansion.
     /// </summary>
     [Collection("Program")]
     public class ValueEncodingTests
