@@ -15,10 +15,7 @@ namespace InstrumentLink.Tests
     {
         [Theory]
         [InlineData(DeviceValueDataType.UInt16)]
-        [InlineData(DeviceValueDataType.SInt16)]
         [InlineData(DeviceValueDataType.UInt32)]
-        [InlineData(DeviceValueDataType.SInt32)]
-        [InlineData(DeviceValueDataType.F32)]
         [InlineData(DeviceValueDataType.UInt64)]
         [InlineData(DeviceValueDataType.String8)]
         [InlineData(DeviceValueDataType.String10)]

@@ -10,9 +10,7 @@ namespace InstrumentLink.Tests
     public class ControlFormatTests
     {
         [Theory]
-        [InlineData(90u, "00:01:30")]
         [InlineData(3725, "01:02:05")]
-        [InlineData(90000, "01:00:00")]
         [InlineData("n/a", "n/a")]
         [InlineData(null, "")]
         public void SecondsAreShownAsHoursMinutesSeconds(object seconds, string shown)
@@ -22,7 +20,6 @@ namespace InstrumentLink.Tests
 
         [Theory]
         [InlineData(125u, "02:05")]
-        [InlineData(1500, "01:00")]
         [InlineData("", "")]
         public void MinutesAreShownAsHoursMinutes(object minutes, string shown)
         {

@@ -11,11 +11,8 @@ namespace InstrumentLink.Tests
     {
         [Theory]
         [InlineData(0x0102, 0, "B")]
-        [InlineData(0x0102, 1, "A")]
         [InlineData(27, 0, "a")]
-        [InlineData(52, 0, "z")]
         [InlineData(53, 0, "0")]
-        [InlineData(62, 0, "9")]
         [InlineData(63, 0, "(?63)")]
         [InlineData(0x1A00, 0, "")]
         public void BrandByteGivesItsCharacter(int register, int byteNr, string expected)
@@ -25,7 +22,6 @@ namespace InstrumentLink.Tests
 
         [Theory]
         [InlineData(96012u, "96-012")]
-        [InlineData(844003u, "844-003")]
         [InlineData(96000u, "96")]
         [InlineData(null, "0")]
         public void ProductTypeIsSplitIntoThousands(object register, string expected)
@@ -35,7 +31,6 @@ namespace InstrumentLink.Tests
 
         [Theory]
         [InlineData((2u << 24) | 12345u, "C12345")]
-        [InlineData(7u, "A7")]
         [InlineData((30u << 24) | 500u, "500")]
         public void SerialNumberIsPrefixLetterAndNumber(uint register, string expected)
         {

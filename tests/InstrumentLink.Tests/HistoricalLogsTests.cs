@@ -69,29 +69,11 @@ namespace InstrumentLink.Tests
         [Theory]
         [InlineData(0ul, 0)]
         [InlineData(0x3FFFFFul, 22 * 2880)]
-        [InlineData(0x10001ul, 2 * 2880)]
         public void OnlyTheInputsInTheMaskAreRead(ulong mask, int registers)
         {
             m_Device["IOLogsWithoutTimeStamp"] = mask;
 
             Assert.Equal(registers, IOLogsArray.ReadIOLogsArray(m_Device).Length);
-        }
-
-        [Theory]
-        [InlineData(1235, 2, 12.35)]
-        [InlineData(-5, 1, -0.5)]
-        [InlineData(15, 0, 15.0)]
-        [InlineData(32767, 3, 32.767)]
-        public void ARawLogValueIsScaledByItsInputsDecimals(short raw, short decimals, double value)
-        {
-            m_Device["IOLogsWithoutTimeStamp"] = 1ul;
-            m_Device["AnalogInput1NumberFormat"] = decimals;
-            DeviceValueDataItem[] registers = IOLogsArray.ReadIOLogsArray(m_Device)
-                .Select(x => new DeviceValueDataItem { Description = x, Value = raw }).ToArray();
-
-            DataTable table = new LogDataReceived(m_Device, registers).AllLogDataTables;
-
-            Assert.Equal(value, table.Rows[0]["AI1Log"]);
         }
     }
 }

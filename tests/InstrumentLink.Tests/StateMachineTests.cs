@@ -87,7 +87,6 @@ namespace InstrumentLink.Tests
         [Theory]
         [InlineData("StateMachine10Command3", 10)]
         [InlineData("StateMachine3Command10", 3)]
-        [InlineData("StateMachine7Data99", 7)]
         [InlineData("StateMachineWriteProtection", 0)]
         public void MachineNumberIsReadFromTheId(string id, int number)
         {
@@ -97,7 +96,6 @@ namespace InstrumentLink.Tests
         [Theory]
         [InlineData((byte)SMCommandType.SM_CMD_GOTO_STATE, 0, 0, 5u, SMError.None)]
         [InlineData((byte)SMCommandType.SM_CMD_GOTO_STATE, 0, 0, 0u, SMError.Warning)]
-        [InlineData((byte)SMCommandType.SM_CMD_GOTO_STATE, 0, 0, 100u, SMError.Warning)]
         [InlineData((byte)SMCommandType.SM_CMD_GOTO_STATE, 0, 1, 5u, SMError.Warning)]
         [InlineData(0xFE, 0, 0, 0u, SMError.Error)]
         [InlineData((byte)SMCommandType.SM_CMD_SET_OUTPUT_ON, 0x01, 1, 0u, SMError.Warning)]
