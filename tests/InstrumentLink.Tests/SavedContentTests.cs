@@ -17,8 +17,7 @@ namespace InstrumentLink.Tests
     public class SavedContentTests
     {
         /// <summary>
-        /// The factory keeps the first manager it builds, with the folder configurations were in
-        /// then, so all these tests share one folder, emptied before each.
+        /// The tests share one folder, emptied before each.
         /// </summary>
         private static readonly string s_Configurations = UITempFolders.New("configurations");
         private readonly string m_Elsewhere = UITempFolders.New("elsewhere");
