@@ -1576,7 +1576,7 @@ namespace Dorderex.InstrumentLink.Resources {
         }
         
         /// <summary>
-        ///   Zoekt een gelokaliseerde tekenreeks die DI:DATA lijkt op.
+        ///   Zoekt een gelokaliseerde tekenreeks die DI DATA lijkt op.
         /// </summary>
         public static string Global_Digital_Intput_Acronym_Data {
             get {
@@ -1585,7 +1585,7 @@ namespace Dorderex.InstrumentLink.Resources {
         }
         
         /// <summary>
-        ///   Zoekt een gelokaliseerde tekenreeks die DI:REGISTER lijkt op.
+        ///   Zoekt een gelokaliseerde tekenreeks die DI REGISTER lijkt op.
         /// </summary>
         public static string Global_Digital_Intput_Acronym_Register {
             get {

@@ -1,8 +1,13 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Reflection;
+using Dorderex.InstrumentLink;
+using Dorderex.InstrumentLink.Common.ExcelOperations;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Reports.CommonReports;
 using Xunit;
+using Excel = Microsoft.Office.Interop.Excel;
 
 namespace InstrumentLink.Tests
 {
@@ -62,6 +67,39 @@ namespace InstrumentLink.Tests
             device[label] = "Sump level";
 
             Assert.Equal("Sump level", SignalName.GetSignalName(device, type, 7));
+        }
+
+        /// <summary>
+        /// The IO data and IO register exports (IOSignalsData, AllRegisters) name one sheet per
+        /// signal type, in an ExportToExcel book, and save it. Their rows come from WPF pages and
+        /// each type's writer (DIDataExcelData, DIRegxcelData ...) starts a WPF wait cursor, so the
+        /// sheets are named and made as the writers make them (CreateWorkSheet, then the data), and
+        /// the book is saved as SaveWokSheet saves it (its file name comes from a WPF dialog).
+        /// </summary>
+        [Fact]
+        public void EachSignalTypeGetsItsSheetAndTheSavedBookReadsBack()
+        {
+            string[] types = { "Digital_Intput", "Digital_Output", "Analog_Input", "Analog_Output", "Internal_Flag" };
+            foreach (string report in new[] { "Data", "Register" })
+            {
+                var export = new ExportToExcel();
+                export.CreateWorkBookAllSheets(types.Length - 1);
+                for (int i = 0; i < types.Length; i++)
+                {
+                    export.ExportWorkSheetNamenameXLS = CompanyNameOEM.OEMLanguageString("Global_" + types[i] + "_Acronym_" + report);
+                    export.ExportWorkSheetItemXLS = i + 1;
+                    Excel.Worksheet sheet = export.CreateWorkSheet();
+                    Assert.NotNull(sheet);
+                    export.SetWorkSheetData(sheet, 2, new[] { "Pump " + (i + 1) });
+                }
+                string path = Path.Combine(UITempFolders.New("ioreports"), "IO " + report + ".xlsx");
+                ((Excel.Workbook)typeof(ExportToExcel).GetField("wkBook", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(export)).SaveAs(path);
+
+                Excel.Workbook book = new Excel.Application().Workbooks.Open(path);
+                string upper = report.ToUpperInvariant();
+                Assert.Equal(new[] { "DI ", "DO ", "AI ", "AO ", "IF " }.Select(a => a + upper), Enumerable.Range(1, 5).Select(n => book.Worksheets[n].Name));
+                Assert.Equal("Pump 5", book.Worksheets[5].Cells[2, 2].Value2);
+            }
         }
     }
 }

@@ -1,11 +1,17 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using Dorderex.InstrumentLink;
+using Dorderex.InstrumentLink.Common.ExcelOperations;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.UIComponents.Connect.StateMachinesHelp;
 using Dorderex.InstrumentLink.UIComponents.Connect.StateMachinesHelp.DeviceValueEnumsSM;
 using Xunit;
+using Excel = Microsoft.Office.Interop.Excel;
 
 namespace InstrumentLink.Tests
 {
@@ -131,6 +137,54 @@ namespace InstrumentLink.Tests
             var line = new CommandDataTranslation(Word(cmd), data);
 
             Assert.Equal(shown, Convert.ToString(line.DataValueSM, CultureInfo.InvariantCulture));
+        }
+
+        /// <summary>
+        /// All ten machines go to one book as the export of all state machines builds it
+        /// (StateMachinesAllActions: one ExportToExcel sheet per machine, named Global_Statemachine
+        /// and the number) and come back through the import of all sheets (ImportExcelAllSM), which
+        /// reads the number after the label's 12 characters. WPF steps are taken one step in:
+        /// SMExcelData.ExcelExportData starts a WPF wait cursor, so its sheet, header and the two
+        /// value columns the import reads are written through the same ExportToExcel calls; the
+        /// save and ImportSMExcel's constructor take the file from WPF dialogs, so the book is saved
+        /// as SaveWokSheet saves it and the importer gets what its constructor sets. The machines
+        /// are full: a shorter sheet ends on an empty cell whose Value2.ToString() throws, and the
+        /// log of that can't be written here.
+        /// </summary>
+        [Fact]
+        public void AllMachinesExportedToOneBookAreImportedBack()
+        {
+            var list = new StateMachineList();
+            list.InitializeStateMachine();
+            for (ushort sm = 1; sm <= 10; sm++)
+                for (uint line = 1; line < 100; line++)
+                    list.AddState(sm, list.GetStateValue(Word(SMCommandType.SM_CMD_TIME_OF_DAY), sm * 1000u + line));
+            Func<List<(ushort, uint, uint)>> lines = () => StateMachineList.AllStatemachines
+                .SelectMany(m => m.Value.Select(l => (m.Key, l.CommandValue, l.DataValue))).ToList();
+            var exported = lines();
+
+            var export = new ExportToExcel();
+            export.CreateWorkBookAllSheets(10);
+            for (ushort sm = 1; sm <= 10; sm++)
+            {
+                export.ExportWorkSheetNamenameXLS = CompanyNameOEM.OEMLanguageString("Global_Statemachine") + sm;
+                export.ExportWorkSheetItemXLS = sm;
+                Excel.Worksheet sheet = export.CreateWorkSheet();
+                export.SetWorkSheetHeader(sheet, SMExcelData.Headers);
+                export.SetWorkSheetData(sheet, 1, StateMachineList.AllStatemachines[sm].Select(l => l.CommandValue.ToString()).ToArray());
+                export.SetWorkSheetData(sheet, 2, StateMachineList.AllStatemachines[sm].Select(l => l.DataValue.ToString()).ToArray());
+            }
+            string path = Path.Combine(UITempFolders.New("statemachines"), "Statemachines_SM(1-10).xlsx");
+            ((Excel.Workbook)typeof(ExportToExcel).GetField("wkBook", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(export)).SaveAs(path);
+
+            list.InitializeStateMachine();
+            var import = (ImportSMExcel)RuntimeHelpers.GetUninitializedObject(typeof(ImportSMExcel));
+            foreach (var (field, value) in new (string, object)[] { ("m_FileName", path), ("wkBook", new Excel.Application().Workbooks.Open(path)), ("StateMachineListState", new StateMachineList()) })
+                typeof(ImportSMExcel).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(import, value);
+            import.ImportExcelAllSM();
+
+            Assert.Equal(1000, exported.Count);
+            Assert.Equal(exported, lines());
         }
     }
 }
