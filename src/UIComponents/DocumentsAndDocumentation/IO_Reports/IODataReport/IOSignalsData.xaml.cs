@@ -185,9 +185,8 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
                     newExcelFile.ExportWorkSheetNamenameXLS = CompanyNameOEM.OEMLanguageString("Global_Internal_Flag_Acronym_Data");
                     newExcelFile.ExportWorkSheetItemXLS = worksheet;
                     IFDataExcelData IFDataObj = new IFDataExcelData(list, newExcelFile);
-                    // Internal flags are the last type, so worksheet is not increased here; the
-                    // sheet at worksheet is treated as used even when there are no flags.
                     IFDataObj.ExcelExportData();
+                    worksheet++;
                 }
                 #endregion
 
