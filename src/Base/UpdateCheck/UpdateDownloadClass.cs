@@ -37,6 +37,8 @@ namespace Dorderex.InstrumentLink.Base.UpdateCheck
 
         private event EventHandler<DownloadNotifyStatusArgs> _onUpdateNotifyStatusChange = delegate { };
 
+        private volatile bool _cancelRequested;
+
         public event EventHandler<DownloadNotifyStatusArgs> OnUpdateNotifyStatusChange
         {
             add { this._onUpdateNotifyStatusChange += value; }
@@ -46,6 +48,7 @@ namespace Dorderex.InstrumentLink.Base.UpdateCheck
         internal void Start(string urlToFile, string destinationPath, object tag)
         {
             IsDone = false;
+            _cancelRequested = false;
             Tag = tag;
             Url = urlToFile;
             DestinationPath = destinationPath;
@@ -124,7 +127,7 @@ namespace Dorderex.InstrumentLink.Base.UpdateCheck
                     byte[] buffer = new byte[32 * 1024];
 
                     int bytesRead;
-                    while ((bytesRead = responseStream.Read(buffer, 0, buffer.Length)) > 0)
+                    while (!_cancelRequested && (bytesRead = responseStream.Read(buffer, 0, buffer.Length)) > 0)
                     {
                         outputStream.Write(buffer, 0, bytesRead);
 
@@ -148,6 +151,9 @@ namespace Dorderex.InstrumentLink.Base.UpdateCheck
                         catch
                         { }
                     }
+
+                    if (_cancelRequested)
+                        return;
 
                     streamWriter.Close();
                     streamReader.Close();
@@ -211,7 +217,7 @@ namespace Dorderex.InstrumentLink.Base.UpdateCheck
                     {
                         DownloadFile(Url, DestinationPath, fileSize);
 
-                        if (_onUpdateNotifyStatusChange != null)
+                        if (_onUpdateNotifyStatusChange != null && !_cancelRequested)
                             _onUpdateNotifyStatusChange(false, new DownloadNotifyStatusArgs(true, StatusDescription, DestinationPath, Tag, Url));
                     }
                     catch (Exception ex)
@@ -232,6 +238,9 @@ namespace Dorderex.InstrumentLink.Base.UpdateCheck
             catch (Exception exx)
             {
                 ProgramLogCSVFileClass.AddToProgramLogFile(true,"Error in UpdateCheckClass and func. Run", exx.Message);
+
+                if (_onUpdateNotifyStatusChange != null)
+                    _onUpdateNotifyStatusChange(this, new DownloadNotifyStatusArgs(false, exx.Message, DestinationPath, Tag, Url));
             }
             finally
             {
@@ -272,6 +281,8 @@ namespace Dorderex.InstrumentLink.Base.UpdateCheck
 
         public void CancelRunningTask()
         {
+            _cancelRequested = true;
+
             if ((_onUpdateNotifyStatusChange != null))
                 _onUpdateNotifyStatusChange(this, new DownloadNotifyStatusArgs(false, "", DestinationPath, Tag, Url));
 
