@@ -153,6 +153,8 @@ namespace Dorderex.InstrumentLink.Base.UpdateCheck
             }
             catch
             {
+                this._Data = new UpdateInfoClass();
+
                 return true;
             }
         }
