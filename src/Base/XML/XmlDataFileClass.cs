@@ -92,6 +92,7 @@ namespace Dorderex.InstrumentLink.Base.XML
             }
             catch
             {
+                _Data = new List<T>();
                 return true;
             }
         }
