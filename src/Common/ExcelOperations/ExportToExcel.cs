@@ -217,11 +217,11 @@ namespace Dorderex.InstrumentLink.Common.ExcelOperations
                     // set the header names corresponding to columns
                     int colCounter = 0;
                     // Loops over the column numbers from the first header column to the last,
-                    // putting headers[0], headers[1] and so on at index column number minus 1 in
-                    // the row array.
+                    // putting headers[0], headers[1] and so on from index 0 of the row array, whose
+                    // first cell lands in the first header column.
                     for (int startColumn = firstColumnNumberRelative; startColumn <= lastColumnNumber; startColumn++)
                     {
-                        hh[0, startColumn - 1] = headers[colCounter];
+                        hh[0, colCounter] = headers[colCounter];
                         colCounter++;
                     }
 
@@ -442,8 +442,8 @@ namespace Dorderex.InstrumentLink.Common.ExcelOperations
 
         public void SaveWokSheet(DocType docType)
         {
-            // An empty file name from the dialog skips saving entirely, and the workbook and Excel
-            // stay open.
+            // An empty file name from the dialog skips saving entirely, and the workbook is closed
+            // without saving and Excel is told to quit.
             string fileName = FileDialogFileType.SaveFileGetDirectory(ExportDirectoryNameXLS, ExportFilenameXLS, FileType.excel, ExportDirectoryTypeXLS);
             if (fileName != "")
             {
@@ -456,7 +456,7 @@ namespace Dorderex.InstrumentLink.Common.ExcelOperations
                     if (docType == DocType.Csv)
                     {
                         // CSV format keeps only the active sheet's values.
-                        wkBook.SaveAs(saveFileName, XlFileFormat.xlCSV, XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, XlSaveAsAccessMode.xlNoChange);
+                        wkBook.SaveAs(saveFileName, XlFileFormat.xlCSV, Type.Missing, Type.Missing, Type.Missing, Type.Missing, XlSaveAsAccessMode.xlNoChange);
                     }
                     else
                     {
@@ -474,8 +474,9 @@ namespace Dorderex.InstrumentLink.Common.ExcelOperations
                 {
                    ProgramLogCSVFileClass.AddToProgramLogFile(true, "Error in ExportToExcel and func. SaveWokSheet()", e.Message);
                      // A failed save is reported to the user as a locked file. The workbook is
-                     // closed here, but Excel is not told to quit.
-                     wkBook.Close(true, Type.Missing, Type.Missing);
+                     // closed here without saving, and Excel is told to quit.
+                     wkBook.Close(false, Type.Missing, Type.Missing);
+                     exApp.Quit();
                     
                     MessageBoxSimpleNoEventWindow messageBoxNoEvent = new MessageBoxSimpleNoEventWindow(CompanyNameOEM.OEMLanguageString("Global_Error_File_Open_Locked"), CompanyNameOEM.OEMProductName, Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums.ErrorType.Warning);
                     
@@ -488,6 +489,11 @@ namespace Dorderex.InstrumentLink.Common.ExcelOperations
                     // warning.
                     messageBoxNoEvent.ShowDialog();
                 }
+            }
+            else
+            {
+                wkBook.Close(false, Type.Missing, Type.Missing);
+                exApp.Quit();
             }
         }
 
