@@ -98,8 +98,8 @@ namespace Dorderex.InstrumentLink.Common.ModemHelp
 
 					try
 					{
-						// A port is added to the modem list as soon as Open and Write succeed. The
-						// text read back is not examined, and a port that throws is skipped.
+						// A port is added to the modem list only when it answers "OK" to "at". A port
+						// that throws or does not answer within ReadTimeout is skipped.
 						m_SerialPort.PortName = m_allPortNames[k].PortName;
 						m_SerialPort.Open();
 
@@ -110,9 +110,8 @@ namespace Dorderex.InstrumentLink.Common.ModemHelp
 						m_SerialPort.ReadTimeout = 5000;
 						m_SerialPort.Write("at\r");
 
-						// ReadExisting does not wait for ReadTimeout, so this returns whatever has
-						// arrived immediately after the write.
-						string predefinedAnswer = m_SerialPort.ReadExisting();
+						// ReadTo waits up to ReadTimeout for the "OK" reply and throws otherwise.
+						string predefinedAnswer = m_SerialPort.ReadTo("OK");
 
 						// Both lists are appended on every search and are never emptied here.
 						ComportModes.Add(m_SerialPort.PortName);
@@ -261,11 +260,11 @@ namespace Dorderex.InstrumentLink.Common.ModemHelp
 		private void M_SerialPort_DataReceived(object sender, SerialDataReceivedEventArgs e)
 		{
 			// DataReceived is raised on a worker thread. This re-enters the handler on the UI
-			// thread through a blocking Dispatcher.Invoke, so everything below runs on the UI
-			// thread and can touch the controls directly.
+			// thread through a non-blocking Dispatcher.BeginInvoke, so everything below runs on
+			// the UI thread and can touch the controls directly.
 			if (!(this.Dispatcher.Thread == System.Threading.Thread.CurrentThread))
 			{
-				this.Dispatcher.Invoke(new Action<object, SerialDataReceivedEventArgs>(M_SerialPort_DataReceived), new object[2] { sender, e });
+				this.Dispatcher.BeginInvoke(new Action<object, SerialDataReceivedEventArgs>(M_SerialPort_DataReceived), new object[2] { sender, e });
 				return;
 			}
 
@@ -307,13 +306,14 @@ namespace Dorderex.InstrumentLink.Common.ModemHelp
 						// adds a one-second sleep on the UI thread.
 						while (!DataIncomplete)
 						{
-							serialInBuffer = m_SerialPort.ReadExisting();
-							if (serialInBuffer == "")
+							string chunk = m_SerialPort.ReadExisting();
+							if (chunk == "")
 							{
 								DataIncomplete = true;
 							}
 							else
 							{
+								serialInBuffer += chunk;
 								DataIncomplete = serialInBuffer.Contains(PredefinedCmd_ExpectedAnswer);
 								Thread.Sleep(1000);
 							}
