@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Management;
 
@@ -20,13 +21,13 @@ namespace Dorderex.InstrumentLink.Common.ModemHelp.USBandComports
         public MSWin32SerialPort(string comport)
         {
             var comInfo = new ComportProperties();
-            // The name is matched anywhere in the Caption, so "COM1" also matches "COM10".
-            // FirstOrDefault keeps whichever entity WMI returns first.
+            // The name is matched anywhere in the Caption; entities where the name is followed by
+            // a further digit (e.g. "COM10" for "COM1") are skipped. The first remaining entity is kept.
             using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_PnPEntity WHERE Caption LIKE '%" + EscapeWqlLike(comport) + "%'"))
             using (ManagementObjectSearcher searcher2 = new ManagementObjectSearcher("root\\WMI", "SELECT * FROM MSSerial_PortName"))
             {
                 var searcher2Collection = searcher2.Get().Cast<ManagementBaseObject>().ToList();
-                ManagementBaseObject managementBaseObject = searcher.Get().Cast<ManagementBaseObject>().FirstOrDefault();
+                ManagementBaseObject managementBaseObject = searcher.Get().Cast<ManagementBaseObject>().FirstOrDefault(o => IsWholeName(o["Caption"]?.ToString(), comport));
      
                 if (searcher2Collection.Count != 0 && managementBaseObject != null)
                 {
@@ -51,6 +52,33 @@ namespace Dorderex.InstrumentLink.Common.ModemHelp.USBandComports
                 ComPortInfo = comInfo;
             }
            
+        }
+
+        //----------
+        // True when the name occurs in the caption and is not directly followed by another digit.
+        //----------
+        private static bool IsWholeName(string caption, string name)
+        {
+            if (string.IsNullOrEmpty(name))
+            {
+                return true;
+            }
+            if (caption == null)
+            {
+                return false;
+            }
+
+            int i = caption.IndexOf(name, StringComparison.OrdinalIgnoreCase);
+            while (i >= 0)
+            {
+                int end = i + name.Length;
+                if (end >= caption.Length || !char.IsDigit(caption[end]))
+                {
+                    return true;
+                }
+                i = caption.IndexOf(name, i + 1, StringComparison.OrdinalIgnoreCase);
+            }
+            return false;
         }
 
         //----------
