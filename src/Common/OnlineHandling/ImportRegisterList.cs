@@ -223,7 +223,7 @@ namespace Dorderex.InstrumentLink.Common.OnlineHandling
                         // Lines without an address, such as a header, are dropped.
                         if (freeReg.IsValidReg == true)
                         {
-                            freeRegList.Add(freeReg);
+                            freeRegList.Add(new FreeRegType(freeReg.StartReg, freeReg.RegDataType, true, ""));
                         }
                     }
                 }
