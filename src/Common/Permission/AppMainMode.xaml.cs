@@ -120,8 +120,11 @@ namespace Dorderex.InstrumentLink.Common.Permission
 
         private void m_Btn_Reset_Click(object sender, RoutedEventArgs e)
         {
-            App.AppModePwd = "";
-            App.AppModeQuestionPwd = "";
+            if (App.AppModePwd.Trim() == "" || m_ServiceMode_Password.Password == App.AppModePwd)
+            {
+                App.AppModePwd = "";
+                App.AppModeQuestionPwd = "";
+            }
         }
 
         private void m_Btn_DefinePwd_Click(object sender, RoutedEventArgs e)
