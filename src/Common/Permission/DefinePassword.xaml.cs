@@ -42,7 +42,7 @@ namespace Dorderex.InstrumentLink.Common.Permission
                 m_password = m_ServiceMode_Password.Password;
                 m_passwordConfirm = m_Confirm_Password.Password;
                 //Compare password and passwordConfirm string
-                if ((m_passwordSettings.Trim() == "" && m_password == m_passwordConfirm) || (m_Question_Password.Text.ToString().Trim() == m_Question && m_password == m_passwordConfirm))
+                if ((m_passwordSettings.Trim() == "" && m_password == m_passwordConfirm) || (!string.IsNullOrWhiteSpace(m_Question) && m_Question_Password.Text.ToString().Trim() == m_Question && m_password == m_passwordConfirm))
                 {
                     App.AppModePwd = m_ServiceMode_Password.Password.ToString();
                     App.AppModeQuestionPwd = m_Question_Password.Text.ToString();
