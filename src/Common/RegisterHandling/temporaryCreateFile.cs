@@ -37,6 +37,10 @@ namespace Dorderex.InstrumentLink.Common.RegisterHandling
                     block += line;
                 }
             }
+            if (dvdInitBlocks.Count > 0)
+            {
+                dvdInitBlocks.Add(block);
+            }
 
             SaveFileDialog savefileDialog = new SaveFileDialog();
             savefileDialog.DefaultExt = "";
