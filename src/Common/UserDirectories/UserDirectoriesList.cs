@@ -91,7 +91,7 @@ namespace Dorderex.InstrumentLink.Common.UserDirectories
                 _udt = _allList.Where(x => x.Name == dirname).FirstOrDefault();
                 // A category that is unknown or has no paths gets its default entry; an unknown
                 // name that is not among the defaults adds null to the list and returns null.
-                if (_udt == null || _udt.Paths.Count() <= 0)
+                if (_udt == null || _udt.Paths == null || _udt.Paths.Count() <= 0)
                 {
                     List <UserDirectoryType> tmp_return_list= CreateDefaultList();
                     _newPath = tmp_return_list.Where(x => x.Name == dirname).FirstOrDefault();
@@ -138,10 +138,10 @@ namespace Dorderex.InstrumentLink.Common.UserDirectories
             }
             catch (Exception ex)
             {
-                // On failure a blank UserDirectoryType is returned, whose Paths may not be usable
-                // by callers that index Paths[0].
+                // On failure the default entry for the category is returned, or a blank
+                // UserDirectoryType when the category has no default.
                 ProgramLogCSVFileClass.AddToProgramLogFile(true, "Error in UserDirectoriesList and func. GetOneDirectory()", ex.Message);
-                return new UserDirectoryType();
+                return CreateDefaultList().Where(x => x.Name == dirname).FirstOrDefault() ?? new UserDirectoryType();
             }
         }
 
