@@ -147,12 +147,12 @@ namespace Dorderex.InstrumentLink
         public static string DeviceTypeName
         {
             // 844052 is named Connect even though it lies inside the 844006 to 844113 range; the
-            // explicit test has to come before the range test to win. IDs outside every band,
+            // range test leaves it out so the explicit test wins. IDs outside every band,
             // including 0, give an empty string.
             get
             {
                 string strUnit = "";
-                if ((m_Firmware >= 844006) && (m_Firmware < 844114))
+                if ((m_Firmware >= 844006) && (m_Firmware < 844114) && (m_Firmware != 844052))
                 {
                     strUnit = CompanyNameOEM.OEMLanguageString("Global_MyConnect");
                 }
@@ -174,7 +174,7 @@ namespace Dorderex.InstrumentLink
         public static string OneDeviceTypeName(int fw)
         {
             string strUnit = "";
-            if ((fw >= 844006) && (fw < 844114))
+            if ((fw >= 844006) && (fw < 844114) && (fw != 844052))
             {
                 strUnit = CompanyNameOEM.OEMLanguageString("Global_MyConnect");
             }
