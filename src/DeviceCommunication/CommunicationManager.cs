@@ -161,6 +161,9 @@ namespace Dorderex.InstrumentLink.DeviceCommunication
                     }
                     count++;
                     Thread.Sleep(1000);
+                    dat = transport.SendRequest(message.Data);
+                    replyMessage = new RegisterReplyMessage() { Data = dat };
+                    conversionOk = registerProtocol.TryUnPack(replyMessage, message, out responseObject);
                 }
                 if (!conversionOk && BytesCount > 1)
                 {
@@ -197,6 +200,9 @@ namespace Dorderex.InstrumentLink.DeviceCommunication
                         }
                         count++;
                         Thread.Sleep(1000);
+                        dat = transport.SendRequest(message.Data);
+                        replyMessage = new RegisterReplyMessage() { Data = dat };
+                        conversionOk = registerProtocol.TryUnPack(replyMessage, message, out responseObject);
                     }
                     if (!conversionOk && BytesCount > 1)
                     {
