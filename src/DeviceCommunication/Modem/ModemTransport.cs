@@ -42,19 +42,35 @@ namespace Dorderex.InstrumentLink.DeviceCommunication.Modem
             {
                 try
                 {
-                    if (m_SerialPort != null)
+                    bool carrierLost = false;
+                    // ReadExisting takes everything waiting in the input buffer, so the check is
+                    // skipped while a request holds the lock and waits for its reply. Waiting for
+                    // the lock would block the caller (often the UI thread) for the whole request.
+                    // A carrier loss is only noticed when this property is read.
+                    if (Monitor.TryEnter(m_LockWrite))
                     {
-                        if (m_SerialPort.IsOpen == true)
+                        try
                         {
-                            // ReadExisting takes everything waiting in the input buffer. Any reply
-                            // bytes read here are lost to a request that runs at the same time. A
-                            // carrier loss is only noticed when this property is read.
-                            if (m_SerialPort.ReadExisting().Contains("NO CARRIER"))
+                            if (m_SerialPort != null)
                             {
-                                m_IsConnected = false;
-                                ConnectedStateChanged(this, EventArgs.Empty);
+                                if (m_SerialPort.IsOpen == true)
+                                {
+                                    if (m_SerialPort.ReadExisting().Contains("NO CARRIER"))
+                                    {
+                                        m_IsConnected = false;
+                                        carrierLost = true;
+                                    }
+                                }
                             }
-                        }  
+                        }
+                        finally
+                        {
+                            Monitor.Exit(m_LockWrite);
+                        }
+                    }
+                    if (carrierLost)
+                    {
+                        ConnectedStateChanged(this, EventArgs.Empty);
                     }
                 }
                 catch (Exception e)
@@ -131,18 +147,20 @@ namespace Dorderex.InstrumentLink.DeviceCommunication.Modem
                 }
                 SerialPort sp = sender as SerialPort;
                 int i = sp.BytesToRead;
-                List<byte> da = new List<byte>();
-                // Exactly 8 bytes are collected per event. ReadByte blocks until each byte
-                // arrives, or until ReadTimeout runs out. Any bytes beyond the 8 are thrown away
-                // by the discard below.
-                while (da.Count() < 8)
+                // Every complete 8-byte frame waiting is collected per event. ReadByte blocks
+                // until each byte arrives, or until ReadTimeout runs out. Bytes left over after
+                // the last complete frame are thrown away by the discard below.
+                do
                 {
-                    da.Add((byte)m_SerialPort.ReadByte());
-                }
+                    List<byte> da = new List<byte>();
+                    while (da.Count() < 8)
+                    {
+                        da.Add((byte)m_SerialPort.ReadByte());
+                    }
+                    mylist.Add(da.ToArray());
+                } while (sp.BytesToRead >= 8);
                 
                 sp.DiscardInBuffer();
-
-                mylist.Add(da.ToArray());
             }
             catch (Exception ex)
             {
