@@ -108,9 +108,10 @@ namespace Dorderex.InstrumentLink.DeviceCommunication.Usb
                 {
                     byte[] response = ReadUnbuffered(m_CommunicationFile.FullName);
 
-                    // The file read back must be at least 192 bytes long. A 0xFF at 128 or 191
+                    // A file shorter than 192 bytes holds no complete reply yet. A 0xFF at 128 or 191
                     // means the device has not yet written a complete reply.
-                    if (response[128] != 0xFF &&
+                    if (response.Length >= 192 &&
+                        response[128] != 0xFF &&
                         response[191] != 0xFF &&
                         response[130] == requestCode &&
                         response[131] == subrequestCode)
