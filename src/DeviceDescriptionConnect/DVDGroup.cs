@@ -49,6 +49,13 @@ namespace Dorderex.InstrumentLink.DeviceDescriptionConnect
                             }
                         }
                     }
+                    else if (item.Id.IsGroupDUMMY())
+                    {
+                        for (int j = 1; j <= item.ObjectTotal; j++)
+                        {
+                            list.Add(DeviceValueId._Empty);
+                        }
+                    }
                     else
                     {
                         list.Add(item.Id);
