@@ -19,6 +19,7 @@ namespace Dorderex.InstrumentLink.DeviceDescriptionConnect
         Time,
         Velocity,
         Volume,
-        Volumetric
+        Volumetric,
+        Density
     }
 }
