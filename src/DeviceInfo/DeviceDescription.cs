@@ -36,8 +36,8 @@ namespace Dorderex.InstrumentLink.DeviceInfo
         /// <param name="deviceConfiguration"></param>
         private DeviceDescription(DeviceValueDescription[] deviceConfiguration)
         {
-            // Any failure during expansion is logged and swallowed, so m_DeviceValues stays null.
-            // Later calls such as addToList or GetSingleDVD will then fail on the null array.
+            // Any failure during expansion is logged and then rethrown to the caller.
+            // No instance with a null m_DeviceValues array is returned.
             try
             {
                 List<DeviceValueDescription> Dvdl = new List<DeviceValueDescription>(); // DVD List
@@ -101,6 +101,7 @@ namespace Dorderex.InstrumentLink.DeviceInfo
             catch (Exception ex)
             {
                 ProgramLogCSVFileClass.AddToProgramLogFile(true, "Error in DeviceDescription and func. DeviceDescription(DeviceValueDescription[] deviceConfiguration)", ex.Message);
+                throw;
             }
         }
 
