@@ -352,9 +352,10 @@ namespace Dorderex.InstrumentLink.DeviceInfo
 					// Every occurrence of the joined digit string is replaced by the group tag.
 					// For a name like Pump3Delay this gives Pump__NUMBER_TAG__Delay with Number 3.
 					// When the digits come from several places, the joined string may not appear
-					// in the name, so nothing is replaced. In that case the parse may return the
-					// same ID unchanged, with IsOK set to true.
+					// in the name, so nothing is replaced. In that case a fresh GroupInfo is
+					// returned, which reports that the ID is not part of a group.
 					string actualID = ID.ToString().Replace(retval.Number.ToString(), DeviceValueId_TAG.__NUMBER_TAG__.ToString());
+					if (actualID == ID.ToString()) return new GroupInfo();
 					try
 					{
 						retval.ID = (DeviceValueId)Enum.Parse(typeof(DeviceValueId), actualID);
