@@ -101,7 +101,7 @@ namespace Dorderex.InstrumentLink.Devices
                     SetNoneInitialized();
                 }
 
-                return !m_Current.Equals(m_FromDevice) || m_IsForced;
+                return !object.Equals(m_Current, m_FromDevice) || m_IsForced;
             }
         }
 
