@@ -181,7 +181,8 @@ namespace Dorderex.InstrumentLink.Devices
 
         void INetworkConnectable.DisconnectFromNetwork()
         {
-            ((INetworkConnectable)m_CommunicationManager).DisconnectFromNetwork();
+            INetworkConnectable manager = m_CommunicationManager;
+            manager?.DisconnectFromNetwork();
         }
 
         private void ForwardConnectedStateChanged(object sender, EventArgs ea)
