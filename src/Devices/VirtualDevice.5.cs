@@ -283,6 +283,7 @@ namespace Dorderex.InstrumentLink.Devices
                         {
                         // Use Virtaul Kontroller Default Values
                         var defaultvaluemissing = item.DefaultValue;
+                            missdefaultvalue = "0";
 
                             if (defaultvaluemissing != null)
                             {
