@@ -323,7 +323,7 @@ namespace Dorderex.InstrumentLink.Devices
 
             // A failure of a single item is treated as a failure of the whole read, and
             // subscribers get null data.
-            if (result.Type == CommunicationResultType.TaskFailure || result.Type == CommunicationResultType.TaskItemFailure) //if one item dont answer connection also aborted
+            if (result.Type == CommunicationResultType.TaskFailure || result.Type == CommunicationResultType.TaskItemFailure || result.Type == CommunicationResultType.ConnectionLost || result.Type == CommunicationResultType.Canceled) //if one item dont answer connection also aborted
             {
 
                 ReadScanning(this, new ReadOneFunctioArgs { FunctionType = CurrentFunctionType, FunctionData = null });
@@ -603,11 +603,14 @@ namespace Dorderex.InstrumentLink.Devices
         {
             bool NeedtoDisconnect = false;
 
-            // A failed read also requests a disconnect, but no event is raised on this path and
-            // USBactionConnID is left set.
+            // A failed read also requests a disconnect and reports it to subscribers with the
+            // pending action, which is then cleared.
             if (result.Type == CommunicationResultType.TaskFailure || result.Type == CommunicationResultType.TaskItemFailure)
             {
                 NeedtoDisconnect = true; 
+                var failArgs = new USBFirmwareArgs { NeedtoDisconnect = NeedtoDisconnect, mainAction = USBactionConnID };
+                USBactionConnID = USBcheckActions.None;
+                CheckConnFirmware(this, failArgs);
 
             }
             else
