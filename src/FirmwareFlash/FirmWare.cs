@@ -115,7 +115,7 @@ namespace Dorderex.InstrumentLink.FirmwareFlash
             var sr = new StreamReader(fileName);
 
             int upperAddress = 0;
-            int[] data = new int[16];
+            int[] data = new int[256];
             bool eof = false;
 
             while (true)
