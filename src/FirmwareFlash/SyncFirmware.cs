@@ -29,6 +29,7 @@ namespace Dorderex.InstrumentLink.FirmwareFlash
         /// is allowed.
         /// </summary>
         public double m_pctNow = 0;
+        private volatile bool m_cancelRequested = false;
 
         #region Properties
 
@@ -59,6 +60,7 @@ namespace Dorderex.InstrumentLink.FirmwareFlash
         internal void Start(FirmWare firmware)
         {
             m_firmware = firmware;
+            m_cancelRequested = false;
             try
             {
                 new Thread(new ThreadStart(Run)).Start();
@@ -110,6 +112,8 @@ namespace Dorderex.InstrumentLink.FirmwareFlash
 
                 //Write the file section by section to the paging device.
                 putDeviceFile(firmware.Bytes, (uint)firmware.CodeLength, null, "Firmware");
+                if (m_cancelRequested)
+                    return;
 
                 var pi = new ProgressInfoTextArgs();
 
@@ -255,7 +259,7 @@ namespace Dorderex.InstrumentLink.FirmwareFlash
             uint fileSentSoFar = 0;
             var transbuffer = new byte[tbufSize];
             long lastpct = DateTime.Now.Millisecond - 1;
-            while (fileSentSoFar < dataLen)
+            while (fileSentSoFar < dataLen && !m_cancelRequested)
             {
                 // Every chunk is 256 bytes except possibly the last, which carries only what
                 // remains.
@@ -351,6 +355,7 @@ namespace Dorderex.InstrumentLink.FirmwareFlash
                 }
                 else
                 {
+                    m_cancelRequested = true;
                     if (_ProgressInfoAvailable != null)
                     {
                         ProgressInfoAvailableEventArgs b = new ProgressInfoAvailableEventArgs();
