@@ -321,6 +321,10 @@ namespace Dorderex.InstrumentLink
 										}
 									}
 								}
+								if (lastTreeViewItem == null)
+								{
+									continue;
+								}
 								// This runs for every top-level node that has children, so the
 								// selection of the last such node is the one that stays.
 								lastTreeViewItem.IsSelected = true;
