@@ -294,9 +294,17 @@ namespace Dorderex.InstrumentLink
                         }
                     }
                     break;
-                // A single pump always uses the shared Pump panel, whatever the register plan. The
-                // Rev1 branch used in the pump list is not applied here.
+                // A single pump uses the same plan-specific panel type as the pump list.
                 case TreeNodeIdentifier.PumpControl1PumpNumber:
+                    if (productID.RegisterPlan == "844003Rev1")
+                    {
+                        Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev1.Pump _pump =
+                            new Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev1.Pump(m_VirtualDevice, 1, treeNodeInfo.Value);
+                        _pump.DeviceValuesChanged += SendUIValuesToVirtualDevice;
+                        m_MainComponentsHolder.Children.Add(_pump);
+                        m_UIDeviceValuesContainers.Add(_pump);
+                    }
+                    else
                     {
                         Dorderex.InstrumentLink.UIComponents.Connect.Pump _pump = new Dorderex.InstrumentLink.UIComponents.Connect.Pump(
                             m_VirtualDevice, PumpControlNumber.PumpControl1, treeNodeInfo.Value, companySettings);
@@ -557,9 +565,24 @@ namespace Dorderex.InstrumentLink
                         }
                     }
                     break;
-                // A single energy-optimizing pump always uses the Rev3 type, whatever the register
-                // plan.
+                // A single energy-optimizing pump uses the same plan-specific type as the pump
+                // list.
                 case TreeNodeIdentifier.EnergyOptimizingPumpControlPumpNumber:
+                    if (productID.RegisterPlan == "844003Rev1")
+                    {
+                        Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev1.EnergyOptimizingPump _pump = new Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev1.EnergyOptimizingPump(m_VirtualDevice, 1, treeNodeInfo.Value);
+                        _pump.DeviceValuesChanged += SendUIValuesToVirtualDevice;
+                        m_MainComponentsHolder.Children.Add(_pump);
+                        m_UIDeviceValuesContainers.Add(_pump);
+                    }
+                    else if (productID.RegisterPlan == "844003Rev2")
+                    {
+                        Dorderex.InstrumentLink.UIComponents.Connect.EnergyOptimizingPump _pump = new Dorderex.InstrumentLink.UIComponents.Connect.EnergyOptimizingPump(m_VirtualDevice, 1, treeNodeInfo.Value);
+                        _pump.DeviceValuesChanged += SendUIValuesToVirtualDevice;
+                        m_MainComponentsHolder.Children.Add(_pump);
+                        m_UIDeviceValuesContainers.Add(_pump);
+                    }
+                    else
                     {
                         Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev3.EnergyOptimizingPump _pump =
                             new Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev3.EnergyOptimizingPump(
