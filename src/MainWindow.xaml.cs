@@ -444,7 +444,7 @@ namespace Dorderex.InstrumentLink
                 // state.
                 if (ResultCommFailed != null)
                 {
-                    ResultCommFailed.Close();
+                    ResultCommFailed.Dispatcher.BeginInvoke(new Action(ResultCommFailed.Close));
                 }
                 m_VirtualDevice.DisconnectIfUserDontLoadNewGui();
             }
