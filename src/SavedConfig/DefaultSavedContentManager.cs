@@ -699,9 +699,8 @@ namespace Dorderex.InstrumentLink.SavedConfig
             item.Description = description;
             item.IsSystemContent = false;
             item.LastModified = file.LastWriteTime;
-            // Uri keeps the path exactly as passed in. It equals the written file only when that
-            // path already carries m_FileExtension.
-            item.Uri = fullFileName;
+            // Uri is the path of the file actually written, carrying m_FileExtension.
+            item.Uri = filenameOEM;
             item.ContainsStateMachine = containsStateMashine;
             item.ContainsIxrozoTemplate = containsIxrozoTemplate;
             item.AttachedDocumentID = attachedDocumentsID;
@@ -718,7 +717,7 @@ namespace Dorderex.InstrumentLink.SavedConfig
               Description = description,
               IsSystemContent = false,
               LastModified = file.LastWriteTime,
-              Uri = fullFileName,
+              Uri = filenameOEM,
               ContainsStateMachine = containsStateMashine,
               ContainsIxrozoTemplate = containsIxrozoTemplate,
               AttachedDocumentID = attachedDocumentsID
@@ -957,7 +956,7 @@ namespace Dorderex.InstrumentLink.SavedConfig
               }
             }
           }
-          catch (IOException ex)
+          catch (Exception ex)
           {
             ProgramLogCSVFileClass.AddToProgramLogFile(true, "Error in DefaultSavedContentManager and func. Import()", ex.Message);
             failedUrisList.Add(impFile.FileNameFullPath);
@@ -1021,14 +1020,16 @@ namespace Dorderex.InstrumentLink.SavedConfig
             else
             {
               ChangeAttachedDocumentsFolder(contentInfo, "");
-              doc.Save(item.Uri);
+              var storedDoc = XElement.Load(item.Uri);
+              ChangeAttachedDocumentsFolder(storedDoc.Element("contentInfo"), "");
+              storedDoc.Save(item.Uri);
             }
           }
           // Saved last, so the export includes the renamed title, id and folder reference set
           // above.
           doc.Save(filenameExport);
         }
-        catch (IOException ex)
+        catch (Exception ex)
         {
           ProgramLogCSVFileClass.AddToProgramLogFile(true, "Error in DefaultSavedContentManager and func. Export()", ex.Message);
           failedUris.Add(item);
