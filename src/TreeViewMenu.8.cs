@@ -52,7 +52,7 @@ namespace Dorderex.InstrumentLink
 
             // Pack URI to an application resource; it is only loaded when the firmware marker
             // below is shown.
-            string path = "pack://application:,,/Images/line error - warning.png";
+            string path = "pack://application:,,,/Images/line error - warning.png";
             //Add TestFirmware label
             if (ConfigVersion.ConfigFirmwareRev >= 900)
             {
