@@ -503,12 +503,13 @@ namespace Dorderex.InstrumentLink
                     ConstPumpControlParentTreeViewItem.IsSelected = true;
                     break;
                 default:
-                    // For any other identifier the earlier selection is used if there was one.
-                    // Otherwise the root node is selected, so the tree never finishes without a
-                    // selection attempt.
-                    if (prevSelected != null)
+                    // For any other identifier the new node with the same Tag as the earlier
+                    // selection is used if there is one. Otherwise the root node is selected, so
+                    // the tree never finishes without a selection attempt.
+                    TreeViewItem prevMatch = (prevSelected != null && prevSelected.Tag != null) ? FindByTag(m_NavigationTreeView.Items, prevSelected.Tag) : null;
+                    if (prevMatch != null)
                     {
-                        prevSelected.IsSelected = true;
+                        prevMatch.IsSelected = true;
                     }
                     else
                     {
@@ -516,6 +517,28 @@ namespace Dorderex.InstrumentLink
                     }
                     break;
             }
+        }
+
+        private static TreeViewItem FindByTag(ItemCollection items, object tag)
+        {
+            foreach (object o in items)
+            {
+                TreeViewItem item = o as TreeViewItem;
+                if (item == null)
+                {
+                    continue;
+                }
+                if (tag.Equals(item.Tag))
+                {
+                    return item;
+                }
+                TreeViewItem found = FindByTag(item.Items, tag);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
         }
     }
 }
