@@ -25,6 +25,7 @@ namespace Dorderex.InstrumentLink.UIComponents.CommonUI
         /// reads and writes.
         /// </summary>
         private string m_Dir                      = "";
+        private bool m_updatingSelection          = false;
         public DirectoryLocations(string dirToolTip, string dir)
         {
             InitializeComponent();
@@ -85,7 +86,7 @@ namespace Dorderex.InstrumentLink.UIComponents.CommonUI
             try
             {
 
-                if (m_RememberFilePathsCbBox.SelectedItem != null)
+                if (!m_updatingSelection && m_RememberFilePathsCbBox.SelectedItem != null)
                 {
                     string activePathInComboBox = m_RememberFilePathsCbBox.SelectedItem.ToString();
                     string currentPath = getCurrentPath();
@@ -120,7 +121,15 @@ namespace Dorderex.InstrumentLink.UIComponents.CommonUI
                             }
 
                             populateCombobox(m_Dir);
-                            m_RememberFilePathsCbBox.SelectedIndex = 0;
+                            m_updatingSelection = true;
+                            try
+                            {
+                                m_RememberFilePathsCbBox.SelectedIndex = 0;
+                            }
+                            finally
+                            {
+                                m_updatingSelection = false;
+                            }
                             // If no listed folder exists, the item at index 0 still becomes the
                             // active path. An empty list leaves SelectedItem null, and the
                             // exception is caught and logged below.
