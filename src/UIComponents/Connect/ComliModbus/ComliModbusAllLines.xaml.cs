@@ -60,7 +60,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.ComliModbus
                     // ends before the value is complete.
                     if (seqNumber == (this.m_ListOperations.ValuesList.Count() - 1))
                     {
-                        if (ComliHiModbusOp.GetNumberOfDisableRegDataFormat(valueList.DataFormat) > 0 || DisableRegNumber > 0)
+                        if (ComliHiModbusOp.GetNumberOfDisableRegDataFormat(valueList.DataFormat) > 0 || DisableRegNumber > 1)
                         {
                             isWarning = true;
                         }
@@ -88,13 +88,13 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.ComliModbus
                     // A new value starts only when no earlier format still claims registers; for
                     // example a format needing 1 extra register enables this row and disables the
                     // next one.
-                    if (DisableRegNumber == 0)
+                    valueList.IsRegEnable = IsRegEnable;
+                    if (IsRegEnable)
                     {
-                        valueList.IsRegEnable = IsRegEnable = true;
-
                         DisableRegNumber = ComliHiModbusOp.GetNumberOfDisableRegDataFormat(valueList.DataFormat);
-                        if (DisableRegNumber > 0) { valueList.IsRegEnable = IsRegEnable = false; }
+                        if (DisableRegNumber > 0) { IsRegEnable = false; }
                     }
+                    else if (DisableRegNumber == 0) { IsRegEnable = true; }
                     
                 }
             }
