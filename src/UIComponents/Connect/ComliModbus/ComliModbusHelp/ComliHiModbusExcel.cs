@@ -38,8 +38,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.ComliModbus.ComliModbusHe
                                          };                       
         
         /// <summary>
-        /// These column buffers are reused across calls; ClearAllList empties only the position and
-        /// address lists, so the name and format lists keep growing over repeated exports.
+        /// These column buffers are reused across calls; ClearAllList empties all four lists.
         /// </summary>
         private List<string> m_Pos = new List<string>();
         private List<string> m_RegAddress = new List<string>();
@@ -196,6 +195,10 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.ComliModbus.ComliModbusHe
             m_Pos.Clear();
 
             m_RegAddress.Clear();
+
+            m_ModbusRegName.Clear();
+
+            m_ModbusDataFormat.Clear();
         }
     }
 
