@@ -1,3 +1,4 @@
+using Dorderex.InstrumentLink.Common.Reflection;
 using Dorderex.InstrumentLink.DeviceInfo;
 using Dorderex.InstrumentLink.Devices;
 using Dorderex.InstrumentLink.HelpFile;
@@ -22,9 +23,8 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev3
             //Do not Display when User selected NO
             ushort PumpControlCrCtInUse = 0;
 
-            // The in-use flag is always read from pump control 1, whatever pumpControlNumber is
-            // passed in.
-            object _EnergyOptimizingPumpControlInUse = deviceValueSupplier.GetCurrentValue(DeviceValueId.EnergyOptimizingPumpControl1InUse);
+            // The in-use flag is read from the pump control given by pumpControlNumber.
+            object _EnergyOptimizingPumpControlInUse = deviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(String.Format("EnergyOptimizingPumpControl{0}InUse", pumpControlNumber)));
             // If the value does not parse, the flag stays 0 and the border stays collapsed as set
             // in the XAML.
             if (ushort.TryParse(_EnergyOptimizingPumpControlInUse.ToString(), out PumpControlCrCtInUse)) { }
@@ -39,9 +39,9 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev3
             //Retrieve the Number of Pumps
             ushort NumberOfPumps = 0;
 
-            // The pump count is also read from pump control 1; an unparsable value leaves it at 0
+            // The pump count is also read from that pump control; an unparsable value leaves it at 0
             // and no panels are built.
-            object PumpsInUse = deviceValueSupplier.GetCurrentValue(DeviceValueId.EnergyOptimizingPumpControl1PumpsCount);
+            object PumpsInUse = deviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(String.Format("EnergyOptimizingPumpControl{0}PumpsCount", pumpControlNumber)));
             if (ushort.TryParse(PumpsInUse.ToString(), out NumberOfPumps)) { }
 
 
