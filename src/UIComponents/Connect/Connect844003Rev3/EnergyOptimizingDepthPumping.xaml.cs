@@ -50,6 +50,11 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev3
         /// </summary>
         private IDeviceValueSupplier m_DeviceValueSupplier;
 
+        /// <summary>
+        /// Pump control number this control was built for.
+        /// </summary>
+        private int m_PumpControlNumber;
+
 
         /// <summary>
         /// Numeric string list no pumps.
@@ -94,15 +99,16 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev3
 
 
             this.m_DeviceValueSupplier = deviceValueSupplier;
+            this.m_PumpControlNumber = pumpControlNumber;
 
             //Check if there are any pumps in Pump Control
             ushort pumps = 0;
             // If the value cannot be parsed, pumps stays 0, which keeps the section disabled and
             // gives the pump selector an upper bound of 0.
-            var resObj = (deviceValueSupplier.GetCurrentValue(DeviceValueId.EnergyOptimizingPumpControl1PumpsCount));
+            var resObj = (deviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(String.Format("EnergyOptimizingPumpControl{0}PumpsCount", pumpControlNumber))));
             if (ushort.TryParse(resObj.ToString(), out pumps)) { }
             ushort ins = 0;
-            var resInUse = (deviceValueSupplier.GetCurrentValue(DeviceValueId.EnergyOptimizingPumpControl1InUse));
+            var resInUse = (deviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(String.Format("EnergyOptimizingPumpControl{0}InUse", pumpControlNumber))));
             if (ushort.TryParse(resInUse.ToString(), out ins)) { }
             bool pumpsBlock = pumps > 0;
             // Only the value 1 counts as in use; any other value or a parse failure disables the
@@ -151,7 +157,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev3
                 m_ContainerHelper.RegisterUIEnumComboBoxComponent(m_UseDepthPumpingComboBox, EnumHelper.Parse<DeviceValueId>(String.Format("EnergyOptimizingPumpControl{0}DepthPumpningInUseYesNo", pumpControlNumber)), DeviceValueVirtualDataType.UInt16, typeof(YesNo));
                 // Pump numbers range from 1 to the pump count read when the control is built. A
                 // later change in the count is not reflected here.
-                m_ContainerHelper.RegisterNumericSelectionComboBox(m_SelectDepthPumpNumberComboBox, 1, (int)pumps, DeviceValueId.EnergyOptimizingPumpControl1DepthPumpningPumpNumber, DeviceValueVirtualDataType.UInt16);
+                m_ContainerHelper.RegisterNumericSelectionComboBox(m_SelectDepthPumpNumberComboBox, 1, (int)pumps, EnumHelper.Parse<DeviceValueId>(String.Format("EnergyOptimizingPumpControl{0}DepthPumpningPumpNumber", pumpControlNumber)), DeviceValueVirtualDataType.UInt16);
             }
 
 
@@ -195,7 +201,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev3
                 m_DutyPeriodsTextBox.Text = "0";
                 // The forced write is needed because assigning "0" to a box that already shows "0"
                 // raises no change, so without it the device could keep a nonzero value.
-                m_DeviceValueSupplier.IsDefaultForced(DeviceValueId.EnergyOptimizingPumpControl1DepthPumpningDutyCycle, (ushort)0, true);
+                m_DeviceValueSupplier.IsDefaultForced(EnumHelper.Parse<DeviceValueId>(String.Format("EnergyOptimizingPumpControl{0}DepthPumpningDutyCycle", m_PumpControlNumber)), (ushort)0, true);
             }
 
         }
@@ -209,7 +215,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev3
                 m_HoursBetweenTextBox.Text = "0";
                 // The same reasoning as for duty periods applies: the write is forced because an
                 // unchanged "0" text would not send anything.
-                m_DeviceValueSupplier.IsDefaultForced(DeviceValueId.EnergyOptimizingPumpControl1DepthPumpningTimeInterval, (ushort)0, true);
+                m_DeviceValueSupplier.IsDefaultForced(EnumHelper.Parse<DeviceValueId>(String.Format("EnergyOptimizingPumpControl{0}DepthPumpningTimeInterval", m_PumpControlNumber)), (ushort)0, true);
             }
 
         }
