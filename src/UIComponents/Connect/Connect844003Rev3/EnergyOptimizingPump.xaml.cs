@@ -337,6 +337,14 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev3
 			{
 				this.m_OperatingSignalPicker.ProcessUpdatedValues(values);
 			}
+			if (this.m_ControlWordResetSignalPicker != null)
+			{
+				this.m_ControlWordResetSignalPicker.ProcessUpdatedValues(values);
+			}
+			if (this.m_AlarmResetSignalPicker != null)
+			{
+				this.m_AlarmResetSignalPicker.ProcessUpdatedValues(values);
+			}
 
 			// Each child is cast to SignalPicker, so m_ControlWordBitsHolder must only ever
 			// receive SignalPicker instances.
