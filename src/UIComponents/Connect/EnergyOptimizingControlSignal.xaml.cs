@@ -59,8 +59,8 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
          m_ContainerHelper.RegisterDeviceValueComboBox(m_ReferenceAOCombobox, Dorderex.InstrumentLink.Common.Reflection.EnumHelper.Parse<DeviceValueId>(string.Format("EnergyOptimizingPumpControl{0}Pump{1}RefFrqAO", pumpControlNumber, pumpNumber)),
             DeviceValueVirtualDataType.UInt16, m_StartStopStrings);
 
-         // The converter type is read for pump control 1 whatever pumpControlNumber is.
-         object frequencyModulationActive = deviceValueSupplier.GetCurrentValue(DeviceValueId.EnergyOptimizingPumpControl1FrequencyConverterType);
+         // The converter type is read for this control's pumpControlNumber.
+         object frequencyModulationActive = deviceValueSupplier.GetCurrentValue(Dorderex.InstrumentLink.Common.Reflection.EnumHelper.Parse<DeviceValueId>(string.Format("EnergyOptimizingPumpControl{0}FrequencyConverterType", pumpControlNumber)));
          // A missing value leaves the combo enabled; the cast assumes the value is boxed as
          // ushort.
          if (frequencyModulationActive != null && (ushort)frequencyModulationActive == 0)
