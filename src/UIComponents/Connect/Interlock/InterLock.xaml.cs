@@ -151,8 +151,8 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.Interlock
             //From the interlock interrupt enable
             //collapse|show the interlock.
             //
-            this.Visibility = (UInt16)deviceValueSupplier.GetCurrentValue
-                                            (DeviceValueId.InterLockTranmitterYesNo) == 1 ? Visibility.Visible : Visibility.Collapsed;
+            this.Visibility = (deviceValueSupplier.GetCurrentValue
+                                            (DeviceValueId.InterLockTranmitterYesNo) as UInt16?) == 1 ? Visibility.Visible : Visibility.Collapsed;
 
         }
         #endregion
