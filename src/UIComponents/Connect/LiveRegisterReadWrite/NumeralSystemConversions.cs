@@ -70,8 +70,8 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.LiveRegisterReadWrite
                         case DeviceValueVirtualDataType.F32:
                             if (ns == NumeralSystem.NS_hexadecimal)
                             {
-                                MinValue = String.Format("{0:X}", min);
-                                MaxValue = String.Format("{0:X}", max);
+                                MinValue = String.Format("{0:X}", min is float minF32 ? BitConverter.ToUInt32(BitConverter.GetBytes(minF32), 0) : min);
+                                MaxValue = String.Format("{0:X}", max is float maxF32 ? BitConverter.ToUInt32(BitConverter.GetBytes(maxF32), 0) : max);
 
                                 // The hex text is taken as the raw IEEE 754 bits of a float, not
                                 // as a numeric value. For example, "3F800000" gives "1" and
