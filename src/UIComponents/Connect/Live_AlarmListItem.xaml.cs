@@ -39,9 +39,9 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
                 string.Format("AlarmListAlarmStatus{0}", m_sequenceNumber)));
 
             // Green is set first so that every status other than 0x01 shows green.
-            m_Status.Source = new BitmapImage(new Uri("pack://application:,,/Images/GronDiode.png"));
+            m_Status.Source = new BitmapImage(new Uri("pack://application:,,,/Images/GronDiode.png"));
             if (m_CurrenStatusValue == 0x01)
-                m_Status.Source = new BitmapImage(new Uri("pack://application:,,/Images/RodDiode.png"));
+                m_Status.Source = new BitmapImage(new Uri("pack://application:,,,/Images/RodDiode.png"));
 
             m_ContainerHelper.RegisterUILiveDataLabel(m_Name,
                 EnumHelper.Parse<DeviceValueId>(
@@ -70,9 +70,9 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
                 if (values.Keys.Contains(statusID))
                 {
                     if ((UInt16)values[statusID] == 0x01)
-                        m_Status.Source = new BitmapImage(new Uri("pack://application:,,/Images/RodDiode.png"));
+                        m_Status.Source = new BitmapImage(new Uri("pack://application:,,,/Images/RodDiode.png"));
                     else
-                        m_Status.Source = new BitmapImage(new Uri("pack://application:,,/Images/GronDiode.png"));
+                        m_Status.Source = new BitmapImage(new Uri("pack://application:,,,/Images/GronDiode.png"));
                 }
 
             }
