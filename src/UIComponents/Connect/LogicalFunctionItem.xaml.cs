@@ -136,6 +136,8 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
             // enable the fields it uses. Without this, fields enabled for an earlier operator
             // would stay enabled after the selection changes.
             m_StartTimeTextBox.IsEnabled = m_StopTimeTextBox.IsEnabled = m_Operant1TypeSignalPickerPresenter.IsEnabled = m_Operant2TypeSignalPickerPresenter.IsEnabled = m_PresetCountCloseTimeTextBox.IsEnabled = m_PresetCountValueTextBox.IsEnabled = m_DelayTextBox.IsEnabled = false;
+            m_PresentCounter_label.Visibility = m_Operant1TypeSignalPickerPresenter.Visibility = Visibility.Visible;
+            m_PulsesPerHour_label.Visibility = m_OperantIntegratorTypeSignalPickerPresenter.Visibility = Visibility.Hidden;
 
             // The Tag is unboxed straight to UInt16, so it must hold a boxed UInt16. A tag boxed
             // as another integer type would throw InvalidCastException here.
