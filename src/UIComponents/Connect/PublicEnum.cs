@@ -843,7 +843,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.DeviceValueEnums
     {
         Percent_Symbol = 57,
         PartsPerMillion = 139,
-        MilliGramsPerLiter = OtherUnit.DORDEREX_MilliGramsPerLiter
+        MilliGramsPerLiter = (int)OtherUnit.DORDEREX_MilliGramsPerLiter
     }
 
     public enum LiveType
