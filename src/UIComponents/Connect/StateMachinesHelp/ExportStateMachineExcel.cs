@@ -272,11 +272,6 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.StateMachinesHelp
                         wkBook.ReadOnlyRecommended = false;
                         wkBook.SaveAs(filename, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing,
                             Excel.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
-                        wkBook.Close(Type.Missing, Type.Missing, Type.Missing);
-                        // Excel is closed and quit only after a successful save. If the dialog is
-                        // cancelled or the save fails, the workbook and the Excel process stay
-                        // open.
-                        exApp.Quit();
                     }
                     catch (Exception ex)
                     {
@@ -291,6 +286,18 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.StateMachinesHelp
                         msg.WindowStartupLocation = System.Windows.WindowStartupLocation.CenterScreen;
                         msg.ShowDialog();
                     }
+                    finally
+                    {
+                        // Excel is closed and quit whether the save succeeds or fails, and below
+                        // when the dialog is cancelled.
+                        wkBook.Close(false, Type.Missing, Type.Missing);
+                        exApp.Quit();
+                    }
+                }
+                else
+                {
+                    wkBook.Close(false, Type.Missing, Type.Missing);
+                    exApp.Quit();
                 }
             }
         }
