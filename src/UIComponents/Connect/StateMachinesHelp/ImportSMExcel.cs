@@ -150,11 +150,13 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.StateMachinesHelp
 
                             if (ttsn.ToString().Contains(CompanyNameOEM.OEMLanguageString("Global_Statemachine")))
                             {
-                                // The part of the sheet name after its first 12 characters is read
-                                // as the state machine number, e.g. a 14-character name ending in
-                                // "10" yields 10.
-                                int len = ttsn.Length - 12;
-                                string value = ttsn.Substring(12, len);
+                                // The part of the sheet name after the state machine label is read
+                                // as the state machine number, e.g. a name ending in "10" after the
+                                // label yields 10.
+                                string smLabel = CompanyNameOEM.OEMLanguageString("Global_Statemachine");
+                                int start = ttsn.IndexOf(smLabel, StringComparison.Ordinal) + smLabel.Length;
+                                int len = ttsn.Length - start;
+                                string value = ttsn.Substring(start, len);
                                 ushort stantum;
                                 if (ushort.TryParse(value, out stantum))
                                 {
@@ -194,8 +196,8 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.StateMachinesHelp
                 {
                     uint from;
                     uint to = 0;
-                    var cell_from = (wkS.Cells[(object)(i + 1), 1] as Microsoft.Office.Interop.Excel.Range).Value2.ToString();
-                    var cell_to = (wkS.Cells[(object)(i + 1), 2] as Microsoft.Office.Interop.Excel.Range).Value2.ToString();
+                    string cell_from = Convert.ToString((wkS.Cells[(object)(i + 1), 1] as Microsoft.Office.Interop.Excel.Range).Value2);
+                    string cell_to = Convert.ToString((wkS.Cells[(object)(i + 1), 2] as Microsoft.Office.Interop.Excel.Range).Value2);
                     // Reading stops at the first row where either cell is empty. Later rows are
                     // ignored even if they hold data.
                     if (string.IsNullOrEmpty(cell_from) || string.IsNullOrEmpty(cell_to))
