@@ -123,16 +123,8 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
 
                 StatemachineLineCommand statemachineLineCommand = new StatemachineLineCommand(m_stateMachineNumber, i, this.m_StateMachinesList.StateMachineStates.StatesStateMachines[this.m_stateMachineNumber - 1].Values[i]);
                 statemachineLineCommand.NotifyLineChanged += this.StatemachineLineCommand_NotifyLineChanged;
-                // Each row is validated with the command and data of the line after it; the last
-                // line, having no successor, is validated with its own values.
-                if (i<length-1)
-                {
-                    statemachineLineCommand.BuilCommandLine(this.m_StateMachinesList.StateMachineStates.StatesStateMachines[this.m_stateMachineNumber - 1].Values[i+1].CommandValue, this.m_StateMachinesList.StateMachineStates.StatesStateMachines[this.m_stateMachineNumber - 1].Values[i+1].DataValueSM);
-                }
-                else
-                {
-                    statemachineLineCommand.BuilCommandLine(this.m_StateMachinesList.StateMachineStates.StatesStateMachines[this.m_stateMachineNumber - 1].Values[i].CommandValue, this.m_StateMachinesList.StateMachineStates.StatesStateMachines[this.m_stateMachineNumber - 1].Values[i].DataValueSM);
-                }
+                // Each row is validated with its own command and data.
+                statemachineLineCommand.BuilCommandLine(this.m_StateMachinesList.StateMachineStates.StatesStateMachines[this.m_stateMachineNumber - 1].Values[i].CommandValue, this.m_StateMachinesList.StateMachineStates.StatesStateMachines[this.m_stateMachineNumber - 1].Values[i].DataValueSM);
 
                 this.m_SMLineCommand.Children.Add(statemachineLineCommand);
             }
@@ -154,10 +146,13 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
                     {
                         foreach (StatemachineLineCommand statemachineLineCommand in this.m_SMLineCommand.Children)
                         {
-                            // Clears the highlight of all rows, including the error and warning
-                            // colours, until the next build. The clicked row does the same, since
-                            // its gray is set before this handler runs.
-                            statemachineLineCommand.Background = System.Windows.Media.Brushes.White;
+                            // Clears the highlight of all other rows, including the error and warning
+                            // colours, until the next build. The clicked row is skipped, so the
+                            // gray set before this handler runs stays.
+                            if (!ReferenceEquals(statemachineLineCommand, sender))
+                            {
+                                statemachineLineCommand.Background = System.Windows.Media.Brushes.White;
+                            }
                         }
 
 
