@@ -121,7 +121,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
             {
                 // This is the inverse of SetTheTime. Hour 1, minute 2 and second 5 give 1*3600 +
                 // 2*60 + 5 = 3725.
-                return (uint)((m_HourSelector.SelectedIndex * 60 * 60) + (m_MinutSelector.SelectedIndex * 60) + m_SecSelector.SelectedIndex);
+                return (uint)((Math.Max(0, m_HourSelector.SelectedIndex) * 60 * 60) + (Math.Max(0, m_MinutSelector.SelectedIndex) * 60) + Math.Max(0, m_SecSelector.SelectedIndex));
             }
             else
             {
