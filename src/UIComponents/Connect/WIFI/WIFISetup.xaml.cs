@@ -91,8 +91,8 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.WIFI
             else
             {
                 // The hyperlink's Tag holds the help page id; the Hyperlink in the XAML sets no
-                // Tag.
-                tagID = (sender as System.Windows.Documents.Hyperlink).Tag.ToString();
+                // Tag, so the help opens at its start page.
+                tagID = (sender as System.Windows.Documents.Hyperlink).Tag?.ToString();
             }
             MyHelp.GetHelp(tagID);
         }
