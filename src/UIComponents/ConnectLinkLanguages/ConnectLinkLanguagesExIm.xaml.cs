@@ -151,7 +151,7 @@ namespace Dorderex.InstrumentLink.UIComponents.ConnectLinkLanguages {
                     string missingValue = GetList[i].otherValue;
 
                     // Dictionary.Add throws on a key that appears twice in the sheet. The import
-                    // then stops in the catch and is only logged, while the files written so far
+                    // then stops in the catch and is logged and shown, while the files written so far
                     // stay changed.
                     MissingList.Add( missingKey, missingValue );
                     m_IsMissingResource = missingKey.ToString();
@@ -193,9 +193,9 @@ namespace Dorderex.InstrumentLink.UIComponents.ConnectLinkLanguages {
                         for( int ii = 0; ii < ChildNode.Count; ii++ ) {
                             if( ChildNode[ii].Name != null ) {
                                 if( ChildNode[ii].Name.ToString() == "value" ) {
-                                    // Replaces the text of the last child of value. An empty value
-                                    // element has no child, and that entry throws.
-                                    ChildNode[ii].LastChild.Value = MissingList[Eventid.ToString()];
+                                    // Replaces the text of value. An empty value element gets the
+                                    // text as its only child.
+                                    ChildNode[ii].InnerText = MissingList[Eventid.ToString()];
                                 }
                             }
                         }
@@ -227,6 +227,7 @@ namespace Dorderex.InstrumentLink.UIComponents.ConnectLinkLanguages {
                 }
             } catch( Exception ex ) {
                 ProgramLogCSVFileClass.AddToProgramLogFile( true, "Error in Alarm and func. LocalLanguageResource_Initialized()", ex.Message );
+                MessageBox.Show( "Import failed, files may be partly updated: " + ex.Message );
             }
         }//function m_ImportReplaceBtn_Click
 
