@@ -134,7 +134,8 @@ namespace Dorderex.InstrumentLink.UIComponents
                 if (File.Exists(m_MyDocumentsFolder + "connectionSettings.xml"))
                 {
 
-                    // Any missing element or attribute, or any value that fails to parse, lands in
+                    // Apart from the optional dial string and Modbus TCP section, any missing element
+                    // or attribute, or any value that fails to parse, lands in
                     // the catch. The file is then deleted and the scheme falls back to USB, but
                     // settings assigned before the failure stay set.
                     try
@@ -153,6 +154,7 @@ namespace Dorderex.InstrumentLink.UIComponents
                             s_ModemSettings.m_Handshake = loadedModemSettings.Attribute("Handshake").Value;
                             s_ModemSettings.ModemInitString = loadedModemSettings.Attribute("modemInitString").Value;
                             s_ModemSettings.ChooseModemIntitStringIndex = int.Parse(loadedModemSettings.Attribute("choosemodemInitStringindex").Value);
+                            s_ModemSettings.DialString = (string)loadedModemSettings.Attribute("dialString") ?? "";
 
                         }
                         XElement loadedRS232Settings = loadedSettings.Element("rs232Settings");
@@ -166,6 +168,13 @@ namespace Dorderex.InstrumentLink.UIComponents
                             s_RS232Settings.DataBits = int.Parse(loadedRS232Settings.Attribute("DataBits").Value);
                             s_RS232Settings.m_Parity = loadedRS232Settings.Attribute("Parity").Value;
                             s_RS232Settings.m_Handshake = loadedRS232Settings.Attribute("Handshake").Value;
+                        }
+                        XElement loadedModbusTCPSettings = loadedSettings.Element("modbusTCPSettings");
+                        if (loadedModbusTCPSettings != null && !bool.Parse(loadedModbusTCPSettings.Attribute("isNull").Value))
+                        {
+                            s_ModbusTCPSettings = new ModbusTCPSettings();
+                            s_ModbusTCPSettings.IPAdresse = loadedModbusTCPSettings.Attribute("ipAddress").Value;
+                            s_ModbusTCPSettings.TCPPortNumber = loadedModbusTCPSettings.Attribute("portNumber").Value;
                         }
                         // The scheme is stored as the enum member's name. Renaming a
                         // CommunicationScheme member makes older files fail to parse, which
@@ -218,6 +227,7 @@ namespace Dorderex.InstrumentLink.UIComponents
                         new XAttribute("Parity", s_ModemSettings.m_Parity),
                         new XAttribute("Handshake", s_ModemSettings.m_Handshake),
                         new XAttribute("choosemodemInitStringindex", s_ModemSettings.ChooseModemIntitStringIndex),
+                        new XAttribute("dialString", s_ModemSettings.DialString),
                         new XAttribute("modemInitString", s_ModemSettings.ModemInitString)));
                 }
                 else
@@ -237,6 +247,16 @@ namespace Dorderex.InstrumentLink.UIComponents
                 else
                 {
                     settingsToSave.Add(new XElement("rs232Settings", new XAttribute("isNull", true)));
+                }
+                if (s_ModbusTCPSettings != null)
+                {
+                    settingsToSave.Add(new XElement("modbusTCPSettings", new XAttribute("isNull", false),
+                        new XAttribute("ipAddress", s_ModbusTCPSettings.IPAdresse),
+                        new XAttribute("portNumber", s_ModbusTCPSettings.TCPPortNumber)));
+                }
+                else
+                {
+                    settingsToSave.Add(new XElement("modbusTCPSettings", new XAttribute("isNull", true)));
                 }
                 settingsToSave.Add(new XElement("lastUsedScheme", s_LastUsedScheme));
                 string strFileName =  m_MyDocumentsFolder + "connectionSettings.xml";
@@ -848,6 +868,8 @@ namespace Dorderex.InstrumentLink.UIComponents
                 ResultErrorDeviceIDTask.BringIntoView();
                 ResultErrorDeviceIDTask.WindowStartupLocation = WindowStartupLocation.CenterScreen;
                 ResultErrorDeviceIDTask.ShowDialog();
+                m_WorkInProgressBar.Visibility = Visibility.Hidden;
+                ReInitialize();
                 ProgramLogCSVFileClass.AddToProgramLogFile(true, "Error in ConnectionWindow and func. m_DisconnectButton_Click()", ex.Message);
                 return;
             }
