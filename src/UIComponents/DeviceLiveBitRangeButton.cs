@@ -74,10 +74,9 @@ namespace Dorderex.InstrumentLink.UIComponents
                                         if (ushort.TryParse(checkValue.ToString(), out buildValue))	// Make sure we can stuff it into a ushort
                                         {
                                             args.NewValue = (UInt16)ushort.Parse(m_buttonvalue.ToString());
+                                            _retunobject = buildValue;
                                         }
                                     }
-
-                                    _retunobject = buildValue;
                                 }
                                 break;
                             }
@@ -101,9 +100,12 @@ namespace Dorderex.InstrumentLink.UIComponents
                             throw new NotImplementedException(string.Format("Does not support: {0}", m_AttachedDeviceValueDataType.Value));
                     }
 
-                    // Overwrites whatever the switch put in NewValue, so only the UInt16 path
-                    // produces a non-null value; the other types end in the exception below.
-                    args.NewValue = _retunobject;
+                    // The UInt16 path replaces NewValue with the combined word; the other types
+                    // keep the value the switch put in NewValue.
+                    if (_retunobject != null)
+                    {
+                        args.NewValue = _retunobject;
+                    }
                     if (args.NewValue != null)
                     {
                         DeviceValueChanged(this, args);
