@@ -483,16 +483,16 @@ namespace Dorderex.InstrumentLink.UIComponents
                 if (bits[m_AttachedBitPos])
                 {
                     if (m_IsNotFunction == true)
-                        this.Source = new BitmapImage(new Uri("pack://application:,,/Images/GraaDiode.png"));
+                        this.Source = new BitmapImage(new Uri("pack://application:,,,/Images/GraaDiode.png"));
                     else
-                        this.Source = new BitmapImage(new Uri("pack://application:,,/Images/RodDiode.png"));
+                        this.Source = new BitmapImage(new Uri("pack://application:,,,/Images/RodDiode.png"));
                 }
                 else
                 {
                     if (m_IsError)
-                        this.Source = new BitmapImage(new Uri("pack://application:,,/Images/GraaDiode.png"));
+                        this.Source = new BitmapImage(new Uri("pack://application:,,,/Images/GraaDiode.png"));
                      else
-                        this.Source = new BitmapImage(new Uri("pack://application:,,/Images/GronDiode.png"));
+                        this.Source = new BitmapImage(new Uri("pack://application:,,,/Images/GronDiode.png"));
                 }
             }
         }
