@@ -59,16 +59,15 @@ namespace Dorderex.InstrumentLink.UIComponents
 
                     switch (m_AttachedDeviceValueDataType ?? null)
                     {
-                        // UInt16 is parsed from the value's text, so a string or any numeric type
-                        // works; the other branches unbox and need exactly that boxed type, or the
-                        // cast throws.
+                        // Each branch parses the value's text, so a string or any numeric type
+                        // works.
                         case DeviceValueVirtualDataType.UInt16: ea.NewValue = UInt16.Parse(ButtonValue.ToString()); break;
                         case DeviceValueVirtualDataType.UInt32:
-                            ea.NewValue = (uint)ButtonValue; break;
+                            ea.NewValue = UInt32.Parse(ButtonValue.ToString()); break;
                         case DeviceValueVirtualDataType.SInt16:
-                            ea.NewValue = (short)ButtonValue; break;
+                            ea.NewValue = Int16.Parse(ButtonValue.ToString()); break;
                         case DeviceValueVirtualDataType.F32:
-                            ea.NewValue = (float)ButtonValue; break;
+                            ea.NewValue = Single.Parse(ButtonValue.ToString()); break;
                         // An unsupported or unset data type throws, which the empty catch turns
                         // into a click that does nothing.
                         default: throw new NotImplementedException(string.Format("Does not support: {0}", m_AttachedDeviceValueDataType.Value));
