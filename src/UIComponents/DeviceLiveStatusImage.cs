@@ -203,13 +203,13 @@ namespace Dorderex.InstrumentLink.UIComponents
             // of the pair is set. As a result, the grey lamp shows only when that bit is clear,
             // and the second bit never changes the final image.
             if (!m_AlarmSensorOne || !m_IsSensorOneOrTwo)
-              this.Source = new BitmapImage(new Uri(@"pack://application:,,/Images/GraaDiode.png"));
+              this.Source = new BitmapImage(new Uri(@"pack://application:,,,/Images/GraaDiode.png"));
             if (m_AlarmSensorOne) {
               // The same set bit is drawn red for a lamp marked as an alarm and green otherwise.
               if(m_IsAlarm)
-              this.Source = new BitmapImage(new Uri(@"pack://application:,,/Images/RodDiode.png"));
+              this.Source = new BitmapImage(new Uri(@"pack://application:,,,/Images/RodDiode.png"));
               else
-              this.Source = new BitmapImage(new Uri(@"pack://application:,,/Images/GronDiode.png"));
+              this.Source = new BitmapImage(new Uri(@"pack://application:,,,/Images/GronDiode.png"));
             }
             return;
         }
