@@ -74,7 +74,7 @@ namespace Dorderex.InstrumentLink.UIComponents
 						{
 							// An F32 is handled through its IEEE 754 bit pattern, not its numeric
 							// value, so a single bit can be set.
-							byte[] floatWord = BitConverter.GetBytes(Single.Parse(bitValue2.ToString()));
+							byte[] floatWord = BitConverter.GetBytes(bitValue2 is float f32Value ? f32Value : Single.Parse(bitValue2.ToString()));
 							UInt32 u32Word = BitConverter.ToUInt32(floatWord, 0);
 							bitValue2 = u32Word.ToString();
 						}
@@ -198,7 +198,7 @@ namespace Dorderex.InstrumentLink.UIComponents
 						}
 						else if (m_AttachedDeviceValueDataType == DeviceValueVirtualDataType.F32)
 						{
-							byte[] floatWord = BitConverter.GetBytes(Single.Parse(bitValue2.ToString()));
+							byte[] floatWord = BitConverter.GetBytes(bitValue2 is float f32Value ? f32Value : Single.Parse(bitValue2.ToString()));
 							UInt32 u32Word = BitConverter.ToUInt32(floatWord, 0);
 							bitValue2 = u32Word.ToString();
 						}
@@ -303,7 +303,7 @@ namespace Dorderex.InstrumentLink.UIComponents
 				}
 				else if (m_AttachedDeviceValueDataType == DeviceValueVirtualDataType.F32)
 				{
-					byte[] floatWord = BitConverter.GetBytes(Single.Parse(value.ToString()));
+					byte[] floatWord = BitConverter.GetBytes(value is float f32Value ? f32Value : Single.Parse(value.ToString()));
 					UInt32 u32Word = BitConverter.ToUInt32(floatWord, 0);
 					valueStr = u32Word.ToString();
 				}
