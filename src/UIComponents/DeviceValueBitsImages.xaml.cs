@@ -26,8 +26,8 @@ namespace Dorderex.InstrumentLink.UIComponents
         {
             InitializeComponent();
             // Both bitmaps are loaded once and shared by every light.
-            m_Status = new BitmapImage(new Uri("pack://application:,,/Images/GraaDiode.png"));
-            m_StatusAlarm = new BitmapImage(new Uri("pack://application:,,/Images/RodDiode.png"));
+            m_Status = new BitmapImage(new Uri("pack://application:,,,/Images/GraaDiode.png"));
+            m_StatusAlarm = new BitmapImage(new Uri("pack://application:,,,/Images/RodDiode.png"));
             m_StatusArray = new BitmapImage[16];
         }
 
