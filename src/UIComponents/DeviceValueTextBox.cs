@@ -41,9 +41,9 @@ namespace Dorderex.InstrumentLink.UIComponents
                 case DeviceValueVirtualDataType.String32:
                     break;
                 default:
-                    // An empty numeric field raises no change in the text handler, so the field is
-                    // refilled from the device here.
-                    if (string.IsNullOrEmpty(this.Text))
+                    // An empty numeric field or a lone minus sign raises no change in the text
+                    // handler, so the field is refilled from the device here.
+                    if (string.IsNullOrEmpty(this.Text) || this.Text == "-")
                     { this.Text = m_DeviceValueSupplier.GetCurrentValue(m_AttachedDeviceValueId.Value).ToString(); }
 
                     break;
@@ -115,7 +115,7 @@ namespace Dorderex.InstrumentLink.UIComponents
                         {
                             deviceEventValue.NewValue = dateTimeVal;
                         }
-                        else
+                        else if (!this.IsKeyboardFocused)
                         {
                             this.Text = m_DeviceValueSupplier
                                 .GetCurrentValue(this.m_AttachedDeviceValueId.Value)
@@ -124,7 +124,7 @@ namespace Dorderex.InstrumentLink.UIComponents
 
                         break;
                     case DeviceValueVirtualDataType.SInt16:
-                        if (string.IsNullOrEmpty(this.Text))
+                        if (string.IsNullOrEmpty(this.Text) || this.Text == "-")
                             return;
                         short int16Val;
                         if (Int16.TryParse(this.Text, out int16Val))
@@ -140,7 +140,7 @@ namespace Dorderex.InstrumentLink.UIComponents
 
                         break;
                     case DeviceValueVirtualDataType.F32:
-                        if (string.IsNullOrEmpty(this.Text))
+                        if (string.IsNullOrEmpty(this.Text) || this.Text == "-")
                             return;
 
                         float floatVal;
