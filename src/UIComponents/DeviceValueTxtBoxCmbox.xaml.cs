@@ -80,7 +80,9 @@ namespace Dorderex.InstrumentLink.UIComponents
                         // The format tag goes in the high 16 bits and the register in the low 16
                         // bits. For example, register 40001 with format tag 2 gives (2 << 16) |
                         // 40001 = 131072 + 40001 = 171073.
-                        arg.NewValue = regInt | ((uint)ushort.Parse(selectedCombo.Tag.ToString()) << 16);
+                        // With no format selected, the format bits of the current device value are kept.
+                        uint formatBits = selectedCombo != null ? ((uint)ushort.Parse(selectedCombo.Tag.ToString()) << 16) : (uint.Parse(m_DeviceValueSupplier.GetCurrentValue(m_AttachedDeviceValueId.Value).ToString()) & 0xFFFF0000);
+                        arg.NewValue = regInt | formatBits;
                     }
                     else
                     {
@@ -140,8 +142,12 @@ namespace Dorderex.InstrumentLink.UIComponents
                 arg.DeviceValueId = m_AttachedDeviceValueId.Value;
                 // Packs the value the same way as LostFocus, so a format change resends the
                 // register currently in the box.
-                arg.NewValue = ushort.Parse(m_RegisterTextBox.Text) | ((uint)ushort.Parse(selectedCombo.Tag.ToString()) << 16);
-                this.DeviceValueChanged(this, arg);
+                ushort regInt;
+                if (ushort.TryParse(m_RegisterTextBox.Text, out regInt))
+                {
+                    arg.NewValue = regInt | ((uint)ushort.Parse(selectedCombo.Tag.ToString()) << 16);
+                    this.DeviceValueChanged(this, arg);
+                }
             }
         }
 
