@@ -49,6 +49,10 @@ namespace Dorderex.InstrumentLink.UIComponents
         /// </summary>
         private void DeviceValueTextBox_LostFocus(object sender, RoutedEventArgs e)
         {
+            if (!m_AttachedDeviceValueDataType.HasValue)
+            {
+                return;
+            }
             switch (m_AttachedDeviceValueDataType.Value)
             {
             case DeviceValueVirtualDataType.String32:
