@@ -24,8 +24,8 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation
     /// </summary>
     public partial class FileBrowserExplorer : UserControl
     {
-        string imageFolder = "pack://application:,,/Images/openDocument.png";
-        string imageFile = "pack://application:,,/Images/generic_document.png";
+        string imageFolder = "pack://application:,,,/Images/openDocument.png";
+        string imageFile = "pack://application:,,,/Images/generic_document.png";
 
         TreeViewItem configFolder;
         ContextMenu rootActions;
@@ -77,6 +77,7 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation
 
                     m_FolderFileHolder.Items.Add(configFolder);// root item
                     configFolder.IsExpanded = true;
+                    m_FolderFileHolder.PreviewMouseRightButtonDown += FolderFileHolder_PreviewMouseRightButtonDown;
 
                     // One shared menu instance serves every subfolder node. Handlers work out the
                     // target from the tree's selected item, not from the menu.
@@ -241,6 +242,18 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation
             return folderFileItem; ;
         }
 
+        private void FolderFileHolder_PreviewMouseRightButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            DependencyObject source = e.OriginalSource as DependencyObject;
+            while (source != null && !(source is TreeViewItem))
+                source = source is Visual ? VisualTreeHelper.GetParent(source) : LogicalTreeHelper.GetParent(source);
+            TreeViewItem clicked = source as TreeViewItem;
+            if (clicked != null)
+            {
+                clicked.IsSelected = true;
+            }
+        }
+
         private void Open_Click(object sender, RoutedEventArgs e)
         {
             // Acts on the selected node rather than on sender, so the same handler serves both the
@@ -309,11 +322,9 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation
                                 checkYN.ShowDialog();
                                 if (checkYN.Result == YesNo.Yes)
                                 {
-                                    // FileInfo.CopyTo without overwrite throws if the target
-                                    // exists, so the old file is deleted first. If the copy then
-                                    // fails, the old file is already gone.
-                                    File.Delete(copyPath);
-                                    fileName.CopyTo(copyPath);
+                                    // FileInfo.CopyTo with overwrite replaces the old file in
+                                    // place. If the copy fails, the old file is kept.
+                                    fileName.CopyTo(copyPath, true);
                                     TreeViewItem folderFileItem = getFolderFileItem(fileReplace.Name, imageFile);
                                     folderFileItem.Tag = copyPath;
                                     folderFileItem.ContextMenu = actionsFile;
