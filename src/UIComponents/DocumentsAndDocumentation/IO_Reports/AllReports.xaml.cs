@@ -75,9 +75,10 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
 
         void IUIDeviceValuesContainer.ProcessUpdatedValues(Dictionary<DeviceValueId, object> values)
         {
-            // Updates go only to the container helper and are not forwarded to the two child
-            // exporters.
+            // Updates go to the container helper and are forwarded to the two child exporters.
             m_ContainerHelper.ProcessUpdatedValues(values);
+            ((IUIDeviceValuesContainer)m_AllIOData).ProcessUpdatedValues(values);
+            ((IUIDeviceValuesContainer)m_AllIOReg).ProcessUpdatedValues(values);
         }
 
         private void Help_Click(object sender, RoutedEventArgs e)
