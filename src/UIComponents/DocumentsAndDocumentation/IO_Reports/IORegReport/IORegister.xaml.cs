@@ -256,9 +256,10 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
                 for (int IONum = 1; IONum <= m_amountDI; IONum++)
                 {
                     object signalNameObject = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("DigitalInput{0}Label", IONum)));
-                    // The ToString call throws if no value is returned. The catch below then ends
-                    // the whole list, keeping only the rows added so far.
-                    string tempStr = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("DigitalInput{0}CallIfAlarm", IONum))).ToString();
+                    // When no value is returned, tempStr stays null and the alarm column shows
+                    // the "not applicable" text.
+                    object tempObj = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("DigitalInput{0}CallIfAlarm", IONum)));
+                    string tempStr = tempObj != null ? tempObj.ToString() : null;
                    
                     string IOTypeAcronym = EnumResolver.GetUIText(CommonReports.IOtypes.Digital_Input_Acronym);
 
@@ -515,7 +516,8 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
                             DeviceValueEnums.YesNo HighAlarmOnOff = DeviceValueEnums.YesNo.No;                            
                             // The high-alarm row appears only when the high alarm is switched on
                             // (YesNo.Yes).
-                            string highAlarmObject = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("AnalogInput{0}HighAlarmOnOff", IONum))).ToString();
+                            object highAlarmValue = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("AnalogInput{0}HighAlarmOnOff", IONum)));
+                            string highAlarmObject = highAlarmValue != null ? highAlarmValue.ToString() : null;
 
                             if (highAlarmObject != null)
                             {
