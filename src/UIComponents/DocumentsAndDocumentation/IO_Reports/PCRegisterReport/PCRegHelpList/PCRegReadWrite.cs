@@ -408,10 +408,10 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
                             m_newExcelFile.SetWorkSheetLineColor(worksheet, m_ColorWrite.ToArray(), m_FontWriteColor.ToArray(), 4);
 
 
-                            // Moves past this block: title, header, read rows, then a blank row.
-                            // Only the read row count is used, so a longer write table would run
-                            // into the next block.
-                            startrow = startrow + m_readList[x].Count() + 3;
+                            // Moves past this block: title, header, table rows, then a blank row.
+                            // The longer of the read and write row counts is used, so neither
+                            // table runs into the next block.
+                            startrow = startrow + System.Math.Max(m_readList[x].Count(), m_writeList[x].Count()) + 3;
 
                             // Empties the bit lists before the next pump; without this, each table
                             // would also hold the rows of every earlier pump.
