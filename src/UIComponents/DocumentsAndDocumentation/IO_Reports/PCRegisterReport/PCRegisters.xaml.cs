@@ -275,8 +275,8 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
         private void m_NotInUse_Unchecked_1(object sender, RoutedEventArgs e)
         {
 
-            // Running ShowWindow again appends a new set of lines to m_PCReportLines without
-            // clearing the earlier ones.
+            // The earlier lines are cleared before ShowWindow builds a new set in m_PCReportLines.
+            this.m_PCReportLines.Children.Clear();
             ShowWindow();
 
         }
