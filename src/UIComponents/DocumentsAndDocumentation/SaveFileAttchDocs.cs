@@ -54,7 +54,7 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation
                 reschild.ShowDialog();
                 // Only a Yes answer replaces the file. Any other answer leaves the existing file
                 // untouched and copies nothing.
-                if (reschild.Result == YesNo.Yes)
+                if (reschild.Result == YesNo.Yes && !string.Equals(Path.GetFullPath(newpath), impfile.FullName, System.StringComparison.OrdinalIgnoreCase))
                 {
                     // The old file is deleted first because CopyTo without the overwrite flag
                     // throws when the target exists.
