@@ -55,8 +55,8 @@ namespace Dorderex.InstrumentLink.UIComponents
                 ushort useSelectValue;
                 ushort iOldValue;
 
-                // If any parse fails or an exception is caught, the event still goes out with
-                // 65535, so listeners must expect that value.
+                // If any parse fails, the event still goes out with 65535, so listeners must
+                // expect that value. If an exception is caught, no event is raised.
                 ushort iReturnedValue = (ushort)65535;
 
                 object osValue, oDeviceValue;
@@ -105,7 +105,7 @@ namespace Dorderex.InstrumentLink.UIComponents
                 }
                 catch
                 {
-
+                    return;
                 }
 
 
