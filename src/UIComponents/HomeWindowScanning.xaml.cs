@@ -100,14 +100,17 @@ namespace Dorderex.InstrumentLink.UIComponents
                 m_ProgressBar.Value = m_TimeGone;
             }
 
-            // When the wait time runs out the timer stops. Only MyConnect IO scans finish here;
-            // register-polled scans finish in the read handler.
+            // When the wait time runs out the timer stops for MyConnect IO scans, which finish here.
+            // Register-polled scans keep counting to m_maxTimeGone and finish in the read handler.
             if (m_TimeGone > m_WaitTime)
             {
-                timer.Dispose();
-
                 if ((m_deviceTypeCurrent == FirmwareType.MyConnect) && (m_CaseContent == SettingsTasks.Scan_IOModules))
+                {
+                    timer.Dispose();
                     DoneWithWait();//MyConnect only on this...
+                }
+                else if (m_TimeGone >= m_maxTimeGone)
+                    timer.Dispose();
 
                
             }
