@@ -28,7 +28,7 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.AqHelp
             }
             set
             {
-                value = m_ValuesList;
+                m_ValuesList = value;
             }
         }
 
