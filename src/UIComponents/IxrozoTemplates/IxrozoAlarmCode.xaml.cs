@@ -401,7 +401,7 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates
                 if (Dorderex.InstrumentLink.ConfigVersion.DeviceTypeConfiguration != DeviceType.nConnect)
                 {
                     object AlarmCodeRainIntensityRSN = m_DeviceValueSupplier.GetCurrentValue(DeviceValueId.RainIntensityLabel);
-                    string ControlAlarmCodeRainIntensityRSN = GetaAlarmCodeValues.GetAlarmCode(AlarmCodeRainIntensityRSN.ToString());
+                    string ControlAlarmCodeRainIntensityRSN = AlarmCodeRainIntensityRSN != null ? GetaAlarmCodeValues.GetAlarmCode(AlarmCodeRainIntensityRSN.ToString()) : "";
                     // Single signals must both contain "*" and give a non-empty code from
                     // GetAlarmCode before an item is shown.
                     if (AlarmCodeRainIntensityRSN != null
@@ -512,7 +512,7 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates
                 #region [ VOLTAGE DROP ]
 
                 object AlarmCodeCallAtVoltageDropRSN = m_DeviceValueSupplier.GetCurrentValue(DeviceValueId.AlarmNameSettingCallAtVoltageDrop);
-                string ControlAlarmCodeCallAtVoltageDropRSN = GetaAlarmCodeValues.GetAlarmCode(AlarmCodeCallAtVoltageDropRSN.ToString());
+                string ControlAlarmCodeCallAtVoltageDropRSN = AlarmCodeCallAtVoltageDropRSN != null ? GetaAlarmCodeValues.GetAlarmCode(AlarmCodeCallAtVoltageDropRSN.ToString()) : "";
                 if (AlarmCodeCallAtVoltageDropRSN != null
                     && AlarmCodeCallAtVoltageDropRSN.ToString().Contains("*")
                     && ControlAlarmCodeCallAtVoltageDropRSN != "")
@@ -543,7 +543,7 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates
                 #region [ CALL AT LOW BATERY ]
 
                 object AlarmCodeCallAtLowBatteryRSN = m_DeviceValueSupplier.GetCurrentValue(DeviceValueId.AlarmNameSettingCallAtLowBatt);
-                string ControlAlarmCodeCallAtLowBatteryRSN = GetaAlarmCodeValues.GetAlarmCode(AlarmCodeCallAtLowBatteryRSN.ToString());
+                string ControlAlarmCodeCallAtLowBatteryRSN = AlarmCodeCallAtLowBatteryRSN != null ? GetaAlarmCodeValues.GetAlarmCode(AlarmCodeCallAtLowBatteryRSN.ToString()) : "";
                 if (AlarmCodeCallAtLowBatteryRSN != null
                     && AlarmCodeCallAtLowBatteryRSN.ToString().Contains("*")
                     && ControlAlarmCodeCallAtLowBatteryRSN != "")
@@ -875,7 +875,7 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates
                 {
                     object AlarmCodeAIHighLabel = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(
                                     "AnalogInput" + i + "HighAlarmLabel"));
-                    string ControlAIHighLabel = GetaAlarmCodeValues.GetAlarmCode(AlarmCodeAIHighLabel.ToString());
+                    string ControlAIHighLabel = AlarmCodeAIHighLabel != null ? GetaAlarmCodeValues.GetAlarmCode(AlarmCodeAIHighLabel.ToString()) : "";
                     // A row is exported only when the label contains "*" and GetAlarmCode returns
                     // a non-empty code.
                     if (AlarmCodeAIHighLabel != null && AlarmCodeAIHighLabel.ToString().Contains("*") && ControlAIHighLabel != "")
@@ -910,7 +910,7 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates
                 {
                     object AlarmCodeAILowLabel = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(
                                     "AnalogInput" + i + "LowAlarmLabel"));
-                    string ControlAILowLabel = GetaAlarmCodeValues.GetAlarmCode(AlarmCodeAILowLabel.ToString());
+                    string ControlAILowLabel = AlarmCodeAILowLabel != null ? GetaAlarmCodeValues.GetAlarmCode(AlarmCodeAILowLabel.ToString()) : "";
                     if (AlarmCodeAILowLabel != null && AlarmCodeAILowLabel.ToString().Contains("*") && ControlAILowLabel != "")
                     {
                         object CentralSystemAlarm =
@@ -940,7 +940,7 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates
                 {
                     object AlarmCodeDILabel = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(
                                     "DigitalInput" + i + "Label"));
-                    string ControlDILabel = GetaAlarmCodeValues.GetAlarmCode(AlarmCodeDILabel.ToString());
+                    string ControlDILabel = AlarmCodeDILabel != null ? GetaAlarmCodeValues.GetAlarmCode(AlarmCodeDILabel.ToString()) : "";
                     if (AlarmCodeDILabel != null && AlarmCodeDILabel.ToString().Contains("*") && ControlDILabel != "")
                     {
                         object CentralSystemAlarm =
@@ -971,7 +971,7 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates
                 {
                     object AlarmCodeVAIHighRSN = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(
                                     "VirtualAnalogInput" + i + "HighAlarmSignalName"));
-                    string ControlVAIHighRSN = GetaAlarmCodeValues.GetAlarmCode(AlarmCodeVAIHighRSN.ToString());
+                    string ControlVAIHighRSN = AlarmCodeVAIHighRSN != null ? GetaAlarmCodeValues.GetAlarmCode(AlarmCodeVAIHighRSN.ToString()) : "";
                     if (AlarmCodeVAIHighRSN != null && AlarmCodeVAIHighRSN.ToString().Contains("*") && ControlVAIHighRSN != "")
                     {
                         object CentralSystemAlarm =
@@ -999,7 +999,7 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates
                 {
                     object AlarmCodeVAILowRSN = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(
                                     "VirtualAnalogInput" + i + "LowAlarmSignalName"));
-                    string ControlVAILowRSN = GetaAlarmCodeValues.GetAlarmCode(AlarmCodeVAILowRSN.ToString());
+                    string ControlVAILowRSN = AlarmCodeVAILowRSN != null ? GetaAlarmCodeValues.GetAlarmCode(AlarmCodeVAILowRSN.ToString()) : "";
                     if (AlarmCodeVAILowRSN != null && AlarmCodeVAILowRSN.ToString().Contains("*") && ControlVAILowRSN != "")
                     {
                         object CentralSystemAlarm =
@@ -1029,7 +1029,7 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates
                 {
                     object AlarmCodeIFLabel = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(
                                     "LogicalExpression" + i + "Label"));
-                    string ControlAlarmCodeIFLabel = GetaAlarmCodeValues.GetAlarmCode(AlarmCodeIFLabel.ToString());
+                    string ControlAlarmCodeIFLabel = AlarmCodeIFLabel != null ? GetaAlarmCodeValues.GetAlarmCode(AlarmCodeIFLabel.ToString()) : "";
                     if (AlarmCodeIFLabel != null && AlarmCodeIFLabel.ToString().Contains("*") && ControlAlarmCodeIFLabel != "")
                     {
                         object CentralSystemAlarm =
@@ -1087,7 +1087,7 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates
                     {
                         object ControlWordAlarmCodeLabelPC1 = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(
                                                                 "PumpControl" + 1 + "Pump" + i + "AlarmLabel"));
-                        string ControlAlarmCodeLabelPC1 = GetaAlarmCodeValues.GetAlarmCode(ControlWordAlarmCodeLabelPC1.ToString());
+                        string ControlAlarmCodeLabelPC1 = ControlWordAlarmCodeLabelPC1 != null ? GetaAlarmCodeValues.GetAlarmCode(ControlWordAlarmCodeLabelPC1.ToString()) : "";
                         if (ControlWordAlarmCodeLabelPC1 != null && ControlWordAlarmCodeLabelPC1.ToString().Contains("*") && ControlAlarmCodeLabelPC1 != "")
                         {
                             object CentralSystemAlarm =
@@ -1150,7 +1150,7 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates
                 }
 
                 object AlarmCodeCallAtVoltageDropRSN = m_DeviceValueSupplier.GetCurrentValue(DeviceValueId.AlarmNameSettingCallAtVoltageDrop);
-                string ControlAlarmCodeCallAtVoltageDropRSN = GetaAlarmCodeValues.GetAlarmCode(AlarmCodeCallAtVoltageDropRSN.ToString());
+                string ControlAlarmCodeCallAtVoltageDropRSN = AlarmCodeCallAtVoltageDropRSN != null ? GetaAlarmCodeValues.GetAlarmCode(AlarmCodeCallAtVoltageDropRSN.ToString()) : "";
 
                 if (AlarmCodeCallAtVoltageDropRSN != null
                     && AlarmCodeCallAtVoltageDropRSN.ToString().Contains("*")
@@ -1362,7 +1362,7 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates
                     {
                         object AlarmCodePressSensorNameRSN = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(
                                                                 "Label" + enumLabels.RawValue));
-                        string ControlPumpCommErrorRSN = GetaAlarmCodeValues.GetAlarmCode(AlarmCodePressSensorNameRSN.ToString());
+                        string ControlPumpCommErrorRSN = AlarmCodePressSensorNameRSN != null ? GetaAlarmCodeValues.GetAlarmCode(AlarmCodePressSensorNameRSN.ToString()) : "";
                         if (AlarmCodePressSensorNameRSN != null && AlarmCodePressSensorNameRSN.ToString().Contains("*") && ControlPumpCommErrorRSN != "")
                         {
                             object CentralSystemAlarm =
