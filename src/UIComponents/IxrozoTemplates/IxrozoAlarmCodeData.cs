@@ -22,6 +22,7 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates
         private DeviceValueId m_Description;
         private string m_alarmCodeValue;
         private string m_PriorityValue;
+        private bool m_AlarmCodeIdsResolved = true;
         /// <summary>
         /// The event starts with an empty handler, so raising it never needs a null check.
         /// </summary>
@@ -135,9 +136,17 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates
             m_ContainerHelper.DeviceValuesChanged += new EventHandler<Dorderex.InstrumentLink.Devices.DeviceValuesChangedEventArgs>((sender, ea) => this.DeviceValuesChanged(this, ea));
             // The central-system alarm text is registered as a String40 value and the description
             // as String255. Both are read and write.
-            m_ContainerHelper.RegisterUITextBoxFormatComponent(m_CentralSystemlarmTexBox, m_CentralSystemAlarmId, DeviceValueVirtualDataType.String40, Dorderex.InstrumentLink.Common.Permission.UserRights.ReadAndWrite);
+            if (m_AlarmCodeIdsResolved)
+            {
+                m_ContainerHelper.RegisterUITextBoxFormatComponent(m_CentralSystemlarmTexBox, m_CentralSystemAlarmId, DeviceValueVirtualDataType.String40, Dorderex.InstrumentLink.Common.Permission.UserRights.ReadAndWrite);
 
-            m_ContainerHelper.RegisterUITextBoxFormatComponent(m_DescriptionBox, m_Description, DeviceValueVirtualDataType.String255, Dorderex.InstrumentLink.Common.Permission.UserRights.ReadAndWrite);
+                m_ContainerHelper.RegisterUITextBoxFormatComponent(m_DescriptionBox, m_Description, DeviceValueVirtualDataType.String255, Dorderex.InstrumentLink.Common.Permission.UserRights.ReadAndWrite);
+            }
+            else
+            {
+                m_CentralSystemlarmTexBox.IsEnabled = false;
+                m_DescriptionBox.IsEnabled = false;
+            }
 
 
         }
@@ -289,7 +298,8 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates
                 ProgramLogCSVFileClass.AddToProgramLogFile(true, "Error in IxrozoAlarmCodeData and func. GetAlarmCodeDevices()", e.Message);
                 
                 // After a parse failure all three ids point to analog input 1 high. The dialog
-                // then reads and binds those values instead of throwing.
+                // then reads those values instead of throwing, but does not bind the editable boxes.
+                m_AlarmCodeIdsResolved = false;
                 m_SignalNameId = DeviceValueId.AnalogInput1HighAlarmLabel;
                 m_CentralSystemAlarmId = DeviceValueId.AlarmCodeAIHigh1CentralSystemAlarm;
                 m_Description = DeviceValueId.AlarmCodeAIHigh1Description;
