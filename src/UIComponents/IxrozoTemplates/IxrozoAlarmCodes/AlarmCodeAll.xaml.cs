@@ -78,6 +78,7 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.IxrozoAlarmCodes
             {
                 m_AlarmCode_RegisterAll.Children.Clear();
                 AlarmCodeAllLines initAllLines = new AlarmCodeAllLines(deviceValueSupplier, companySettings);
+                initAllLines.DeviceValuesChanged += (sender, ea) => DeviceValuesChanged(this, ea);
                 m_AlarmCode_RegisterAll.Children.Add(initAllLines);
             }
         }
