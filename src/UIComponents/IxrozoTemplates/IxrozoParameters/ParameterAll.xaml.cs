@@ -178,6 +178,10 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.IxrozoParameters
         public void ProcessUpdatedValues(Dictionary<DeviceValueId, Object> values)
         {
             m_ContainerHelper.ProcessUpdatedValues(values);
+            if (m_AqvParameter != null)
+            {
+                m_AqvParameter.ProcessUpdatedValues(values);
+            }
         }
         #endregion
         public void LocalLanguageResource_Initialized()
