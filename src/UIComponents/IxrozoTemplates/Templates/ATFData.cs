@@ -450,8 +450,8 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.Templates
                 List<string> WGDdataList = new List<string>();
                 // point ParameterNumber
                 string a;
-                // These defaults are declared outside the loop. When a value is null or does not
-                // parse as float, the text from the previous point stays in place.
+                // These defaults are set again for each point. When a value is null or does not
+                // parse as float, the point gets the default "0".
                 string MinValue = "0".PadLeft(11);
                 string MaxValue = "0".PadLeft(11);
                 string MaxValue2 = "0".PadLeft(7);
@@ -461,6 +461,9 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.Templates
                 string b;
                 for (int i = 1; i <= amountWGD; i++)
                 {
+                    MinValue = "0".PadLeft(11);
+                    MaxValue = "0".PadLeft(11);
+                    MaxValue2 = "0".PadLeft(7);
                     // The point number is left-aligned in 4 columns, then the text number 1000 +
                     // i, then the right-aligned wagon number. For example, i = 3 gives "3   1003
                     // 3".
@@ -797,7 +800,7 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.Templates
                 // The closing quote is padded so that the quoted name spans 42 characters. For
                 // example, "Flow" gives left = "\"Flow" (5 characters) plus a right part padded to
                 // 37.
-                right = "\"".PadLeft(42 - left.Length);
+                right = "\"".PadLeft(Math.Max(0, 42 - left.Length));
 
                 /* filnamen "Min(sek)" den hamnade med i CSV filen och det gjorde att CSV filen blev flerfaldigad med en massa fel data*/
                 if (csa.Contains("("))
@@ -807,7 +810,7 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.Templates
                     // "(" are used, so text after a second "(" is dropped.
                     string[] separator = csa.Split('(');
                     left = "\"" + separator[0];
-                    right = ("(" + separator[1] + "\"").PadLeft(42 - left.Length);
+                    right = ("(" + separator[1] + "\"").PadLeft(Math.Max(0, 42 - left.Length));
                 }
             }
 
