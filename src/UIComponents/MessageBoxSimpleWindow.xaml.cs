@@ -69,7 +69,7 @@ namespace Dorderex.InstrumentLink.UIComponents
 				if (OnCloseClick != null)
 				{
 					// The field starts with an empty delegate, so this test always passes. The
-					// caller's handler is added but this class never raises the event.
+					// caller's handler is added and raised once the window has closed.
 					OnCloseClick += onCloseClick;
 				}
 				
@@ -103,6 +103,16 @@ namespace Dorderex.InstrumentLink.UIComponents
 				}
 				
 				
+				this.Closed += (s, args) =>
+				{
+					if (autoCloseTimer != null)
+					{
+						autoCloseTimer.Stop();
+						autoCloseTimer.Dispose();
+					}
+					OnCloseClick(this, EventArgs.Empty);
+				};
+				
 				// Show is last so that owner, startup location and the timer are set before the
 				// window appears.
 				this.Show();
@@ -116,8 +126,8 @@ namespace Dorderex.InstrumentLink.UIComponents
 		
 		/// <summary>
 		/// A System.Timers.Timer raises Elapsed on a pool thread. The handler re-enters itself on
-		/// the window's dispatcher before it touches the window. The timer is never stopped, so a
-		/// later tick can try to close a window that is already closed; the try/catch logs that.
+		/// the window's dispatcher before it touches the window. The timer is stopped when the window
+		/// closes; a tick already queued can still try to close it again, and the try/catch logs that.
 		/// </summary>
 		private void autoCloseTimer_Elapsed(object sender, ElapsedEventArgs e)
 		{
