@@ -392,6 +392,7 @@ namespace Dorderex.InstrumentLink.UIComponents.PumpUI
                         }
                         break;
                     case "IF":
+                    case "IFAlarm":
                         if (sequenceNumber >= 1 && sequenceNumber <= 8)
                         {
                             if (isAlarm)
