@@ -30,6 +30,7 @@ namespace Dorderex.InstrumentLink.UIComponents.SavedContent
         MessageBoxYesNoWindow ResultAttachedFolderValidation;
         private string m_FileToDelete = "";
         private string m_AttachedFolderToDelete = "";
+        private bool m_SelectingFallbackPath = false;
         /// <summary>
         /// True when a configuration is loaded on the instrument; the compare action runs only
         /// then.
@@ -448,7 +449,7 @@ namespace Dorderex.InstrumentLink.UIComponents.SavedContent
             {
                 // Replacing the combo box ItemsSource clears its selection and raises this handler
                 // with SelectedItem null, which this check skips.
-                if (m_RememberFilePathsCbBox.SelectedItem != null)
+                if (m_RememberFilePathsCbBox.SelectedItem != null && !m_SelectingFallbackPath)
                 {
                     string selectedItem = m_RememberFilePathsCbBox.SelectedItem.ToString();
                     // Runs when a different folder is picked, or when the current folder is picked
@@ -477,7 +478,9 @@ namespace Dorderex.InstrumentLink.UIComponents.SavedContent
                                 i++;
                             }
                             populateCombobox("ConnectLinkDirectory");
+                            m_SelectingFallbackPath = true;
                             m_RememberFilePathsCbBox.SelectedIndex = 0;
+                            m_SelectingFallbackPath = false;
                             string currentDirectory = m_RememberFilePathsCbBox.SelectedItem.ToString();
 
                             // The folder restored on Cancel is replaced only when it has vanished,
