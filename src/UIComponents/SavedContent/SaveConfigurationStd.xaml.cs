@@ -168,9 +168,9 @@ namespace Dorderex.InstrumentLink.UIComponents.SavedContent
                     // extension. For example, "PumpA" in "D:\Cfg" gives "D:\Cfg\PumpA.mjkxml".
                     m_NewFullFileName = Path.Combine(m_NewPath, m_NewFileName + "." + CompanyNameOEM.OEMXmlExtension.ToLower());
 
-                    // Save writes back to the existing file only. A different name leaves Save
-                    // disabled, so it can only be stored with Save as.
-                    if (m_NewFileName != m_CurrentFileName)       //a new name can only be saved with Save as
+                    // Save writes back to the existing file only. A different name or folder leaves
+                    // Save disabled, so it can only be stored with Save as.
+                    if (m_NewFileName != m_CurrentFileName || m_NewPath != m_CurrentPath)       //a new name can only be saved with Save as
                     {
                         m_SaveButton.IsEnabled = false;   
                     }
@@ -507,6 +507,10 @@ namespace Dorderex.InstrumentLink.UIComponents.SavedContent
                 // The destination is emptied and removed before being recreated, so the copy
                 // replaces the old attachments rather than merging with them. This runs only after
                 // the Yes answer or when the destination did not exist.
+                if (string.Equals(dir.FullName, destDir.FullName, StringComparison.OrdinalIgnoreCase))
+                {
+                    return;
+                }
                 if (destDir.Exists)
                 {
                     DirectoryHandling.DeleteDirectoryFiles(destDir);
