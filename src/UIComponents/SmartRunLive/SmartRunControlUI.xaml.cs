@@ -29,7 +29,7 @@ namespace Dorderex.InstrumentLink.UIComponents.SmartRunLive
 
         /// <summary>
         /// Shared by every instance of this panel. A controller is marked available only once its
-        /// item is built, and the shown code never sets the flag back to false. Failover skips any
+        /// item is built, and each new panel clears all flags before building its items. Failover skips any
         /// controller not marked here.
         /// </summary>
         private static Dictionary<DeviceValueId, bool> m_IsAvaliable = new Dictionary <DeviceValueId, bool>() { { DeviceValueId.OnlinePEO1PumpControlWord, false },{DeviceValueId.OnlinePEO2PumpControlWord, false},{ DeviceValueId.OnlinePEO3PumpControlWord, false } };
@@ -98,6 +98,7 @@ namespace Dorderex.InstrumentLink.UIComponents.SmartRunLive
                 // This must run before the count check below, because it is what sets
                 // m_NumberOfSmartRun from SmartRunVFDAmount.
                 SmartRunPumpInfo(deviceValueSupplier);
+                m_IsAvaliable[DeviceValueId.OnlinePEO1PumpControlWord] = m_IsAvaliable[DeviceValueId.OnlinePEO2PumpControlWord] = m_IsAvaliable[DeviceValueId.OnlinePEO3PumpControlWord] = false;
 
                 if (m_NumberOfSmartRun > 0)
                 {
