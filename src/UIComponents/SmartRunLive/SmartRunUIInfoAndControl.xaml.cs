@@ -122,7 +122,7 @@ namespace Dorderex.InstrumentLink.UIComponents.SmartRunLive
             // above. Firmware below 4, an unreadable value or a missing value (both read as 0)
             // hides the sump indicator for the life of this control, even if newer firmware is
             // reported later.
-            if (PLCFW >= SRFirmwareV4)
+            if (PLCFW / 100 >= SRFirmwareV4)
             {
                 // Both sump rows read the same SumpIndicator word. The system status comes from
                 // the high byte and the process status from the low byte, each decoded through its
@@ -136,7 +136,7 @@ namespace Dorderex.InstrumentLink.UIComponents.SmartRunLive
             }
             m_ContainerHelper.RegisterUILiveDataLabelEnums(m_ErrorCode, EnumHelper.Parse<DeviceValueId>(string.Format("SmartRunOperation{0}ErrorCode", m_pumpNumber)), DeviceValueVirtualDataType.UInt16, typeof(Connect.DeviceValueEnums.SmartErrorCode), true);
             // The firmware is also stored scaled by 100, so a raw 412 shows as 4 with 0 decimals.
-            // The version check above compares the raw unscaled value against 4.
+            // The version check above compares the raw value divided by 100 against 4.
             m_ContainerHelper.RegisterUILiveDataLabel(m_PLCFW, EnumHelper.Parse<DeviceValueId>(string.Format("SmartRunOperation{0}PLCfw", m_pumpNumber)), DeviceValueVirtualDataType.UInt16, 0,
                 new DefineOperatorOperand('/', 100));
 
