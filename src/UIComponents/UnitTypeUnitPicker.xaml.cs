@@ -24,6 +24,8 @@ namespace Dorderex.InstrumentLink.UIComponents
         /// </summary>
         private Nullable<DeviceValueId> m_AttachedUnitTypeDeviceValueId;
         private Nullable<DeviceValueId> m_AttachedUnitDeviceValueId;
+        private bool m_SuppressUnitReport;
+        private bool m_ReportingUnitType;
 
         private EventHandler<DeviceValueChangedEventArgs> theDeviceValueChanged = delegate { };
 
@@ -58,13 +60,21 @@ namespace Dorderex.InstrumentLink.UIComponents
                     // Tag always holds a boxed ushort, as set by PopulatedComboBox or in the
                     // NotInUse case, so the unboxing cast matches.
                     args.NewValue = (ushort)selectedItem.Tag;
-                    theDeviceValueChanged(this, args);
+                    m_ReportingUnitType = true;
+                    try
+                    {
+                        theDeviceValueChanged(this, args);
+                    }
+                    finally
+                    {
+                        m_ReportingUnitType = false;
+                    }
                 }
             };
 
             m_UnitComboBox.SelectionChanged += (sender, ea) =>
             {
-                if (m_UnitComboBox.SelectedItem != null)
+                if (m_UnitComboBox.SelectedItem != null && !m_SuppressUnitReport)
                 {
                     ComboBoxItem selectedItem = (ComboBoxItem)m_UnitComboBox.SelectedItem;
                     DeviceValueChangedEventArgs args = new DeviceValueChangedEventArgs();
@@ -162,11 +172,20 @@ namespace Dorderex.InstrumentLink.UIComponents
                         break;
                 }
 
-                // Choosing the first entry resets the unit on every unit type update. That change
-                // is reported to the device before any stored unit value is applied.
+                // Choosing the first entry resets the shown unit on every unit type update. That change
+                // is reported only for a unit type picked here, whose update arrives while it is
+                // reported; for one from the device its stored unit value is kept and applied later.
                 if (m_UnitComboBox.Items.Count > 0)
                 {
-                    m_UnitComboBox.SelectedIndex = 0;
+                    m_SuppressUnitReport = !m_ReportingUnitType;
+                    try
+                    {
+                        m_UnitComboBox.SelectedIndex = 0;
+                    }
+                    finally
+                    {
+                        m_SuppressUnitReport = false;
+                    }
                 }
 
                 return;
