@@ -260,10 +260,20 @@ namespace Dorderex.InstrumentLink.UIComponents
                 m_LogChannelComboBoxEven.SelectedIndex = -1;
             }
             
-            // Assigning the selection raises SelectionChanged, which sends the packed value back
-            // to the device once the handlers are attached.
-            m_LogChannelComboBoxOdd.SelectedItem = selectedItemOdd;
-            m_LogChannelComboBoxEven.SelectedItem = selectedItemEven;
+            // Assigning the selection raises SelectionChanged, so the handlers are detached while
+            // both halves are set and nothing is sent back to the device.
+            m_LogChannelComboBoxOdd.SelectionChanged -= LogChannelOddComboBox_SelectionChanged;
+            m_LogChannelComboBoxEven.SelectionChanged -= LogChannelEvenComboBox_SelectionChanged;
+            try
+            {
+                m_LogChannelComboBoxOdd.SelectedItem = selectedItemOdd;
+                m_LogChannelComboBoxEven.SelectedItem = selectedItemEven;
+            }
+            finally
+            {
+                m_LogChannelComboBoxOdd.SelectionChanged += LogChannelOddComboBox_SelectionChanged;
+                m_LogChannelComboBoxEven.SelectionChanged += LogChannelEvenComboBox_SelectionChanged;
+            }
             
         }
 
