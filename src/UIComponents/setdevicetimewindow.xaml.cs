@@ -339,8 +339,8 @@ namespace Dorderex.InstrumentLink.UIComponents
                 if (m_Month.SelectedItem != null && m_Year.SelectedItem != null)
                 {
                     // The chosen day is read before the list is cleared. With no day selected,
-                    // this throws, the exception is logged, and the list is left as it was.
-                    object dayItem = ((ComboBoxItem)m_Day.SelectedItem).Tag;
+                    // the list is still rebuilt and no day is selected afterwards.
+                    object dayItem = m_Day.SelectedItem != null ? ((ComboBoxItem)m_Day.SelectedItem).Tag : null;
                     int Year = int.Parse(((ComboBoxItem)m_Year.SelectedItem).Tag.ToString());
                     int Month = int.Parse(((ComboBoxItem)m_Month.SelectedItem).Tag.ToString());
                     // For example, February 2023 gives 28 entries and February 2024 gives 29.
@@ -363,7 +363,7 @@ namespace Dorderex.InstrumentLink.UIComponents
                     // switching to April, nothing is selected.
                     foreach (ComboBoxItem r in m_Day.Items)
                     {
-                        if (dayItem.ToString() == r.Tag.ToString())
+                        if (dayItem != null && dayItem.ToString() == r.Tag.ToString())
                         {
                             z = r;
                         }
