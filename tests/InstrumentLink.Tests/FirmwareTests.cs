@@ -29,7 +29,7 @@ namespace InstrumentLink.Tests
         /// An Intel-HEX file at the firmware dialog's start address (1 GiB, through an extended linear address
         /// record) holding code and the version, build-number and build-time blocks between magic words.
         /// </summary>
-        private static string WriteHexFile(string folder, int version, bool badChecksum)
+        private static string WriteHexFile(string folder, int version, bool badChecksum, int recordLength = 16)
         {
             byte[] magic = BitConverter.GetBytes(0xA55AB66Bu);
             List<byte> image = new List<byte>(Enumerable.Range(1, 16).Select(b => (byte)b));
@@ -39,8 +39,8 @@ namespace InstrumentLink.Tests
             image.AddRange(Enumerable.Range(1, 16).Select(b => (byte)(0xF0 | b)));
 
             List<string> lines = new List<string> { Record(4, 0, new byte[] { 0x40, 0x00 }) };
-            for (int offset = 0; offset < image.Count; offset += 16)
-                lines.Add(Record(0, offset, image.Skip(offset).Take(16).ToArray()));
+            for (int offset = 0; offset < image.Count; offset += recordLength)
+                lines.Add(Record(0, offset, image.Skip(offset).Take(recordLength).ToArray()));
             lines.Add(Record(1, 0, new byte[0]));
             if (badChecksum)
                 lines[2] = lines[2].Substring(0, lines[2].Length - 2) + "00";
@@ -69,6 +69,20 @@ namespace InstrumentLink.Tests
             Assert.Equal(3, firmware.Revision);
             Assert.Contains("844018-003", firmware.ResultString);
             Assert.Contains(BuildTime.ToShortDateString() + " " + BuildTime.ToShortTimeString(), firmware.ResultString);
+        }
+
+        /// <summary>
+        /// Data records of 32 bytes, as many tools write them, are read like 16-byte ones.
+        /// </summary>
+        [Fact]
+        public void HexFileWith32ByteRecordsIsRead()
+        {
+            ConfigVersion.ConfigFirmwareConn = 844018;
+
+            FirmWare firmware = new FirmWare(1024 * 1024 * 1024, 256 * 1024, WriteHexFile(m_Program.Folder, 844018, false, 32), true);
+
+            Assert.True(firmware.IsValidConnect, firmware.ResultString);
+            Assert.Equal(844018, firmware.Version);
         }
 
         /// <summary>
