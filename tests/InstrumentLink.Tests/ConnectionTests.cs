@@ -51,6 +51,43 @@ namespace InstrumentLink.Tests
         }
 
         /// <summary>
+        /// A firmware check the controller no longer answers (here: it has gone away) still reports back, asking
+        /// to disconnect, with the action that was waiting for it.
+        /// </summary>
+        [Fact]
+        public void AFirmwareCheckWithoutAnAnswerAsksToDisconnect()
+        {
+            using (Bench bench = new Bench(CommunicationScheme.ModbusTcp))
+            {
+                bench.Controller.Stop();
+
+                USBFirmwareArgs check = Bench.Await<USBFirmwareArgs>(
+                    report => bench.Device.CheckConnFirmware += (sender, e) => report(e),
+                    () => bench.Device.GetConnectedFirmware(USBcheckActions.SendTotheDevice));
+
+                Assert.True(check.NeedtoDisconnect);
+                Assert.Equal(USBcheckActions.SendTotheDevice, check.mainAction);
+            }
+        }
+
+        /// <summary>
+        /// Disconnecting once more after the link is already down (as after a restart or a firmware flash) does
+        /// nothing.
+        /// </summary>
+        [Fact]
+        public void DisconnectingAgainAfterTheLinkIsDownDoesNothing()
+        {
+            using (Bench bench = new Bench(CommunicationScheme.ModbusTcp))
+            {
+                ((INetworkConnectable)bench.Device).DisconnectFromNetwork();
+
+                ((INetworkConnectable)bench.Device).DisconnectFromNetwork();
+
+                Assert.False(bench.IsConnected);
+            }
+        }
+
+        /// <summary>
         /// Over the modem: the connector dials the stand-in's modem (the AT dialogue, seen through ModemTransport's
         /// Listener), the firmware check reads through the call as in the RS232 row, and disconnecting hangs up
         /// (+++, then ath). The transport's own pauses make this take some 6 s.
