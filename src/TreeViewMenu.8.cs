@@ -792,11 +792,12 @@ namespace Dorderex.InstrumentLink
                     interlockTreeNode.IsSelected = true;
                     break;
                 default:
-                    // Reselects the item saved before Clear; when nothing was selected, the device
-                    // node is selected so some page is always shown.
-                    if (currentselectedItem != null)
+                    // Reselects the new node with the Tag of the item saved before Clear; when
+                    // there is none, the device node is selected so some page is always shown.
+                    TreeViewItem prevMatch = (currentselectedItem != null && currentselectedItem.Tag != null) ? FindByTag(m_NavigationTreeView.Items, currentselectedItem.Tag) : null;
+                    if (prevMatch != null)
                     {
-                        currentselectedItem.IsSelected = true;
+                        prevMatch.IsSelected = true;
                     }
                     else
                     {
