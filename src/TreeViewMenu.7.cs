@@ -560,13 +560,14 @@ namespace Dorderex.InstrumentLink
                     break;
                 default:
                     // l_LastSelectedTreeviewItem was captured before Items.Clear. The nodes built
-                    // here are new objects, so this is the earlier item instance.
-                    if (l_LastSelectedTreeviewItem != null) {
-                        l_LastSelectedTreeviewItem.IsSelected = true;
+                    // here are new objects, so the new node with its Tag is selected.
+                    TreeViewItem l_PrevMatch = (l_LastSelectedTreeviewItem != null && l_LastSelectedTreeviewItem.Tag != null) ? FindByTag(m_NavigationTreeView.Items, l_LastSelectedTreeviewItem.Tag) : null;
+                    if (l_PrevMatch != null) {
+                        l_PrevMatch.IsSelected = true;
                     }
                     else {
-                        // Selecting the device root gives the tree a selection whenever nothing
-                        // was selected before.
+                        // Selecting the device root gives the tree a selection whenever no earlier
+                        // selection is found in the new tree.
                         l_tvDeviceOverView.IsSelected = true;
                     }
                     break;
