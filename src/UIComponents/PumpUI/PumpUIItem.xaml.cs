@@ -67,7 +67,7 @@ namespace Dorderex.InstrumentLink.UIComponents.PumpUI
                 if (pumpNumber == 0)
                 {
 
-                    m_Top.Source = new System.Windows.Media.Imaging.BitmapImage(new Uri("pack://application:,,/Images/WellImages/VandretRoer.png"));
+                    m_Top.Source = new System.Windows.Media.Imaging.BitmapImage(new Uri("pack://application:,,,/Images/WellImages/VandretRoer.png"));
           
                 }
                 else
@@ -75,7 +75,7 @@ namespace Dorderex.InstrumentLink.UIComponents.PumpUI
                
                    
                        m_Top.Source = ImageForPipeTop(pumpNumber);
-                       m_Mid.Source = new System.Windows.Media.Imaging.BitmapImage(new Uri("pack://application:,,/Images/WellImages/LodretRoer.png"));
+                       m_Mid.Source = new System.Windows.Media.Imaging.BitmapImage(new Uri("pack://application:,,,/Images/WellImages/LodretRoer.png"));
 
        
                     // Each device value name is built from text and parsed into DeviceValueId, so
@@ -137,13 +137,13 @@ namespace Dorderex.InstrumentLink.UIComponents.PumpUI
                 {
 
                     m_ImageForPipeTop =
-                    new System.Windows.Media.Imaging.BitmapImage(new Uri("pack://application:,,/Images/WellImages/RoerMedBoejning.png"));
+                    new System.Windows.Media.Imaging.BitmapImage(new Uri("pack://application:,,,/Images/WellImages/RoerMedBoejning.png"));
                 }
                 else
                 {
 
                     m_ImageForPipeTop =
-                    new System.Windows.Media.Imaging.BitmapImage(new Uri("pack://application:,,/Images/WellImages/RoerMedTstykke.png"));
+                    new System.Windows.Media.Imaging.BitmapImage(new Uri("pack://application:,,,/Images/WellImages/RoerMedTstykke.png"));
                 }
             }
 
