@@ -40,7 +40,7 @@ namespace Dorderex.InstrumentLink.UIComponents
             {
                 image = "GronDiode.png";
             }
-            this.Source = new BitmapImage(new Uri("pack://application:,,/Images/" + image));
+            this.Source = new BitmapImage(new Uri("pack://application:,,,/Images/" + image));
         }
 
         /// <summary>
