@@ -37,6 +37,7 @@ namespace Dorderex.InstrumentLink.UIComponents.SavedContent
         private string m_AttachadedCurrentDoc = "";
         private string m_userDirectoriesFile = "";
         private bool m_IsRefresh = false;
+        private bool m_SelectingFallbackPath = false;
         #endregion
 
         #region constructor
@@ -301,7 +302,7 @@ namespace Dorderex.InstrumentLink.UIComponents.SavedContent
         {
             try
             {
-                if (m_RememberFilePathsCbBox.SelectedItem != null)
+                if (m_RememberFilePathsCbBox.SelectedItem != null && !m_SelectingFallbackPath)
                 {
                     string newCbBoxSelection = m_RememberFilePathsCbBox.SelectedItem.ToString();
                     // The handler also runs when the current directory itself has been chosen but
@@ -332,10 +333,11 @@ namespace Dorderex.InstrumentLink.UIComponents.SavedContent
                                 i++;
                             }
                             populateCombobox("ConnectLinkDirectory");       //refresh combobox
-                            // Setting the index raises this handler again. On that call the
-                            // selection usually equals the current directory, so nothing more
-                            // happens.
+                            // Setting the index raises this handler again; that call is skipped,
+                            // as index 0 can be another missing folder.
+                            m_SelectingFallbackPath = true;
                             m_RememberFilePathsCbBox.SelectedIndex = 0;     //also calls to combobox selection changed
+                            m_SelectingFallbackPath = false;
                             string suggestedNewPath = m_RememberFilePathsCbBox.SelectedItem.ToString();  //selected item on combobox
 
                             // If the directory from when the dialog opened has vanished, the
