@@ -32,6 +32,18 @@ namespace InstrumentLink.Tests
             Assert.Equal("FFFF", NumeralSystemConversions.MaxValue);
         }
 
+        [Fact]
+        public void HexEntryOfAnF32WithFloatLimitsGivesTheLimitsAsBits()
+        {
+            NumeralSystemConversions.ErrorFound = false;
+
+            NumeralSystemConversions.checkDataNumeralSystem(NumeralSystem.NS_hexadecimal, DeviceValueVirtualDataType.F32, "3FC00000", 0f, 100f);
+
+            Assert.False(NumeralSystemConversions.ErrorFound);
+            Assert.Equal(1.5, double.Parse(NumeralSystemConversions.TextValue));
+            Assert.Equal("42C80000", NumeralSystemConversions.MaxValue);
+        }
+
         [Theory]
         [InlineData(DeviceValueVirtualDataType.UInt16, "10000")]
         [InlineData(DeviceValueVirtualDataType.UInt32, "100000000")]
