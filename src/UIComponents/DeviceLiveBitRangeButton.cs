@@ -82,17 +82,17 @@ namespace Dorderex.InstrumentLink.UIComponents
                             }
                         case DeviceValueVirtualDataType.UInt32:
                             {
-                                args.NewValue = (UInt32)ButtonValue;
+                                args.NewValue = UInt32.Parse(ButtonValue.ToString());
                                 break;
                             }
                         case DeviceValueVirtualDataType.SInt16:
                             {
-                                args.NewValue = (Int16)ButtonValue;
+                                args.NewValue = Int16.Parse(ButtonValue.ToString());
                                 break;
                             }
                         case DeviceValueVirtualDataType.F32:
                             {
-                                args.NewValue = (float)ButtonValue;
+                                args.NewValue = Single.Parse(ButtonValue.ToString());
                                 break;
                             }
 
