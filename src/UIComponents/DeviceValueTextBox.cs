@@ -29,10 +29,14 @@ namespace Dorderex.InstrumentLink.UIComponents
         }
         /// <summary>
         /// Supplies the current device value again when a non-string field loses focus while empty.
-        /// The data type must be set before focus is lost, otherwise .Value throws.
+        /// A box with no data type attached yet is left as it is.
         /// </summary>
         private void DeviceValueTextBox_LostFocus(object sender, RoutedEventArgs e)
         {
+            if (!m_AttachedDeviceValueDataType.HasValue)
+            {
+                return;
+            }
             switch (m_AttachedDeviceValueDataType.Value)
             {
                 case DeviceValueVirtualDataType.String40:
