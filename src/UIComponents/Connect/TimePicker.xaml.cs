@@ -126,7 +126,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
             else
             {
                 // Hour 2 and minute 5 give 2*60 + 5 = 125 minutes.
-                return (uint)(m_HourSelector.SelectedIndex * 60 + m_MinutSelector.SelectedIndex);
+                return (uint)(Math.Max(0, m_HourSelector.SelectedIndex) * 60 + Math.Max(0, m_MinutSelector.SelectedIndex));
             }
         }
 
