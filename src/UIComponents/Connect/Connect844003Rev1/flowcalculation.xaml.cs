@@ -98,7 +98,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev1
         private void Help_Click(object sender, RoutedEventArgs e)
         {
             System.Windows.Documents.Hyperlink x = (System.Windows.Documents.Hyperlink)sender;
-            string tag = x.Tag.ToString();
+            string tag = x.Tag?.ToString();
             HelpFile.MyHelp.GetHelp(tag);
         }
     }
