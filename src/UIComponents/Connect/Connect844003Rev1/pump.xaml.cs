@@ -124,7 +124,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev1
         private void Help_Click(object sender, RoutedEventArgs e)
         {
             System.Windows.Documents.Hyperlink x = (System.Windows.Documents.Hyperlink)sender;
-            string tag = x.Tag.ToString();
+            string tag = x.Tag?.ToString();
             if (m_pumpControlNumber == 2)
             {
                 tag = "1311220720";
@@ -135,7 +135,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev1
         {
             System.Windows.Documents.Hyperlink x = (System.Windows.Documents.Hyperlink)sender;
 
-            string tag = x.Tag.ToString();
+            string tag = x.Tag?.ToString();
             string tag1 = "1311220724";
             if (m_pumpControlNumber == 2)
             {
@@ -148,7 +148,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev1
         private void Help_Click2(object sender, RoutedEventArgs e)
         {
             System.Windows.Documents.Hyperlink x = (System.Windows.Documents.Hyperlink)sender;
-            string tag = x.Tag.ToString();
+            string tag = x.Tag?.ToString();
             HelpFile.MyHelp.GetHelp(tag);
         }
     }
