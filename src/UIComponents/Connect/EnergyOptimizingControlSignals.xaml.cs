@@ -57,7 +57,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
       private void Help_Click(object sender, System.Windows.RoutedEventArgs e)
       {
          //This calls the MyHelp.cs class to find the appropriate Help File to display
-         string topic = ((System.Windows.Documents.Hyperlink)sender).Tag.ToString();  //Where in the topics the help file will appear, which is defined in each instance of the Help_Click anchor label
+         string topic = ((System.Windows.Documents.Hyperlink)sender).Tag?.ToString();  //Where in the topics the help file will appear, which is defined in each instance of the Help_Click anchor label
          MyHelp.GetHelp(topic);
       }
    }
