@@ -100,7 +100,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
         private void Help_Click(object sender, RoutedEventArgs e)
         {
             //Help section
-            String tagID = (sender as System.Windows.Documents.Hyperlink).Tag.ToString();
+            String tagID = (sender as System.Windows.Documents.Hyperlink).Tag?.ToString();
             MyHelp.GetHelp(tagID);
         }
 
