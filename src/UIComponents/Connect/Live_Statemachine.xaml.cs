@@ -126,9 +126,8 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
 
         private void Help_Click(object sender, RoutedEventArgs e)
         {
-            // Assumes the sender is a Hyperlink whose Tag is set; a missing Tag throws on
-            // ToString.
-            string Tag = ((Hyperlink)sender).Tag.ToString();
+            // Assumes the sender is a Hyperlink; with no Tag set the help opens at its start page.
+            string Tag = ((Hyperlink)sender).Tag?.ToString();
 
             MyHelp.GetHelp(Tag);
         }
