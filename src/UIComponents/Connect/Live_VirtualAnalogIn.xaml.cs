@@ -161,7 +161,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
 
         private void Help_Click(object sender, RoutedEventArgs e)
         {
-            string Tag = ((Hyperlink)sender).Tag.ToString();
+            string Tag = ((Hyperlink)sender).Tag?.ToString();
 
             MyHelp.GetHelp(Tag);
         }
@@ -172,7 +172,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
         /// </summary>
         private void Help_Click1(object sender, RoutedEventArgs e)
         {
-            string Tag = ((Hyperlink)sender).Tag.ToString();
+            string Tag = ((Hyperlink)sender).Tag?.ToString();
             string topic = "1311250737";            //VAI 
 
             MyHelp.GetHelp(Tag, topic);
