@@ -144,7 +144,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
         {
             string helpMarker;
             // The help marker comes from the Tag of the hyperlink that was clicked.
-            helpMarker = ((Hyperlink)sender).Tag.ToString();
+            helpMarker = ((Hyperlink)sender).Tag?.ToString();
             Dorderex.InstrumentLink.HelpFile.MyHelp.GetHelp(helpMarker);
         }
 
