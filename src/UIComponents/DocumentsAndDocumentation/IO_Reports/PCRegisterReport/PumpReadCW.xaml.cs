@@ -232,9 +232,9 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
 
         private void Help_Click(object sender, RoutedEventArgs e)
         {
-            // Needs a Tag on the hyperlink; the XAML sets none, so Tag is null here and ToString()
-            // throws.
-            string reg = ((Hyperlink)sender).Tag.ToString();
+            // The XAML sets no Tag on the hyperlink, so the id is null here and the help opens at
+            // its start page.
+            string reg = ((Hyperlink)sender).Tag?.ToString();
 
             // Pump control 2 always opens the same fixed help entry, ignoring the hyperlink's tag.
             if (m_PumpControl == 2)
