@@ -148,7 +148,7 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
 
         private void Help_Click(object sender, RoutedEventArgs e)
         {
-            string reg = ((Hyperlink)sender).Tag.ToString();
+            string reg = ((Hyperlink)sender).Tag?.ToString();
 
             // Pump control 2 always opens the same fixed help entry, ignoring the hyperlink's tag.
             if (m_PumpControl == 2)
