@@ -191,7 +191,7 @@ namespace Dorderex.InstrumentLink.UIComponents.PumpUI
         /// </summary>
         private void Help_Click1(object sender, RoutedEventArgs e)
         {
-            string helpIndex = ((Hyperlink)sender).Tag.ToString();
+            string helpIndex = ((Hyperlink)sender).Tag?.ToString();
             string currentPage = "1311250744";
             MyHelp.GetHelp(helpIndex, currentPage);
         }
