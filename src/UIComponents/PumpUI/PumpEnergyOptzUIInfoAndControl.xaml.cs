@@ -370,13 +370,13 @@ namespace Dorderex.InstrumentLink.UIComponents.PumpUI {
 		}
 
         private void Help_Click(object sender, RoutedEventArgs e) {
-            // The sender must be a Hyperlink. A missing Tag makes ToString throw, and all the
-            // Hyperlinks in the XAML have no Tag set.
-            string tag = ((Hyperlink)sender).Tag.ToString();
+            // The sender must be a Hyperlink. All the Hyperlinks in the XAML have no Tag set, so
+            // the help opens at its start page.
+            string tag = ((Hyperlink)sender).Tag?.ToString();
             HelpFile.MyHelp.GetHelp(tag);
         }
         private void Help_Click1(object sender, RoutedEventArgs e) {
-            string tag = ((Hyperlink)sender).Tag.ToString();
+            string tag = ((Hyperlink)sender).Tag?.ToString();
             // This fixed string is passed to the help lookup together with the tag.
             string urlLan = "1311250744";
             HelpFile.MyHelp.GetHelp(tag, urlLan);
