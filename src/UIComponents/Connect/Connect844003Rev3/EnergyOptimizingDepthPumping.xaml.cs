@@ -149,8 +149,8 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev3
                 EnergyOptimizingDepthPumpingStopCriteria sc = new EnergyOptimizingDepthPumpingStopCriteria(deviceValueSupplier, companySettings);
                 sc.DeviceValuesChanged += (sender, ea) => this.DeviceValuesChanged(this, ea);
                 m_StopCriteriaStack.Children.Add(sc);
-                m_ContainerHelper.RegisterUIEnumOneBitComboBoxComponent(m_UseOneBitDepthPumpingComboBox, DeviceValueId.EnergyOptimizingPumpControl1DepthPumpningInUseYesNo, 0, typeof(YesNo));
-                m_ContainerHelper.RegisterDeviceValueComboBox(m_SelectDepthPumpNumberAutoComboBox, DeviceValueId.EnergyOptimizingPumpControl1DepthPumpningPumpNumber, DeviceValueVirtualDataType.UInt16, this.m_NumericString);
+                m_ContainerHelper.RegisterUIEnumOneBitComboBoxComponent(m_UseOneBitDepthPumpingComboBox, EnumHelper.Parse<DeviceValueId>(String.Format("EnergyOptimizingPumpControl{0}DepthPumpningInUseYesNo", pumpControlNumber)), 0, typeof(YesNo));
+                m_ContainerHelper.RegisterDeviceValueComboBox(m_SelectDepthPumpNumberAutoComboBox, EnumHelper.Parse<DeviceValueId>(String.Format("EnergyOptimizingPumpControl{0}DepthPumpningPumpNumber", pumpControlNumber)), DeviceValueVirtualDataType.UInt16, this.m_NumericString);
             }
             else
             {
