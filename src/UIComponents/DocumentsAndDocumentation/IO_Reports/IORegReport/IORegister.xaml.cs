@@ -529,7 +529,7 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
                                 string highAlarmName = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("AnalogInput{0}HighAlarmLabel", IONum))).ToString();
 
                                 DeviceValueEnums.InUseNotInUse inuse = DeviceValueEnums.InUseNotInUse.NotInUse;
-                                string highAlarmCallOnOff = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("AnalogInput{0}HighAlarmCallOnOff", IONum))).ToString();
+                                string highAlarmCallOnOff = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("AnalogInput{0}HighAlarmCallOnOff", IONum)))?.ToString();
                                 if (highAlarmCallOnOff != null)
                                 {
                                     inuse = (DeviceValueEnums.InUseNotInUse)ushort.Parse(highAlarmCallOnOff.ToString());
@@ -578,7 +578,7 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
                             // The low alarm is checked on its own, so an input can have a high
                             // row, a low row, both or neither.
                             DeviceValueEnums.YesNo LowAlarmOnOff = DeviceValueEnums.YesNo.No;
-                            string lowAlarmObject = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("AnalogInput{0}LowAlarmOnOff", IONum))).ToString();
+                            string lowAlarmObject = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("AnalogInput{0}LowAlarmOnOff", IONum)))?.ToString();
                             if (lowAlarmObject != null)
                             {
                                 LowAlarmOnOff = (DeviceValueEnums.YesNo)ushort.Parse(lowAlarmObject.ToString());
@@ -589,7 +589,7 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
                                 string LowAlarmName = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("AnalogInput{0}LowAlarmLabel", IONum))).ToString();
 
                                 DeviceValueEnums.InUseNotInUse inuse = DeviceValueEnums.InUseNotInUse.NotInUse;
-                                string highAlarmCallOnOff = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("AnalogInput{0}LowAlarmCallOnOff", IONum))).ToString();
+                                string highAlarmCallOnOff = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("AnalogInput{0}LowAlarmCallOnOff", IONum)))?.ToString();
                                 if (highAlarmCallOnOff != null)
                                 {
                                     inuse = (DeviceValueEnums.InUseNotInUse)ushort.Parse(highAlarmCallOnOff.ToString());
@@ -773,7 +773,7 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
                             DeviceValueEnums.YesNo highInUse = DeviceValueEnums.YesNo.No;
                             // The high-alarm row depends on the InUseHighAlarm value, not on the
                             // alarm-call setting read below.
-                            string highInUseString = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("VirtualAnalogInput{0}InUseHighAlarm", IONum))).ToString();
+                            string highInUseString = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("VirtualAnalogInput{0}InUseHighAlarm", IONum)))?.ToString();
                             if (highInUseString != null)
                             {
                                 highInUse = (DeviceValueEnums.YesNo)ushort.Parse(highInUseString.ToString());
@@ -784,7 +784,7 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
                                 string HighAlaName = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("VirtualAnalogInput{0}HighAlarmSignalName", IONum))).ToString();
                                 
                                 DeviceValueEnums.InUseNotInUse inuse = DeviceValueEnums.InUseNotInUse.NotInUse;
-                                string highAlarmCallOnOff = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("VirtualAnalogInput{0}HighAlarmCallOnOff", IONum))).ToString();
+                                string highAlarmCallOnOff = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("VirtualAnalogInput{0}HighAlarmCallOnOff", IONum)))?.ToString();
                                 if (highAlarmCallOnOff != null)
                                 {
                                     inuse = (DeviceValueEnums.InUseNotInUse)ushort.Parse(highAlarmCallOnOff.ToString());
@@ -831,7 +831,7 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
 
 
                             DeviceValueEnums.YesNo lowInUse = DeviceValueEnums.YesNo.No;
-                            string lowInUseString = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("VirtualAnalogInput{0}InUseLowAlarm", IONum))).ToString();
+                            string lowInUseString = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("VirtualAnalogInput{0}InUseLowAlarm", IONum)))?.ToString();
                             if (lowInUseString != null)
                             {
                                 lowInUse = (DeviceValueEnums.YesNo)ushort.Parse(lowInUseString.ToString());
@@ -841,7 +841,7 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
                                 string LowAlaName = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("VirtualAnalogInput{0}LowAlarmSignalName", IONum))).ToString();
                                 
                                 DeviceValueEnums.InUseNotInUse inuse = DeviceValueEnums.InUseNotInUse.NotInUse;
-                                string highAlarmCallOnOff = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("VirtualAnalogInput{0}LowAlarmCallOnOff", IONum))).ToString();
+                                string highAlarmCallOnOff = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("VirtualAnalogInput{0}LowAlarmCallOnOff", IONum)))?.ToString();
                                 if (highAlarmCallOnOff != null)
                                 {
                                     inuse = (DeviceValueEnums.InUseNotInUse)ushort.Parse(highAlarmCallOnOff.ToString());
@@ -917,7 +917,7 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
                     // The signal type and alarm-call values are read and parsed for every flag,
                     // even hidden ones. A bad value ends the list through the catch.
                     DeviceValueEnums.DigitalOutputAndIntFlag signalType = (DeviceValueEnums.DigitalOutputAndIntFlag)ushort.Parse(tempSignalType.ToString());
-                    string tempStr = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("LogicalExpression{0}AlarmCallOnOff", IONum))).ToString();
+                    string tempStr = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("LogicalExpression{0}AlarmCallOnOff", IONum)))?.ToString();
                     string IOTypeAcronym = EnumResolver.GetUIText(CommonReports.IOtypes.Internal_Flag_Acronym);
 
                     if (signalNameObject != null)
