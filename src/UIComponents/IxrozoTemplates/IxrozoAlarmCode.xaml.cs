@@ -1056,7 +1056,7 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates
                 #endregion
 
                 object AlarmCodeRainIntensityRSN = m_DeviceValueSupplier.GetCurrentValue(DeviceValueId.RainIntensityLabel);
-                string ControlAlarmCodeRainIntensityRSN = GetaAlarmCodeValues.GetAlarmCode(AlarmCodeRainIntensityRSN.ToString());
+                string ControlAlarmCodeRainIntensityRSN = AlarmCodeRainIntensityRSN != null ? GetaAlarmCodeValues.GetAlarmCode(AlarmCodeRainIntensityRSN.ToString()) : "";
                 if (AlarmCodeRainIntensityRSN != null
                     && AlarmCodeRainIntensityRSN.ToString().Contains("*")
                     && ControlAlarmCodeRainIntensityRSN != "")
@@ -1122,7 +1122,7 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates
                     {
                         object ControlWordAlarmCodeLabelPC2 = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(
                                                                 "PumpControl" + 2 + "Pump" + i + "AlarmLabel"));
-                        string ControlAlarmCodeLabelPC2 = GetaAlarmCodeValues.GetAlarmCode(ControlWordAlarmCodeLabelPC2.ToString());
+                        string ControlAlarmCodeLabelPC2 = ControlWordAlarmCodeLabelPC2 != null ? GetaAlarmCodeValues.GetAlarmCode(ControlWordAlarmCodeLabelPC2.ToString()) : "";
                         if (ControlWordAlarmCodeLabelPC2 != null && ControlWordAlarmCodeLabelPC2.ToString().Contains("*") && ControlAlarmCodeLabelPC2 != "")
                         {
                             object CentralSystemAlarm =
@@ -1177,7 +1177,7 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates
                 }
 
                 object AlarmCodeCallAtLowBatteryRSN = m_DeviceValueSupplier.GetCurrentValue(DeviceValueId.AlarmNameSettingCallAtLowBatt);
-                string ControlAlarmCodeCallAtLowBatteryRSN = GetaAlarmCodeValues.GetAlarmCode(AlarmCodeCallAtLowBatteryRSN.ToString());
+                string ControlAlarmCodeCallAtLowBatteryRSN = AlarmCodeCallAtLowBatteryRSN != null ? GetaAlarmCodeValues.GetAlarmCode(AlarmCodeCallAtLowBatteryRSN.ToString()) : "";
 
                 if (AlarmCodeCallAtLowBatteryRSN != null
                     && AlarmCodeCallAtLowBatteryRSN.ToString().Contains("*")
