@@ -240,6 +240,7 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.IxrozoWGS
         public void ProcessUpdatedValues(Dictionary<DeviceValueId, object> values)
         {
             m_ContainerHelper.ProcessUpdatedValues(values);
+            m_AqvWGS.ProcessUpdatedValues(values);
         }   
        
         #region LanguageSetting:
