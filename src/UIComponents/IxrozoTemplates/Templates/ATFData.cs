@@ -545,6 +545,9 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.Templates
                 string b;
                 for (int i = 1; i <= amountWGH; i++)
                 {
+                    MinValue = "0".PadLeft(11);
+                    MaxValue = "0".PadLeft(11);
+                    MaxValue2 = "0".PadLeft(7);
                     // Trend text numbers continue after the report points. With amountWGD = 10,
                     // trend point 1 gets text number 1011: "1   1011   1".
                     a = i.ToString().PadRight(4) + (i + 1000 + amountWGD) + i.ToString().PadLeft(4);
@@ -635,6 +638,9 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.Templates
 
                 for (int i = 1; i <= amountWGS; i++)
                 {
+                    MinValue = "0".PadLeft(11);
+                    MaxValue = "0".PadLeft(11);
+                    MaxValue2 = "0".PadLeft(7);
                     // Text number -20 marks a Dyntext point, as the header block describes. For
                     // example, i = 2 gives "2    -20   2".
                     b = i.ToString().PadRight(5) + "-20" + i.ToString().PadLeft(4);
@@ -648,8 +654,8 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.Templates
                         if (float.TryParse(MinValueAsk.ToString(), out x))
                         {
                             // Here the parsed float is reformatted with three decimals and padded
-                            // to 17 columns. Until a value parses, the default keeps its 11-column
-                            // "0".
+                            // to 17 columns. A value that does not parse keeps the 11-column
+                            // default "0".
                             MinValue = x.ToString("0.000").Replace(',', '.').PadLeft(17);
                         }
                     }
