@@ -133,6 +133,24 @@ namespace InstrumentLink.Tests
         }
 
         /// <summary>
+        /// A report point whose limits are missing gets the default "0" limits, not those of the
+        /// point before it.
+        /// </summary>
+        [Fact]
+        public void AReportPointWithoutLimitsGetsTheDefaultLimits()
+        {
+            m_Device["WGDSignal1MinValue"] = 5f;
+            m_Device["WGDSignal1MaxValueAQV"] = 12.5f;
+            m_Device["WGDSignal1MaxValueRTU"] = 4000f;
+            m_Device["WGDSignal1Name"] = "Level PS1";
+            m_Device["WGDSignal2Name"] = "Flow";
+
+            var atf = new ATFData(m_Device, 0, 2, 0, 0, 0, 0);
+
+            Assert.Equal("2   1002   2" + "0".PadLeft(11) + "0".PadLeft(11) + "0".PadLeft(7) + " ; {DC} RpFlow", atf.WGDdata[1]);
+        }
+
+        /// <summary>
         /// A central system alarm text fills 42 columns between its quotes; a unit in brackets
         /// stays next to the closing quote, and a group header is written as it is.
         /// </summary>
