@@ -258,9 +258,8 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
 
         private void Help_Click(object sender, RoutedEventArgs e)
         {
-            // The help id comes from the hyperlink's Tag. A hyperlink with no Tag throws here,
-            // before pump control 2 can replace the id with its own help page.
-            string helpid = ((Hyperlink)sender).Tag.ToString();
+            // The help id comes from the hyperlink's Tag; with no Tag the help opens at its start page.
+            string helpid = ((Hyperlink)sender).Tag?.ToString();
 
             // Pump control 2 always opens this fixed help page, whatever the Tag holds.
             if (m_PumpControl == 2)
