@@ -116,6 +116,22 @@ namespace InstrumentLink.Tests
         }
 
         /// <summary>
+        /// The pump-control register report puts its write table's headers from column F (ColumnName 'F').
+        /// </summary>
+        [Fact]
+        public void HeadersStartAtTheGivenColumn()
+        {
+            ExportToExcel export = new ExportToExcel();
+            export.ExportWorkSheetNamenameXLS = "Parameter Data";
+            export.CreateWorkBookAllSheets(0);
+            Worksheet sheet = export.CreateWorkSheet();
+            export.ColumnName = 'F';
+            export.SetWorkSheetHeader(sheet, new[] { "Command", "Bit", "Dec", "Hex" });
+
+            Assert.Equal(new object[] { null, "Command", "Bit", "Dec", "Hex" }, Enumerable.Range(5, 5).Select(c => (object)sheet.Cells[1, c].Value2));
+        }
+
+        /// <summary>
         /// Each entry is a header line "¤¤¤ name "time" ¤¤¤" and the text. A log past 10 000 bytes (1 000 000 while
         /// time stamps are on) is deleted before the entry is written. AddToProgramLogFile takes the path from
         /// AppConst, which can't load here, so the entry goes through AddToLogFile to the same path
