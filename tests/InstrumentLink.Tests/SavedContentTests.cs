@@ -95,6 +95,38 @@ namespace InstrumentLink.Tests
         }
 
         /// <summary>
+        /// A path with another extension is saved under the brand's extension, and the entry points at that file.
+        /// </summary>
+        [Fact]
+        public void ASaveUnderAnotherExtensionIsDeletedWithItsEntry()
+        {
+            SavedContentItemInfo saved = m_Manager.PersistData(Path.Combine(s_Configurations, "Basin.xml"), "", new XElement("deviceValueCells"), false, false, "");
+
+            m_Manager.Delete(saved);
+
+            Assert.Empty(Directory.GetFiles(s_Configurations));
+        }
+
+        /// <summary>
+        /// The rename of an export under a taken name stays in the copy, also when the stored
+        /// configuration's attached documents folder is gone.
+        /// </summary>
+        [Fact]
+        public void ARenamedExportLeavesTheStoredTitleAndId()
+        {
+            SavedContentItemInfo saved = Save("Pit", "Pit");
+            Directory.Delete(Path.Combine(s_Configurations, "Pit"));
+            SavedContentItemInfo[] failed;
+
+            m_Manager.Export(new[] { saved }, m_Elsewhere, out failed);
+            m_Manager.Export(new[] { saved }, m_Elsewhere, out failed);
+
+            XElement info = XElement.Load(saved.Uri).Element("contentInfo");
+            Assert.Equal("Pit", info.Element("title").Value);
+            Assert.Equal("Pit", info.Element("id").Value);
+        }
+
+        /// <summary>
         /// A configuration's attached documents travel with it: out on export, in on import (where
         /// an existing folder of that name is replaced only when the folder is asked for).
         /// </summary>
