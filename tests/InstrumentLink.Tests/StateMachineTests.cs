@@ -141,21 +141,22 @@ namespace InstrumentLink.Tests
         /// All ten machines go to one book as the export of all state machines builds it
         /// (StateMachinesAllActions: one ExportToExcel sheet per machine, named Global_Statemachine
         /// and the number) and come back through the import of all sheets (ImportExcelAllSM), which
-        /// reads the number after the label's 12 characters. WPF steps are taken one step in:
+        /// reads the number after the label. WPF steps are taken one step in:
         /// SMExcelData.ExcelExportData starts a WPF wait cursor, so its sheet, header and the two
         /// value columns the import reads are written through the same ExportToExcel calls; the
         /// save and ImportSMExcel's constructor take the file from WPF dialogs, so the book is saved
-        /// as SaveWokSheet saves it and the importer gets what its constructor sets. The machines
-        /// are full: a shorter sheet ends on an empty cell whose Value2.ToString() throws, and the
-        /// log of that can't be written here.
+        /// as SaveWokSheet saves it and the importer gets what its constructor sets. A machine
+        /// shorter than the hundred lines ends its sheet on an empty cell.
         /// </summary>
-        [Fact]
-        public void AllMachinesExportedToOneBookAreImportedBack()
+        [Theory]
+        [InlineData(100)]
+        [InlineData(3)]
+        public void AllMachinesExportedToOneBookAreImportedBack(int linesPerMachine)
         {
             var list = new StateMachineList();
             list.InitializeStateMachine();
             for (ushort sm = 1; sm <= 10; sm++)
-                for (uint line = 1; line < 100; line++)
+                for (uint line = 1; line < linesPerMachine; line++)
                     list.AddState(sm, list.GetStateValue(Word(SMCommandType.SM_CMD_TIME_OF_DAY), sm * 1000u + line));
             Func<List<(ushort, uint, uint)>> lines = () => StateMachineList.AllStatemachines
                 .SelectMany(m => m.Value.Select(l => (m.Key, l.CommandValue, l.DataValue))).ToList();
@@ -181,7 +182,7 @@ namespace InstrumentLink.Tests
                 typeof(ImportSMExcel).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(import, value);
             import.ImportExcelAllSM();
 
-            Assert.Equal(1000, exported.Count);
+            Assert.Equal(10 * linesPerMachine, exported.Count);
             Assert.Equal(exported, lines());
         }
     }
