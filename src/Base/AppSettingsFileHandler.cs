@@ -118,6 +118,7 @@ namespace Dorderex.InstrumentLink.Base
 
             catch (Exception)
             {
+                _Data = new AppSettingsClass();
 
                 return true;
             }
