@@ -74,26 +74,25 @@ namespace Dorderex.InstrumentLink.UIComponents
                                         if (ushort.TryParse(checkValue.ToString(), out buildValue))	// Make sure we can stuff it into a ushort
                                         {
                                             args.NewValue = (UInt16)ushort.Parse(m_buttonvalue.ToString());
+                                            _retunobject = buildValue;
                                         }
                                     }
-
-                                    _retunobject = buildValue;
                                 }
                                 break;
                             }
                         case DeviceValueVirtualDataType.UInt32:
                             {
-                                args.NewValue = (UInt32)ButtonValue;
+                                args.NewValue = UInt32.Parse(ButtonValue.ToString());
                                 break;
                             }
                         case DeviceValueVirtualDataType.SInt16:
                             {
-                                args.NewValue = (Int16)ButtonValue;
+                                args.NewValue = Int16.Parse(ButtonValue.ToString());
                                 break;
                             }
                         case DeviceValueVirtualDataType.F32:
                             {
-                                args.NewValue = (float)ButtonValue;
+                                args.NewValue = Single.Parse(ButtonValue.ToString());
                                 break;
                             }
 
@@ -101,9 +100,12 @@ namespace Dorderex.InstrumentLink.UIComponents
                             throw new NotImplementedException(string.Format("Does not support: {0}", m_AttachedDeviceValueDataType.Value));
                     }
 
-                    // Overwrites whatever the switch put in NewValue, so only the UInt16 path
-                    // produces a non-null value; the other types end in the exception below.
-                    args.NewValue = _retunobject;
+                    // The UInt16 path replaces NewValue with the combined word; the other types
+                    // keep the value the switch put in NewValue.
+                    if (_retunobject != null)
+                    {
+                        args.NewValue = _retunobject;
+                    }
                     if (args.NewValue != null)
                     {
                         DeviceValueChanged(this, args);

@@ -37,6 +37,7 @@ namespace Dorderex.InstrumentLink.UIComponents.SavedContent
         private string m_AttachadedCurrentDoc = "";
         private string m_userDirectoriesFile = "";
         private bool m_IsRefresh = false;
+        private bool m_SelectingFallbackPath = false;
         #endregion
 
         #region constructor
@@ -168,9 +169,9 @@ namespace Dorderex.InstrumentLink.UIComponents.SavedContent
                     // extension. For example, "PumpA" in "D:\Cfg" gives "D:\Cfg\PumpA.mjkxml".
                     m_NewFullFileName = Path.Combine(m_NewPath, m_NewFileName + "." + CompanyNameOEM.OEMXmlExtension.ToLower());
 
-                    // Save writes back to the existing file only. A different name leaves Save
-                    // disabled, so it can only be stored with Save as.
-                    if (m_NewFileName != m_CurrentFileName)       //a new name can only be saved with Save as
+                    // Save writes back to the existing file only. A different name or folder leaves
+                    // Save disabled, so it can only be stored with Save as.
+                    if (m_NewFileName != m_CurrentFileName || m_NewPath != m_CurrentPath)       //a new name can only be saved with Save as
                     {
                         m_SaveButton.IsEnabled = false;   
                     }
@@ -301,7 +302,7 @@ namespace Dorderex.InstrumentLink.UIComponents.SavedContent
         {
             try
             {
-                if (m_RememberFilePathsCbBox.SelectedItem != null)
+                if (m_RememberFilePathsCbBox.SelectedItem != null && !m_SelectingFallbackPath)
                 {
                     string newCbBoxSelection = m_RememberFilePathsCbBox.SelectedItem.ToString();
                     // The handler also runs when the current directory itself has been chosen but
@@ -332,10 +333,11 @@ namespace Dorderex.InstrumentLink.UIComponents.SavedContent
                                 i++;
                             }
                             populateCombobox("ConnectLinkDirectory");       //refresh combobox
-                            // Setting the index raises this handler again. On that call the
-                            // selection usually equals the current directory, so nothing more
-                            // happens.
+                            // Setting the index raises this handler again; that call is skipped,
+                            // as index 0 can be another missing folder.
+                            m_SelectingFallbackPath = true;
                             m_RememberFilePathsCbBox.SelectedIndex = 0;     //also calls to combobox selection changed
+                            m_SelectingFallbackPath = false;
                             string suggestedNewPath = m_RememberFilePathsCbBox.SelectedItem.ToString();  //selected item on combobox
 
                             // If the directory from when the dialog opened has vanished, the
@@ -507,6 +509,10 @@ namespace Dorderex.InstrumentLink.UIComponents.SavedContent
                 // The destination is emptied and removed before being recreated, so the copy
                 // replaces the old attachments rather than merging with them. This runs only after
                 // the Yes answer or when the destination did not exist.
+                if (string.Equals(dir.FullName, destDir.FullName, StringComparison.OrdinalIgnoreCase))
+                {
+                    return;
+                }
                 if (destDir.Exists)
                 {
                     DirectoryHandling.DeleteDirectoryFiles(destDir);

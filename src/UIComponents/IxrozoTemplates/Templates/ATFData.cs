@@ -450,8 +450,8 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.Templates
                 List<string> WGDdataList = new List<string>();
                 // point ParameterNumber
                 string a;
-                // These defaults are declared outside the loop. When a value is null or does not
-                // parse as float, the text from the previous point stays in place.
+                // These defaults are set again for each point. When a value is null or does not
+                // parse as float, the point gets the default "0".
                 string MinValue = "0".PadLeft(11);
                 string MaxValue = "0".PadLeft(11);
                 string MaxValue2 = "0".PadLeft(7);
@@ -461,6 +461,9 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.Templates
                 string b;
                 for (int i = 1; i <= amountWGD; i++)
                 {
+                    MinValue = "0".PadLeft(11);
+                    MaxValue = "0".PadLeft(11);
+                    MaxValue2 = "0".PadLeft(7);
                     // The point number is left-aligned in 4 columns, then the text number 1000 +
                     // i, then the right-aligned wagon number. For example, i = 3 gives "3   1003
                     // 3".
@@ -542,6 +545,9 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.Templates
                 string b;
                 for (int i = 1; i <= amountWGH; i++)
                 {
+                    MinValue = "0".PadLeft(11);
+                    MaxValue = "0".PadLeft(11);
+                    MaxValue2 = "0".PadLeft(7);
                     // Trend text numbers continue after the report points. With amountWGD = 10,
                     // trend point 1 gets text number 1011: "1   1011   1".
                     a = i.ToString().PadRight(4) + (i + 1000 + amountWGD) + i.ToString().PadLeft(4);
@@ -632,6 +638,9 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.Templates
 
                 for (int i = 1; i <= amountWGS; i++)
                 {
+                    MinValue = "0".PadLeft(11);
+                    MaxValue = "0".PadLeft(11);
+                    MaxValue2 = "0".PadLeft(7);
                     // Text number -20 marks a Dyntext point, as the header block describes. For
                     // example, i = 2 gives "2    -20   2".
                     b = i.ToString().PadRight(5) + "-20" + i.ToString().PadLeft(4);
@@ -645,8 +654,8 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.Templates
                         if (float.TryParse(MinValueAsk.ToString(), out x))
                         {
                             // Here the parsed float is reformatted with three decimals and padded
-                            // to 17 columns. Until a value parses, the default keeps its 11-column
-                            // "0".
+                            // to 17 columns. A value that does not parse keeps the 11-column
+                            // default "0".
                             MinValue = x.ToString("0.000").Replace(',', '.').PadLeft(17);
                         }
                     }
@@ -797,7 +806,7 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.Templates
                 // The closing quote is padded so that the quoted name spans 42 characters. For
                 // example, "Flow" gives left = "\"Flow" (5 characters) plus a right part padded to
                 // 37.
-                right = "\"".PadLeft(42 - left.Length);
+                right = "\"".PadLeft(Math.Max(0, 42 - left.Length));
 
                 /* filnamen "Min(sek)" den hamnade med i CSV filen och det gjorde att CSV filen blev flerfaldigad med en massa fel data*/
                 if (csa.Contains("("))
@@ -807,7 +816,7 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.Templates
                     // "(" are used, so text after a second "(" is dropped.
                     string[] separator = csa.Split('(');
                     left = "\"" + separator[0];
-                    right = ("(" + separator[1] + "\"").PadLeft(42 - left.Length);
+                    right = ("(" + separator[1] + "\"").PadLeft(Math.Max(0, 42 - left.Length));
                 }
             }
 

@@ -256,9 +256,10 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
                 for (int IONum = 1; IONum <= m_amountDI; IONum++)
                 {
                     object signalNameObject = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("DigitalInput{0}Label", IONum)));
-                    // The ToString call throws if no value is returned. The catch below then ends
-                    // the whole list, keeping only the rows added so far.
-                    string tempStr = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("DigitalInput{0}CallIfAlarm", IONum))).ToString();
+                    // When no value is returned, tempStr stays null and the alarm column shows
+                    // the "not applicable" text.
+                    object tempObj = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("DigitalInput{0}CallIfAlarm", IONum)));
+                    string tempStr = tempObj != null ? tempObj.ToString() : null;
                    
                     string IOTypeAcronym = EnumResolver.GetUIText(CommonReports.IOtypes.Digital_Input_Acronym);
 
@@ -515,7 +516,8 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
                             DeviceValueEnums.YesNo HighAlarmOnOff = DeviceValueEnums.YesNo.No;                            
                             // The high-alarm row appears only when the high alarm is switched on
                             // (YesNo.Yes).
-                            string highAlarmObject = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("AnalogInput{0}HighAlarmOnOff", IONum))).ToString();
+                            object highAlarmValue = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("AnalogInput{0}HighAlarmOnOff", IONum)));
+                            string highAlarmObject = highAlarmValue != null ? highAlarmValue.ToString() : null;
 
                             if (highAlarmObject != null)
                             {
@@ -527,7 +529,7 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
                                 string highAlarmName = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("AnalogInput{0}HighAlarmLabel", IONum))).ToString();
 
                                 DeviceValueEnums.InUseNotInUse inuse = DeviceValueEnums.InUseNotInUse.NotInUse;
-                                string highAlarmCallOnOff = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("AnalogInput{0}HighAlarmCallOnOff", IONum))).ToString();
+                                string highAlarmCallOnOff = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("AnalogInput{0}HighAlarmCallOnOff", IONum)))?.ToString();
                                 if (highAlarmCallOnOff != null)
                                 {
                                     inuse = (DeviceValueEnums.InUseNotInUse)ushort.Parse(highAlarmCallOnOff.ToString());
@@ -576,7 +578,7 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
                             // The low alarm is checked on its own, so an input can have a high
                             // row, a low row, both or neither.
                             DeviceValueEnums.YesNo LowAlarmOnOff = DeviceValueEnums.YesNo.No;
-                            string lowAlarmObject = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("AnalogInput{0}LowAlarmOnOff", IONum))).ToString();
+                            string lowAlarmObject = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("AnalogInput{0}LowAlarmOnOff", IONum)))?.ToString();
                             if (lowAlarmObject != null)
                             {
                                 LowAlarmOnOff = (DeviceValueEnums.YesNo)ushort.Parse(lowAlarmObject.ToString());
@@ -587,7 +589,7 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
                                 string LowAlarmName = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("AnalogInput{0}LowAlarmLabel", IONum))).ToString();
 
                                 DeviceValueEnums.InUseNotInUse inuse = DeviceValueEnums.InUseNotInUse.NotInUse;
-                                string highAlarmCallOnOff = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("AnalogInput{0}LowAlarmCallOnOff", IONum))).ToString();
+                                string highAlarmCallOnOff = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("AnalogInput{0}LowAlarmCallOnOff", IONum)))?.ToString();
                                 if (highAlarmCallOnOff != null)
                                 {
                                     inuse = (DeviceValueEnums.InUseNotInUse)ushort.Parse(highAlarmCallOnOff.ToString());
@@ -771,7 +773,7 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
                             DeviceValueEnums.YesNo highInUse = DeviceValueEnums.YesNo.No;
                             // The high-alarm row depends on the InUseHighAlarm value, not on the
                             // alarm-call setting read below.
-                            string highInUseString = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("VirtualAnalogInput{0}InUseHighAlarm", IONum))).ToString();
+                            string highInUseString = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("VirtualAnalogInput{0}InUseHighAlarm", IONum)))?.ToString();
                             if (highInUseString != null)
                             {
                                 highInUse = (DeviceValueEnums.YesNo)ushort.Parse(highInUseString.ToString());
@@ -782,7 +784,7 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
                                 string HighAlaName = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("VirtualAnalogInput{0}HighAlarmSignalName", IONum))).ToString();
                                 
                                 DeviceValueEnums.InUseNotInUse inuse = DeviceValueEnums.InUseNotInUse.NotInUse;
-                                string highAlarmCallOnOff = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("VirtualAnalogInput{0}HighAlarmCallOnOff", IONum))).ToString();
+                                string highAlarmCallOnOff = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("VirtualAnalogInput{0}HighAlarmCallOnOff", IONum)))?.ToString();
                                 if (highAlarmCallOnOff != null)
                                 {
                                     inuse = (DeviceValueEnums.InUseNotInUse)ushort.Parse(highAlarmCallOnOff.ToString());
@@ -829,7 +831,7 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
 
 
                             DeviceValueEnums.YesNo lowInUse = DeviceValueEnums.YesNo.No;
-                            string lowInUseString = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("VirtualAnalogInput{0}InUseLowAlarm", IONum))).ToString();
+                            string lowInUseString = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("VirtualAnalogInput{0}InUseLowAlarm", IONum)))?.ToString();
                             if (lowInUseString != null)
                             {
                                 lowInUse = (DeviceValueEnums.YesNo)ushort.Parse(lowInUseString.ToString());
@@ -839,7 +841,7 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
                                 string LowAlaName = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("VirtualAnalogInput{0}LowAlarmSignalName", IONum))).ToString();
                                 
                                 DeviceValueEnums.InUseNotInUse inuse = DeviceValueEnums.InUseNotInUse.NotInUse;
-                                string highAlarmCallOnOff = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("VirtualAnalogInput{0}LowAlarmCallOnOff", IONum))).ToString();
+                                string highAlarmCallOnOff = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("VirtualAnalogInput{0}LowAlarmCallOnOff", IONum)))?.ToString();
                                 if (highAlarmCallOnOff != null)
                                 {
                                     inuse = (DeviceValueEnums.InUseNotInUse)ushort.Parse(highAlarmCallOnOff.ToString());
@@ -915,7 +917,7 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
                     // The signal type and alarm-call values are read and parsed for every flag,
                     // even hidden ones. A bad value ends the list through the catch.
                     DeviceValueEnums.DigitalOutputAndIntFlag signalType = (DeviceValueEnums.DigitalOutputAndIntFlag)ushort.Parse(tempSignalType.ToString());
-                    string tempStr = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("LogicalExpression{0}AlarmCallOnOff", IONum))).ToString();
+                    string tempStr = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("LogicalExpression{0}AlarmCallOnOff", IONum)))?.ToString();
                     string IOTypeAcronym = EnumResolver.GetUIText(CommonReports.IOtypes.Internal_Flag_Acronym);
 
                     if (signalNameObject != null)
