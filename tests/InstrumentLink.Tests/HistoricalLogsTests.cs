@@ -9,7 +9,7 @@ namespace InstrumentLink.Tests
 {
     /// <summary>
     /// The logs without timestamp: the inputs chosen in IOLogsWithoutTimeStamp, 2880 registers
-    /// each, read from the controller and decoded into one table (MainWindow.6 reads them through
+    /// each, read from the controller and decoded into one table (MainWindow.DeviceActions reads them through
     /// IOLogsArray and hands the registers to LogDataReceived).
     /// </summary>
     public class HistoricalLogsTests
