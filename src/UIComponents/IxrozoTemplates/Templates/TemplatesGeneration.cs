@@ -463,7 +463,7 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.Templates
             string[] remoteControlField3Text = StringsFileHandling.ReadArrayValues(allData, ATFDataGeneral.RemoteControlField3, 25, true);
             string[] remoteControlField4Text = StringsFileHandling.ReadArrayValues(allData, ATFDataGeneral.RemoteControlField4, 25, true);
             // The alarm texts read here are written into the alarm code section of the .atf file.
-            string [] csaColumnText = StringsFileHandling.ReadArrayValues(allData, AHPDataGeneral.AlarmCodeCentralSystemAlarmColumnID, 40, true);// see issue #28080 as Central System Alarms (AHP) must be the same as CSA (MCC) in AQV
+            string [] csaColumnText = StringsFileHandling.ReadArrayValues(allData, AHPDataGeneral.AlarmCodeCentralSystemAlarmColumnID, 40, true);// Central System Alarms (AHP) must be the same as CSA (MCC) in AQV
 
             
 
@@ -651,7 +651,7 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.Templates
                     }
 
                     // this part of code is added because in .atf file IxroZo the central system alarm codes are y from device and not from AQV template
-                    // also see issue #27118. When the Central Systems Alarm amount does not machs
+                    // When the Central Systems Alarm amount does not machs
                     if (csaColumnText.Count() == AHPDataGeneral.AlarmCode.Count())
                     {
                         for (int i = 0; i < AHPDataGeneral.AlarmCode.Count(); i++)
