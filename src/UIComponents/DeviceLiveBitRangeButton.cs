@@ -73,7 +73,7 @@ namespace Dorderex.InstrumentLink.UIComponents
                                         // buildValue stays 0.
                                         if (ushort.TryParse(checkValue.ToString(), out buildValue))	// Make sure we can stuff it into a ushort
                                         {
-                                            args.NewValue = (UInt16)ushort.Parse(m_buttonvalue.ToString());
+                                            args.NewValue = ushort.Parse(m_buttonvalue.ToString());
                                             _retunobject = buildValue;
                                         }
                                     }

@@ -277,7 +277,7 @@ namespace Dorderex.InstrumentLink.UIComponents
                             
                             if (ushort.TryParse(iReturnedValue.ToString(), out useValue))
                             {
-                                useObject = (object)useValue;
+                                useObject = useValue;
                             }
                         }
                     break;

@@ -57,7 +57,7 @@ namespace Dorderex.InstrumentLink.UIComponents
 
                 // If any parse fails, the event still goes out with 65535, so listeners must
                 // expect that value. If an exception is caught, no event is raised.
-                ushort iReturnedValue = (ushort)65535;
+                ushort iReturnedValue = 65535;
 
                 object osValue, oDeviceValue;
                 int iConvert;
@@ -111,7 +111,7 @@ namespace Dorderex.InstrumentLink.UIComponents
 
                 DeviceValueChangedEventArgs args = new DeviceValueChangedEventArgs();
                 args.DeviceValueId = m_AttachedDeviceValueId.Value;
-                args.NewValue = (object)iReturnedValue;
+                args.NewValue = iReturnedValue;
 
                 this.DeviceValueChanged(this, args);
             }

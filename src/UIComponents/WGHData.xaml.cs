@@ -69,7 +69,7 @@ namespace Dorderex.InstrumentLink.UIComponents
                         ea.DeviceValueId = m_AttachedDeviceValueId.Value;
                         // Packs the odd tag into the low 16 bits and the even tag into the high
                         // 16, e.g. odd 3 and even 1 give 0x00010003 = 65539.
-                        ea.NewValue = (UInt16)Convert.ToUInt16(selectedItemOdd.Tag) | ((uint)channelEven << 16);
+                        ea.NewValue = Convert.ToUInt16(selectedItemOdd.Tag) | ((uint)channelEven << 16);
                         m_DeviceValueChanged(this, ea);
                     }
                 }

@@ -82,7 +82,7 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.IxrozoMCC
 
             m_ContainerHelper = new UIDeviceValuesContainerHelper(deviceValueSupplier);
             m_ContainerHelper.DeviceValuesChanged += (sender, ea) => this.DeviceValuesChanged(this, ea);
-            m_ContainerHelper.RegisterNumericSelectionComboBox(m_Register_Telegram_NumberOfComboBox, (int)1, m_maxAmountCC, DeviceValueId.MCCAmountAqT, DeviceValueVirtualDataType.UInt16, companySettings.OEMUserRights, DeviceValueEnums.WordUint32.None);
+            m_ContainerHelper.RegisterNumericSelectionComboBox(m_Register_Telegram_NumberOfComboBox, 1, m_maxAmountCC, DeviceValueId.MCCAmountAqT, DeviceValueVirtualDataType.UInt16, companySettings.OEMUserRights, DeviceValueEnums.WordUint32.None);
             m_ContainerHelper.RegisterUILiveTextBoxComponent(m_Register_MCC_NumberOfTextBox, DeviceValueId.MCCAmount, DeviceValueVirtualDataType.UInt16);
             m_ContainerHelper.RegisterUILiveTextBoxComponent(m_Register_MCCGroup_NumberOfTextBox, DeviceValueId.MCCAmountGroups, DeviceValueVirtualDataType.UInt16);
 

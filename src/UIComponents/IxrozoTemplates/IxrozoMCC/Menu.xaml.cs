@@ -37,33 +37,33 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.IxrozoMCC
             m_DeviceValueSupplier = deviceValueSupplier;
             // pos is also used to build device value names such as "MCCData" + pos +
             // "NumberOfMenu", so it has to match an existing DeviceValueId.
-            m_MCCDataPos = (ushort)ushort.Parse(pos.ToString());
+            m_MCCDataPos = ushort.Parse(pos.ToString());
             //Label Menu Positionning
             m_Menu_Label.Children.Clear();
             MenuItemLabel MCCMenutLabel = new MenuItemLabel();
             m_Menu_Label.Children.Add(MCCMenutLabel);
 
-            DeviceValueId mccData1NumberOfMenu = (DeviceValueId)EnumHelper.Parse<DeviceValueId>("MCCData" + pos + "NumberOfMenu");
+            DeviceValueId mccData1NumberOfMenu = EnumHelper.Parse<DeviceValueId>("MCCData" + pos + "NumberOfMenu");
             object valueSetLimit = deviceValueSupplier.GetCurrentValue(mccData1NumberOfMenu); ;
             // maxValue is the fallback. If TryParse fails, though, it sets nbOf to 0, and the
             // range check below then forces minValue + 1.
-            ushort nbOf = (ushort)maxValue; ;
+            ushort nbOf = maxValue; ;
             if (valueSetLimit != null && ushort.TryParse(valueSetLimit.ToString(), out nbOf))
             {
             }
             // The allowed count is minValue + 1 to maxValue + 1. For example, min 0 and max 9 give
             // 1..10, and a device value of 12 is written back to the device as 10.
-            if(nbOf > (ushort)maxValue + 1)
+            if(nbOf > maxValue + 1)
             {
                 m_DeviceValueSupplier.IsDefaultForced(mccData1NumberOfMenu, maxValue + 1, true);
-                nbOf = (ushort)ushort.Parse((maxValue + 1).ToString());
+                nbOf = ushort.Parse((maxValue + 1).ToString());
             }
             // This runs after the upper clamp, so here only a count below the range is left. It is
             // forced to minValue + 1 and written back to the device.
-            if (nbOf < (ushort)minValue + 1 || nbOf > (ushort)maxValue + 1)
+            if (nbOf < minValue + 1 || nbOf > maxValue + 1)
             {
                 m_DeviceValueSupplier.IsDefaultForced(mccData1NumberOfMenu, minValue + 1, true);
-                nbOf = (ushort)ushort.Parse((minValue + 1).ToString());
+                nbOf = ushort.Parse((minValue + 1).ToString());
             }
             //Fill the comboxt, DP buttons, etc.. with the values in the device.
             m_ContainerHelper.RegisterNumericSelectionComboBox(m_Menu_NumberOfComboBox, minValue + 1, maxValue + 1, EnumHelper.Parse<DeviceValueId>("MCCData" + pos + "NumberOfMenu"), DeviceValueVirtualDataType.UInt16);
