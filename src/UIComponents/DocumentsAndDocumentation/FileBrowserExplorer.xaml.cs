@@ -658,8 +658,8 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation
         {
             // The hyperlink's Tag in the XAML carries the help topic key, so changing that Tag
             // changes which help page opens.
-            string vRunC = ((Hyperlink)sender).Tag.ToString();
-            MyHelp.GetHelp(vRunC);
+            string helpTopic = ((Hyperlink)sender).Tag.ToString();
+            MyHelp.GetHelp(helpTopic);
         }
     }
 }

@@ -116,8 +116,8 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates
         {
             // The help topic comes from the hyperlink's Tag in the XAML, so the sender has to be
             // that Hyperlink.
-            var local = ((System.Windows.Documents.Hyperlink)sender).Tag.ToString();
-            Dorderex.InstrumentLink.HelpFile.MyHelp.GetHelp(local);
+            var helpTopic = ((System.Windows.Documents.Hyperlink)sender).Tag.ToString();
+            Dorderex.InstrumentLink.HelpFile.MyHelp.GetHelp(helpTopic);
         }
         #endregion
     }

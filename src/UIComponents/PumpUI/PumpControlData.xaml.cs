@@ -192,8 +192,8 @@ namespace Dorderex.InstrumentLink.UIComponents.PumpUI
         private void Help_Click1(object sender, RoutedEventArgs e)
         {
             string helpIndex = ((Hyperlink)sender).Tag?.ToString();
-            string currentPage = "1311250744";
-            MyHelp.GetHelp(helpIndex, currentPage);
+            string defaultTopicId = "1311250744";
+            MyHelp.GetHelp(helpIndex, defaultTopicId);
         }
     }
 }

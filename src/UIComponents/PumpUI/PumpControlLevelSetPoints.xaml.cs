@@ -201,8 +201,8 @@ namespace Dorderex.InstrumentLink.UIComponents.PumpUI
         private void Help_Click1(object sender, RoutedEventArgs e)
         {
             string helpText = ((Hyperlink)sender).Tag.ToString();
-            string helpText2 = "1311250744";
-            MyHelp.GetHelp(helpText, helpText2);
+            string defaultTopicId = "1311250744";
+            MyHelp.GetHelp(helpText, defaultTopicId);
         }
 
 

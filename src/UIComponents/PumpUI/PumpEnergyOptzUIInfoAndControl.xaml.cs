@@ -378,8 +378,8 @@ namespace Dorderex.InstrumentLink.UIComponents.PumpUI {
         private void Help_Click1(object sender, RoutedEventArgs e) {
             string tag = ((Hyperlink)sender).Tag?.ToString();
             // This fixed string is passed to the help lookup together with the tag.
-            string urlLan = "1311250744";
-            HelpFile.MyHelp.GetHelp(tag, urlLan);
+            string defaultTopicId = "1311250744";
+            HelpFile.MyHelp.GetHelp(tag, defaultTopicId);
         }
 
     }

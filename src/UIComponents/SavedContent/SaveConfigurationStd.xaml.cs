@@ -129,8 +129,8 @@ namespace Dorderex.InstrumentLink.UIComponents.SavedContent
         #region private Functions
         private void Help_Click(object sender, RoutedEventArgs e)
         {
-            var tst = ((Hyperlink)sender).Tag.ToString();
-            MyHelp.GetHelp(tst);  //start external help
+            var helpTopic = ((Hyperlink)sender).Tag.ToString();
+            MyHelp.GetHelp(helpTopic);  //start external help
         }
 
         /// <summary>

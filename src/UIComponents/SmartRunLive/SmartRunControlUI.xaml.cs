@@ -239,8 +239,8 @@ namespace Dorderex.InstrumentLink.UIComponents.SmartRunLive
         void Help_Click(object sender, RoutedEventArgs e)
         {
             // Tag must be set on the hyperlink. A null Tag throws here.
-            string TestString = ((System.Windows.Documents.Hyperlink)sender).Tag.ToString();
-            MyHelp.GetHelp(TestString);
+            string helpTopic = ((System.Windows.Documents.Hyperlink)sender).Tag.ToString();
+            MyHelp.GetHelp(helpTopic);
         }
 
 

@@ -302,8 +302,8 @@ namespace Dorderex.InstrumentLink.UIComponents.SmartRunLive
             string uri = ((System.Windows.Documents.Hyperlink)sender).Tag.ToString();
             // Links wired to Help_Click1 open their topic in this fixed help file. Links wired to
             // Help_Click use the help file that MyHelp.GetHelp picks with one argument.
-            var helpFile = "1509230941";
-            MyHelp.GetHelp(uri, helpFile);
+            var defaultTopicId = "1509230941";
+            MyHelp.GetHelp(uri, defaultTopicId);
         }
 
 

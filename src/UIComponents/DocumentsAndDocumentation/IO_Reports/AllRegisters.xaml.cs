@@ -229,8 +229,8 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
         {
             // The hyperlink Tag carries the help topic key, so every help link needs a Tag set in
             // XAML.
-            string iTmHelpToEnum = ((Hyperlink)sender).Tag.ToString();
-            MyHelp.GetHelp(iTmHelpToEnum);
+            string helpTopic = ((Hyperlink)sender).Tag.ToString();
+            MyHelp.GetHelp(helpTopic);
         }
 
 

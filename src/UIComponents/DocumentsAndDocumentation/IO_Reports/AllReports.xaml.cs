@@ -83,13 +83,13 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
 
         private void Help_Click(object sender, RoutedEventArgs e)
         {
-            string iTmHelpToEnum = ((Hyperlink)sender).Tag.ToString();
-            MyHelp.GetHelp(iTmHelpToEnum);
+            string helpTopic = ((Hyperlink)sender).Tag.ToString();
+            MyHelp.GetHelp(helpTopic);
         }
         private void Help_Click1(object sender, RoutedEventArgs e)
         {
-            string iTmHelpToEnum = ((Hyperlink)sender).Tag.ToString();
-            MyHelp.GetHelp(iTmHelpToEnum);
+            string helpTopic = ((Hyperlink)sender).Tag.ToString();
+            MyHelp.GetHelp(helpTopic);
         }
 
         /// <summary>

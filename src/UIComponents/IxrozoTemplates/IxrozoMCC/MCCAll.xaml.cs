@@ -238,8 +238,8 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.IxrozoMCC
         #endregion
         private void Help_Click(object sender, RoutedEventArgs e)
         {
-            string q = ((Hyperlink)sender).Tag.ToString();
-            MyHelp.GetHelp(q);
+            string helpTopic = ((Hyperlink)sender).Tag.ToString();
+            MyHelp.GetHelp(helpTopic);
         }
     }
 }
