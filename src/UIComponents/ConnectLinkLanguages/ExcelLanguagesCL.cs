@@ -147,14 +147,14 @@ namespace Dorderex.InstrumentLink.UIComponents.ConnectLinkLanguages
                         // warning, and both calls run again after this branch.
                         excelImp.CloseWorkbook();
                         wait.Stop();
-                        var dd = new MessageBoxSimpleNoEventWindow(
+                        var warningWindow = new MessageBoxSimpleNoEventWindow(
                             CompanyNameOEM.OEMLanguageString("Global_Excel_Import_Warning"),
                             CompanyNameOEM.OEMProductName, ErrorType.Warning);
-                        dd.Focus();
-                        dd.Topmost = true;
-                        dd.BringIntoView();
-                        dd.WindowStartupLocation = System.Windows.WindowStartupLocation.CenterScreen;
-                        dd.ShowDialog();
+                        warningWindow.Focus();
+                        warningWindow.Topmost = true;
+                        warningWindow.BringIntoView();
+                        warningWindow.WindowStartupLocation = System.Windows.WindowStartupLocation.CenterScreen;
+                        warningWindow.ShowDialog();
                     }
                     excelImp.CloseWorkbook();
                     wait.Stop();

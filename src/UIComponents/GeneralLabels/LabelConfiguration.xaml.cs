@@ -65,18 +65,18 @@ namespace Dorderex.InstrumentLink.UIComponents.GeneralLabels
             // the helper.
             m_ContainerHelper.DeviceValuesChanged += (sender, ea) => this.DeviceValuesChanged(this, ea);
 
-            LabelConfigurationLabel vsdl = new LabelConfigurationLabel();
-            m_LabelConfig_Label.Children.Add(vsdl);
+            LabelConfigurationLabel headerLabel = new LabelConfigurationLabel();
+            m_LabelConfig_Label.Children.Add(headerLabel);
 
             // One item row is built for every CustomDataLabels value, in enum order, each keyed by
             // its raw value.
-            EnumValueWithRawValue[] vsl = Dorderex.InstrumentLink.Common.Reflection.EnumHelper.GetAllValues(typeof(CustomDataLabels));
+            EnumValueWithRawValue[] customLabels = Dorderex.InstrumentLink.Common.Reflection.EnumHelper.GetAllValues(typeof(CustomDataLabels));
 
-            foreach (var i in vsl)
+            foreach (var i in customLabels)
             {
-                LabelConfigurationItem vsdc = new LabelConfigurationItem(m_DeviceValueSupplier, i.RawValue, m_SignalType, m_CompanySettings);
-                vsdc.DeviceValuesChanged += (sender, ea) => this.DeviceValuesChanged(this, ea);
-                m_LabelConfig_Items.Children.Add(vsdc);
+                LabelConfigurationItem labelItem = new LabelConfigurationItem(m_DeviceValueSupplier, i.RawValue, m_SignalType, m_CompanySettings);
+                labelItem.DeviceValuesChanged += (sender, ea) => this.DeviceValuesChanged(this, ea);
+                m_LabelConfig_Items.Children.Add(labelItem);
             }
         }
         /// <summary>

@@ -73,7 +73,7 @@ namespace Dorderex.InstrumentLink.UIComponents.GeneralLabels
             if (ushort.TryParse(labelvalue.ToString(),out labelVal16)) { }
             // The count of matches lets the loop leave out the trailing newline after the last
             // type; for three matches the text is A, newline, B, newline, C.
-            DeviceValueEnums.CustomDataSignalType[] b = lbConfSignalType.Where(x => x.Value == labelVal16).Select(x => x.Key).ToArray();
+            DeviceValueEnums.CustomDataSignalType[] matchingSignalTypes = lbConfSignalType.Where(x => x.Value == labelVal16).Select(x => x.Key).ToArray();
             foreach (KeyValuePair<DeviceValueEnums.CustomDataSignalType, ushort> kvp in lbConfSignalType)
             {
                 if (kvp.Value == labelVal16)
@@ -81,14 +81,14 @@ namespace Dorderex.InstrumentLink.UIComponents.GeneralLabels
                     // Shown only when at least one signal type matches; otherwise it keeps the
                     // XAML default of Hidden.
                     this.m_LabelSignalType.Visibility = Visibility.Visible;
-                    string aa = EnumResolver.GetUIText(kvp.Key);
-                    if (loop == b.Count())
+                    string signalTypeText = EnumResolver.GetUIText(kvp.Key);
+                    if (loop == matchingSignalTypes.Count())
                     {
-                        sb.Append(aa.ToString()); 
+                        sb.Append(signalTypeText.ToString()); 
                     }
                     else
                     {
-                        sb.AppendLine(aa.ToString());
+                        sb.AppendLine(signalTypeText.ToString());
                     }
                     loop++;
                 }

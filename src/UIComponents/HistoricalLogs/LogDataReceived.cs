@@ -172,9 +172,9 @@ namespace Dorderex.InstrumentLink.UIComponents.HistoricalLogs {
                         m_DecimalSeparetorList.Add((IOLogs)ioEnum.RawValue, decimalSeperator);
                     }
                     else {
-                        int tttt = ioEnum.RawValue - 15;
+                        int virtualInput = ioEnum.RawValue - 15;
                         int getVirtualInNumber = 1;
-                        if(int.TryParse(tttt.ToString(), out getVirtualInNumber)) ;
+                        if(int.TryParse(virtualInput.ToString(), out getVirtualInNumber)) ;
                         var getVirtualNumber = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>((string.Format("VirtualAnalogInput{0}NumberFormat", getVirtualInNumber))));
                         if(getVirtualNumber != null)
                             if(ushort.TryParse(getVirtualNumber.ToString(), out decimalSeperator)) ;

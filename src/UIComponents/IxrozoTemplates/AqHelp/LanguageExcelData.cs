@@ -24,12 +24,12 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.AqHelp
         }
 
 
-        private bool tu;
+        private bool reloadCurrentLanguage;
 
         public bool ReloadCurrentlanguage
         {
-            get => tu;
-            set => tu = value;
+            get => reloadCurrentLanguage;
+            set => reloadCurrentLanguage = value;
         }
 
         /// <summary>
