@@ -369,8 +369,7 @@ namespace Dorderex.InstrumentLink.UIComponents.IxrozoTemplates.Templates
                 // array, never null, is returned.
                 if (ConfigVersion.Is844015EnableParams)
                 {
-                    EnumValueWithRawValue[] ev = EnumHelper.GetAllValues(typeof(CustomDataLabels));
-                    return ev;
+                    return EnumHelper.GetAllValues(typeof(CustomDataLabels));
                 }
                 else
                 {

@@ -97,8 +97,7 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
             m_ContainerHelper.DeviceValuesChanged += (sender, ea) => this.DeviceValuesChanged(this, ea);
             if (IOtype != IOtypes.IO_All)
             {
-                IOtypes ty = (IOtypes)IOtype;
-                string IOType =  EnumResolver.GetUIText(ty);
+                string IOType =  EnumResolver.GetUIText(IOtype);
                 // The checkbox's value id comes from the type's UI text, e.g. "IO_Default" plus
                 // that text. The text must match the suffix of a DeviceValueId member name.
                 m_ContainerHelper.RegisterUICheckBoxComponent(this.m_DefaultName,

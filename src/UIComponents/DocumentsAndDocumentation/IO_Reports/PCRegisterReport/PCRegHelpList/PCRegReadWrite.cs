@@ -285,10 +285,9 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
                 var idx = 1;
                 foreach (var item in m_list)
                 {
-                    var currentItem = item;
                     // An item that is not a PCRegValues gives null here and throws on the next
                     // line, which the outer catch logs.
-                    var pressure = currentItem as PCRegValues;
+                    var pressure = item as PCRegValues;
 
                     m_Pump.Add(pressure.Pump);
                     m_ControlWord.Add(pressure.ControlWord);
@@ -361,8 +360,7 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
                             m_newExcelFile.ColumnName = 'A';
                             foreach (var item in m_readList[x])
                             {
-                                var currentItem = item;
-                                var read = currentItem as PCBitRead;
+                                var read = item as PCBitRead;
 
                                 m_ReadBit.Add(read.BitNb);
                                 m_ReadSignalType.Add(read.SignalType);
@@ -386,8 +384,7 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
                             m_newExcelFile.ColumnName = 'F';
                             foreach (var item in m_writeList[x])
                             {
-                                var currentItem = item;
-                                var write = currentItem as PCBitWrite;
+                                var write = item as PCBitWrite;
 
                                 m_WriteCommand.Add(write.Command);
                                 m_WriteBit.Add(write.BitNb);
