@@ -59,8 +59,8 @@ namespace Dorderex.InstrumentLink.UIComponents.PumpUI
                 // Stays 0 when the precision value does not parse, so the flow is then shown with
                 // no decimals.
                 Int32 precisionOfvalue = 0;
-                var DeviceValuesProcent2= deviceValueSupplier.GetCurrentValue(DeviceValueId.OnlinePEOFlowValuePrecision);
-                if (Int32.TryParse(DeviceValuesProcent2.ToString(), out precisionOfvalue))
+                var flowPrecisionValue= deviceValueSupplier.GetCurrentValue(DeviceValueId.OnlinePEOFlowValuePrecision);
+                if (Int32.TryParse(flowPrecisionValue.ToString(), out precisionOfvalue))
                 {;
                 }
                 // Register the live data of the PEO flow values to show the UI.   

@@ -169,8 +169,8 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
                 {
                     newExcelFile.ExportWorkSheetNamenameXLS = CompanyNameOEM.OEMLanguageString("Global_Virtual_Analog_Input_Acronym_Data");
                     newExcelFile.ExportWorkSheetItemXLS = worksheet;
-                    VAIDataExcelData AIDataObj2 = new VAIDataExcelData(list, newExcelFile);
-                    AIDataObj2.ExcelExportData();
+                    VAIDataExcelData VAIDataObj = new VAIDataExcelData(list, newExcelFile);
+                    VAIDataObj.ExcelExportData();
                     worksheet++;
                 }
                 #endregion

@@ -287,18 +287,18 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
                 {
                     // An item that is not a PCRegValues gives null here and throws on the next
                     // line, which the outer catch logs.
-                    var pressure = item as PCRegValues;
+                    var pumpValues = item as PCRegValues;
 
-                    m_Pump.Add(pressure.Pump);
-                    m_ControlWord.Add(pressure.ControlWord);
-                    m_PulsesTotal.Add(pressure.PulsesTotal);
-                    m_PulsesToday.Add(pressure.PulsesToday);
-                    m_PulsesYesterday.Add(pressure.PulsesYesterday);
-                    m_RunTotal.Add(pressure.RunTotal);
-                    m_RunToday.Add(pressure.RunToday);
-                    m_RunYesterday.Add(pressure.RunYesterday);
-                    m_StartLevel.Add(pressure.StartLevel);
-                    m_StopLevel.Add(pressure.StopLevel);
+                    m_Pump.Add(pumpValues.Pump);
+                    m_ControlWord.Add(pumpValues.ControlWord);
+                    m_PulsesTotal.Add(pumpValues.PulsesTotal);
+                    m_PulsesToday.Add(pumpValues.PulsesToday);
+                    m_PulsesYesterday.Add(pumpValues.PulsesYesterday);
+                    m_RunTotal.Add(pumpValues.RunTotal);
+                    m_RunToday.Add(pumpValues.RunToday);
+                    m_RunYesterday.Add(pumpValues.RunYesterday);
+                    m_StartLevel.Add(pumpValues.StartLevel);
+                    m_StopLevel.Add(pumpValues.StopLevel);
 
                     idx += 1;
                 }
