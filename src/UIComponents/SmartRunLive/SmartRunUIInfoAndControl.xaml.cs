@@ -300,8 +300,8 @@ namespace Dorderex.InstrumentLink.UIComponents.SmartRunLive
         private void Help_Click1(object sender, RoutedEventArgs e)
         {
             string uri = ((System.Windows.Documents.Hyperlink)sender).Tag.ToString();
-            // Links wired to Help_Click1 open their topic in this fixed help file. Links wired to
-            // Help_Click use the help file that MyHelp.GetHelp picks with one argument.
+            // Links wired to Help_Click1 open this fixed topic id, whatever their Tag. Links wired
+            // to Help_Click open the topic named by their Tag.
             var defaultTopicId = "1509230941";
             MyHelp.GetHelp(uri, defaultTopicId);
         }
