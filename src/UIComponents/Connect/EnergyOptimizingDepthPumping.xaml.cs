@@ -75,7 +75,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
 
             // The pump choices run from 1 up to the pump count read here, so a count of 0 leaves
             // no valid pump to pick.
-            m_ContainerHelper.RegisterNumericSelectionComboBox(m_SelectDepthPumpNumberComboBox, (int)1, (int)(int)(ushort)
+            m_ContainerHelper.RegisterNumericSelectionComboBox(m_SelectDepthPumpNumberComboBox, 1, (int)(ushort)
                 deviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>($"EnergyOptimizingPumpControl{pumpControlNumber}PumpsCount")),
                       EnumHelper.Parse<DeviceValueId>($"EnergyOptimizingPumpControl{pumpControlNumber}DepthPumpningPumpNumber"), DeviceValueVirtualDataType.UInt16);
 

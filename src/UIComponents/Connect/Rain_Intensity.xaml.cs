@@ -31,8 +31,8 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
         /// <summary>
         /// The alarm set point is limited to the range 0 to 100.
         /// </summary>
-        private static readonly decimal m_minSetPoint = (decimal)(0m);
-        private static readonly decimal m_maxSetPoint = (decimal)(100m);
+        private static readonly decimal m_minSetPoint = 0m;
+        private static readonly decimal m_maxSetPoint = 100m;
         /// <summary>
         /// The event timeout is given in minutes and may range from 10 to 600, which is 10 minutes
         /// to 10 hours.

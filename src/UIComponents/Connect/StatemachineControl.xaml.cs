@@ -253,7 +253,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
                     cmbbxitem.Content = i.ToString();
                     // Max is a ushort, so the loop counter never exceeds 65535 and the conversion
                     // cannot overflow.
-                    cmbbxitem.Tag = (ushort)(Convert.ToUInt16(i));
+                    cmbbxitem.Tag = Convert.ToUInt16(i);
                     cmb.Items.Add(cmbbxitem);
                 }
 
@@ -689,7 +689,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
         {
             this.m_DelayWait = new EnumValueWithRawValue();
             this.m_DelayWait.EnumValue = DeviceValueEnumsSM.SMSignalTypeOption.Not_Used;
-            this.m_DelayWait.RawValue = (int)0;
+            this.m_DelayWait.RawValue = 0;
 
             // Only Not_Used, raw value 0, is blocked from the signal type list; the type argument
             // is not read.

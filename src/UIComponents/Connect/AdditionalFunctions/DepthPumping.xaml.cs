@@ -99,7 +99,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.AdditionalFunctions
             // Pump select
             this.m_ContainerHelper.RegisterNumericSelectionComboBox(
                 this.m_SelectDepthPumpNumberComboBox,
-                (int)1,
+                1,
                 (int)numPumps,
                 EnumHelper.Parse<DeviceValueId>(String.Format("PumpControl{0}DepthPumpningPumpNumber", m_pumpControlNumber)),
                 DeviceValueVirtualDataType.UInt16);

@@ -89,7 +89,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev1
                     // 3 forces 3, while 2 simultaneous with 3 pumps is left alone.
                     if (currentSimultaneousWorkingPumps > newMaxPumps)
                     {						
-                        m_deviceValueSupplier.IsDefaultForced(EnumHelper.Parse<DeviceValueId>("PumpControl" + m_pumpControlNumber + "SimultaneousWorkingPumpsCount"), (UInt16)newMaxPumps, true);
+                        m_deviceValueSupplier.IsDefaultForced(EnumHelper.Parse<DeviceValueId>("PumpControl" + m_pumpControlNumber + "SimultaneousWorkingPumpsCount"), newMaxPumps, true);
                     }
                     // The range is rebuilt after the value is forced, so the box can show the
                     // clamped value within the new 0..newMaxPumps bounds.

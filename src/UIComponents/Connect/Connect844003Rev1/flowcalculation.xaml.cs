@@ -77,7 +77,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev1
                                                                 DeviceValueVirtualDataType.F32, minStartLevel, maxStartLevel);
             m_ContainerHelper.RegisterUITextBoxFormatComponent(m_StopLevelTextBox,
                                                                 EnumHelper.Parse<DeviceValueId>(string.Format("PumpControl{0}FlowStopLevelVolume", m_pumpControlNumber)),
-                                                                DeviceValueVirtualDataType.F32, (float)minStopLevel, (float)maxStopLevel);
+                                                                DeviceValueVirtualDataType.F32, minStopLevel, maxStopLevel);
             m_ContainerHelper.RegisterUIEnumComboBoxComponent(m_FlowUnitComboBox,
                                                               EnumHelper.Parse<DeviceValueId>(string.Format("PumpControl{0}FlowFlowUnit", m_pumpControlNumber)),
                                                               DeviceValueVirtualDataType.UInt16, typeof(DeviceValueEnums.FlowUnit));

@@ -257,7 +257,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.LiveRegisterReadWrite
                     // their id unused; they are not compacted.
                     if (RegisterAddressOnlineProperties.LiveRegisterOff[i] != null && ushort.TryParse(RegisterAddressOnlineProperties.LiveRegisterOff[i].StartReg.ToString(), out regNum))
                     {
-                        DeviceValueId deviceValueId = (DeviceValueId)EnumHelper.Parse<DeviceValueId>(string.Format("RegisterAddress{0}", i + 1));
+                        DeviceValueId deviceValueId = EnumHelper.Parse<DeviceValueId>(string.Format("RegisterAddress{0}", i + 1));
                         int startRegister = int.Parse(RegisterAddressOnlineProperties.LiveRegisterOff[i].StartReg.ToString());
                         
                         var HalfOrFull = RegisterAddressOnlineProperties.LiveRegisterOff[i].RegDataType;
@@ -305,7 +305,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.LiveRegisterReadWrite
                     // Start registered for the current list.
                     if (RegisterAddressOnlineProperties.LiveRegisterOff[i] != null && ushort.TryParse(RegisterAddressOnlineProperties.LiveRegisterOff[i].StartReg.ToString(), out regNum))
                     {
-                        DeviceValueId deviceValueId = (DeviceValueId)EnumHelper.Parse<DeviceValueId>(string.Format("RegisterAddress{0}", i + 1));
+                        DeviceValueId deviceValueId = EnumHelper.Parse<DeviceValueId>(string.Format("RegisterAddress{0}", i + 1));
                         values.Add(deviceValueId);
                     }
                 }

@@ -152,7 +152,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.LiveView
         private void Help_Click(System.Object sender, System.Windows.RoutedEventArgs e)
         {
             // The help topic id is the hyperlink's Tag, set in the XAML for each section.
-            String helpId = (String)((Hyperlink)sender).Tag.ToString();
+            String helpId = ((Hyperlink)sender).Tag.ToString();
 
             MyHelp.GetHelp(helpId);
         }
