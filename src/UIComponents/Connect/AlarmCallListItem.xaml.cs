@@ -54,13 +54,13 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
                 m_SmsAlarms = new EnumValueWithRawValue()
                 {
                     EnumValue = DeviceValueEnums.AlarmCallType.Sms_Alarm_Active,
-                    RawValue = 5
+                    RawValue = (int)DeviceValueEnums.AlarmCallType.Sms_Alarm_Active
                 };
                 // Raw value 6 pairs with Sms_Alarm_List in the not-allowed list.
                 m_SmsAlarmsList = new EnumValueWithRawValue()
                 {
                     EnumValue = DeviceValueEnums.AlarmCallType.Sms_Alarm_List,
-                    RawValue = 6
+                    RawValue = (int)DeviceValueEnums.AlarmCallType.Sms_Alarm_List
                 };
 
                 m_notAllowedValues = new EnumValueWithRawValue[]

@@ -53,7 +53,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
                 // Delay_OFF is paired with raw device value 2, so the helper can match the entry
                 // whether it compares the enum value or the raw UInt16 read from the device.
                 this.m_OFFDelayValue.EnumValue = ConstantTimed.Delay_OFF;
-                this.m_OFFDelayValue.RawValue = 2;
+                this.m_OFFDelayValue.RawValue = (int)ConstantTimed.Delay_OFF;
                 this.m_notAllowedValues = new EnumValueWithRawValue[] { this.m_OFFDelayValue };
                 // The flag and m_notAllowedValues travel together into the function combo box
                 // registration below; when the flag is false the array stays null.

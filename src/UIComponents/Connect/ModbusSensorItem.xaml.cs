@@ -51,7 +51,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
                 m_ConnectedIOexp.EnumValue = INETSensorType.Connect_IO_exp;
                 // This raw value must match the device encoding of Connect_IO_exp, otherwise the
                 // block applies to the wrong entry.
-                m_ConnectedIOexp.RawValue = 3;
+                m_ConnectedIOexp.RawValue = (int)INETSensorType.Connect_IO_exp;
                 m_notAllowedValues[0] = m_ConnectedIOexp;
                 // With this flag set, the sensor type combo box is registered with
                 // m_notAllowedValues, so MyConnect firmware cannot select Connect_IO_exp.

@@ -63,7 +63,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
             {
                 m_Ixrozo = new EnumValueWithRawValue();
                 m_Ixrozo.EnumValue = DeviceValueEnums.SROType.Ixrozo;
-                m_Ixrozo.RawValue = (ushort)7;
+                m_Ixrozo.RawValue = (int)DeviceValueEnums.SROType.Ixrozo;
                 // Left null on the compatible branch, so the combo box then gets no exclusion
                 // list.
                 m_notAllowedValues = new EnumValueWithRawValue[] { m_Ixrozo };

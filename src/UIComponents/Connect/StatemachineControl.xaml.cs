@@ -689,7 +689,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
         {
             this.m_DelayWait = new EnumValueWithRawValue();
             this.m_DelayWait.EnumValue = DeviceValueEnumsSM.SMSignalTypeOption.Not_Used;
-            this.m_DelayWait.RawValue = 0;
+            this.m_DelayWait.RawValue = (int)DeviceValueEnumsSM.SMSignalTypeOption.Not_Used;
 
             // Only Not_Used, raw value 0, is blocked from the signal type list; the type argument
             // is not read.
@@ -703,15 +703,15 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
         {
             this.m_MultiplyF32REG = new EnumValueWithRawValue();
             this.m_MultiplyF32REG.EnumValue = DeviceValueEnumsSM.SMCommandType.SM_CMD_MULTIPLY_F32REG;
-            this.m_MultiplyF32REG.RawValue = (int)49;
+            this.m_MultiplyF32REG.RawValue = (int)DeviceValueEnumsSM.SMCommandType.SM_CMD_MULTIPLY_F32REG;
 
             this.m_DivideF32 = new EnumValueWithRawValue();
             this.m_DivideF32.EnumValue = DeviceValueEnumsSM.SMCommandType.SM_CMD_DIVIDE_F32;
-            this.m_DivideF32.RawValue = (int)50;
+            this.m_DivideF32.RawValue = (int)DeviceValueEnumsSM.SMCommandType.SM_CMD_DIVIDE_F32;
 
             this.m_DivideF32REG = new EnumValueWithRawValue();
             this.m_DivideF32REG.EnumValue = DeviceValueEnumsSM.SMCommandType.SM_CMD_DIVIDE_F32REG;
-            this.m_DivideF32REG.RawValue = (int)51;
+            this.m_DivideF32REG.RawValue = (int)DeviceValueEnumsSM.SMCommandType.SM_CMD_DIVIDE_F32REG;
 
             // These three command codes are kept out of the function list unless enabled by
             // configuration.

@@ -101,19 +101,19 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
                     m_vaiSumAI = new EnumValueWithRawValue
                     {
                         EnumValue = DeviceValueEnums.FunctionType.AI_Sum,
-                        RawValue = 3
+                        RawValue = (int)DeviceValueEnums.FunctionType.AI_Sum
                     };
 
                     m_vaiDiffVAI = new EnumValueWithRawValue
                     {
                         EnumValue = DeviceValueEnums.FunctionType.VAI_Difference,
-                        RawValue = 4
+                        RawValue = (int)DeviceValueEnums.FunctionType.VAI_Difference
                     };
 
                     m_vaiSumVAI = new EnumValueWithRawValue
                     {
                         EnumValue = DeviceValueEnums.FunctionType.VAI_Sum,
-                        RawValue = 5
+                        RawValue = (int)DeviceValueEnums.FunctionType.VAI_Sum
                     };
 
                     m_ftNotAllowedValues = new EnumValueWithRawValue[]
@@ -141,13 +141,13 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
                     m_vaiS16Type = new EnumValueWithRawValue
                     {
                         EnumValue = DeviceValueEnums.NetDataType.NetDataType_Int_S16,
-                        RawValue = 3
+                        RawValue = (int)DeviceValueEnums.NetDataType.NetDataType_Int_S16
                     };
 
                     m_vaiS32Type = new EnumValueWithRawValue
                     {
                         EnumValue = DeviceValueEnums.NetDataType.NetDataType_Int_S32,
-                        RawValue = 4
+                        RawValue = (int)DeviceValueEnums.NetDataType.NetDataType_Int_S32
                     };
 
                     m_notAllowedValues = new EnumValueWithRawValue[]

@@ -53,7 +53,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.Communication
                 {   // 06:Modem Ext.
                     m_InterfaceModemEXT = new EnumValueWithRawValue();
                     m_InterfaceModemEXT.EnumValue = DeviceValueEnums.InterfaceType.Modem_External;
-                    m_InterfaceModemEXT.RawValue = 6;
+                    m_InterfaceModemEXT.RawValue = (int)DeviceValueEnums.InterfaceType.Modem_External;
                     m_notAllowedValues = new EnumValueWithRawValue[] { m_InterfaceModemEXT };
                     m_CompatibilityRequired11 = true;
                 }

@@ -130,12 +130,12 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev3
             {
                 m_FreqConverterType_Concerter_FPG412 = new EnumValueWithRawValue();
                 m_FreqConverterType_Concerter_FPG412.EnumValue = Connect844003Rev3.DeviceValueEnumsRev3.FrequencyConverterType.CONCERTOR_FPG412;
-                m_FreqConverterType_Concerter_FPG412.RawValue = 7;
+                m_FreqConverterType_Concerter_FPG412.RawValue = (int)Connect844003Rev3.DeviceValueEnumsRev3.FrequencyConverterType.CONCERTOR_FPG412;
                 m_list_NotAllowedValues.Add(m_FreqConverterType_Concerter_FPG412);
 
                 m_FreqConverterType_Concerter_FPG414 = new EnumValueWithRawValue();
                 m_FreqConverterType_Concerter_FPG414.EnumValue = Connect844003Rev3.DeviceValueEnumsRev3.FrequencyConverterType.CONCERTOR_FPG414;
-                m_FreqConverterType_Concerter_FPG414.RawValue = 10;
+                m_FreqConverterType_Concerter_FPG414.RawValue = (int)Connect844003Rev3.DeviceValueEnumsRev3.FrequencyConverterType.CONCERTOR_FPG414;
                 m_list_NotAllowedValues.Add(m_FreqConverterType_Concerter_FPG414);
             }
             else
@@ -146,7 +146,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev3
                 {
                     m_FreqConverterType_Concerter_FPG414 = new EnumValueWithRawValue();
                     m_FreqConverterType_Concerter_FPG414.EnumValue = Connect844003Rev3.DeviceValueEnumsRev3.FrequencyConverterType.CONCERTOR_FPG414;
-                    m_FreqConverterType_Concerter_FPG414.RawValue = 10;
+                    m_FreqConverterType_Concerter_FPG414.RawValue = (int)Connect844003Rev3.DeviceValueEnumsRev3.FrequencyConverterType.CONCERTOR_FPG414;
                     m_list_NotAllowedValues.Add(m_FreqConverterType_Concerter_FPG414);
                 }
             }
@@ -157,7 +157,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev3
                 m_CompatibilityRequiredBackWard = true;
                 m_FreqConverterType_SchneiderATV600_900 = new EnumValueWithRawValue();
                 m_FreqConverterType_SchneiderATV600_900.EnumValue = Connect844003Rev3.DeviceValueEnumsRev3.FrequencyConverterType.SCHNEIDER_ATV600_900;
-                m_FreqConverterType_SchneiderATV600_900.RawValue = 8;
+                m_FreqConverterType_SchneiderATV600_900.RawValue = (int)Connect844003Rev3.DeviceValueEnumsRev3.FrequencyConverterType.SCHNEIDER_ATV600_900;
                 m_list_NotAllowedValues.Add(m_FreqConverterType_SchneiderATV600_900);
             }
 
@@ -165,7 +165,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev3
             // from the type combo.
             m_FreqConverterType_Delta_CP2000 = new EnumValueWithRawValue();
             m_FreqConverterType_Delta_CP2000.EnumValue = Connect844003Rev3.DeviceValueEnumsRev3.FrequencyConverterType.DELTA_CP2000;
-            m_FreqConverterType_Delta_CP2000.RawValue = 9;
+            m_FreqConverterType_Delta_CP2000.RawValue = (int)Connect844003Rev3.DeviceValueEnumsRev3.FrequencyConverterType.DELTA_CP2000;
             m_list_NotAllowedValues.Add(m_FreqConverterType_Delta_CP2000);
 
             // The array is taken only after every conditional entry has been added. The type combo

@@ -75,14 +75,14 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev3 {
 			if (!ConfigVersion.Is844011EnableParams || ConfigVersion.DeviceTypeConnected != DeviceType.Connect) {
 				m_SynalTypeOptionNA_CWPC2 = new EnumValueWithRawValue();
 				m_SynalTypeOptionNA_CWPC2.EnumValue = SignalTypeOptionCW.Control_Word_PC2;
-				m_SynalTypeOptionNA_CWPC2.RawValue = 0x1D; // 29
+				m_SynalTypeOptionNA_CWPC2.RawValue = (int)SignalTypeOptionCW.Control_Word_PC2;
 
 				m_notAllowedValues[0] = m_SynalTypeOptionNA_CWPC2;
 
 				if (ConfigVersion.DeviceTypeConnected == DeviceType.nConnect) {
 					m_SynalTypeOptionNA_CWPC3 = new EnumValueWithRawValue();
 					m_SynalTypeOptionNA_CWPC3.EnumValue = SignalTypeOptionCW.Control_Word_PC3;
-					m_SynalTypeOptionNA_CWPC3.RawValue = 0x1E; // 30
+					m_SynalTypeOptionNA_CWPC3.RawValue = (int)SignalTypeOptionCW.Control_Word_PC3;
 
 					// Resize to hold PC2 & PC3
 					Array.Resize<EnumValueWithRawValue>(ref m_notAllowedValues, m_notAllowedValues.Length + 1);
@@ -99,15 +99,15 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev3 {
 			if (!ConfigVersion.Is844012EnableParams || ConfigVersion.DeviceTypeConnected == DeviceType.nConnect) {
 				m_SynalTypeOptionNA_SRA1 = new EnumValueWithRawValue();
 				m_SynalTypeOptionNA_SRA1.EnumValue = SignalTypeOptionCW.SmartRunVFD1;
-				m_SynalTypeOptionNA_SRA1.RawValue = 0x26; // 38
+				m_SynalTypeOptionNA_SRA1.RawValue = (int)SignalTypeOptionCW.SmartRunVFD1;
 
 				m_SynalTypeOptionNA_SRA2 = new EnumValueWithRawValue();
 				m_SynalTypeOptionNA_SRA2.EnumValue = SignalTypeOptionCW.SmartRunVFD2;
-				m_SynalTypeOptionNA_SRA2.RawValue = 0x27; // 39
+				m_SynalTypeOptionNA_SRA2.RawValue = (int)SignalTypeOptionCW.SmartRunVFD2;
 
 				m_SynalTypeOptionNA_SRA3 = new EnumValueWithRawValue();
 				m_SynalTypeOptionNA_SRA3.EnumValue = SignalTypeOptionCW.SmartRunVFD3;
-				m_SynalTypeOptionNA_SRA3.RawValue = 0x28; // 40
+				m_SynalTypeOptionNA_SRA3.RawValue = (int)SignalTypeOptionCW.SmartRunVFD3;
 
 				int counter = m_notAllowedValues.Length;
 				// The array is created with one empty slot. If the PC2/PC3 block above did not
@@ -132,11 +132,11 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev3 {
 			if (!ConfigVersion.Is844015EnableParams) {
 				m_SynalTypeOptionNA_U16 = new EnumValueWithRawValue();
 				m_SynalTypeOptionNA_U16.EnumValue = SignalTypeOptionCW.NetDataType_UInt_U16_reg_bit;
-				m_SynalTypeOptionNA_U16.RawValue = 0x3B; // 59
+				m_SynalTypeOptionNA_U16.RawValue = (int)SignalTypeOptionCW.NetDataType_UInt_U16_reg_bit;
 
 				m_SynalTypeOptionNA_U32 = new EnumValueWithRawValue();
 				m_SynalTypeOptionNA_U32.EnumValue = SignalTypeOptionCW.NetDataType_UInt_U32_reg_bit;
-				m_SynalTypeOptionNA_U32.RawValue = 0x3C; // 60
+				m_SynalTypeOptionNA_U32.RawValue = (int)SignalTypeOptionCW.NetDataType_UInt_U32_reg_bit;
 
 				int counter = m_notAllowedValues.Length;
 				// This uses the same null-slot rule as the SmartRun block. If neither earlier

@@ -72,7 +72,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.Interlock
                 // registered with those defaults.
                 m_callTypeOption = new EnumValueWithRawValue();
                 m_callTypeOption.EnumValue = CallType.DialUp;
-                m_callTypeOption.RawValue = 0x00;
+                m_callTypeOption.RawValue = (int)CallType.DialUp;
                 m_notAllowedValues = new EnumValueWithRawValue[] { m_callTypeOption };
                 m_nConnectCompatibilityRequired = true;
             }
