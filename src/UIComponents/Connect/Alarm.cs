@@ -51,11 +51,11 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
             // template buttons are hidden, since their dialogs belong to that mode only.
             if (CompanyNameOEM.OEMIxrozoModeIsActive)
             {
-                object temp4 = m_DeviceValueSupplier.GetCurrentValue(DeviceValueId.LanguageTemplateCurrent);
+                object languageTemplate = m_DeviceValueSupplier.GetCurrentValue(DeviceValueId.LanguageTemplateCurrent);
                 // A missing or non-numeric language value leaves the plain header from above.
                 // Enum.Parse accepts any integer string, so a number with no named member still
                 // parses and shows as that number.
-                if (temp4 != null && int.TryParse(temp4.ToString(), out m_LanguageSelectedRawValue))
+                if (languageTemplate != null && int.TryParse(languageTemplate.ToString(), out m_LanguageSelectedRawValue))
                 {
                     LanguagesAQV language = (LanguagesAQV)Enum.Parse(typeof(LanguagesAQV), m_LanguageSelectedRawValue.ToString());
 

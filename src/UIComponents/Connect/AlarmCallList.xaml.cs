@@ -74,8 +74,8 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
         //----------------Help-file------------------------------------
         private void Help_Click(object sender, RoutedEventArgs e)
         {
-            string schm = ((Hyperlink)sender).Tag.ToString();
-            MyHelp.GetHelp(schm);
+            string helpTopic = ((Hyperlink)sender).Tag.ToString();
+            MyHelp.GetHelp(helpTopic);
         }
     }
 }

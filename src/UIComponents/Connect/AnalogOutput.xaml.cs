@@ -116,18 +116,18 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
         {
             // The help topic comes from the hyperlink's Tag, so the Tag must be set in XAML or
             // ToString throws.
-            string schm = ((Hyperlink)sender).Tag.ToString();
-            MyHelp.GetHelp(schm);
+            string helpTopic = ((Hyperlink)sender).Tag.ToString();
+            MyHelp.GetHelp(helpTopic);
         }
 
         private void Help_Click1(object sender, RoutedEventArgs e)
         {
-            string schm = ((Hyperlink)sender).Tag.ToString();
+            string helpTopic = ((Hyperlink)sender).Tag.ToString();
             // Both the ramp-time and high-limit links use this fixed second parameter with the
             // same "AnalogOutput" topic.
             string para1 = "1311210818";
 
-            MyHelp.GetHelp(schm, para1);
+            MyHelp.GetHelp(helpTopic, para1);
         }
 
 

@@ -201,7 +201,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
             try
             {
                 // Get all data from Register
-                DeviceValueDescription[] foo =
+                DeviceValueDescription[] registerDescriptions =
                     Common.RegisterHandling.GetDeviceDescrptionFWFunction.ReturnFunctionData(Common.RegisterHandling.FWAndFunctionData.Data_All);
 
                 // Get register name
@@ -210,7 +210,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
                 List<Common.RegisterHandling.RegisterListGralType> newlist = new List<Common.RegisterHandling.RegisterListGralType>();
                 List<Type> eType = new List<Type>();
                 Dictionary<DeviceValueId, int> pp = new Dictionary<DeviceValueId, int>();
-                foreach (var item in foo)
+                foreach (var item in registerDescriptions)
                 {
                     Common.RegisterHandling.RegisterListGralType subItem = new Common.RegisterHandling.RegisterListGralType();
                     subItem.RegisterDeviceValueDesc = item;

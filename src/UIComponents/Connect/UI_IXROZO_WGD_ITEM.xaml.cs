@@ -155,17 +155,17 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
         {
             // Row n edits odd entry 2n-1. For example, row 3 opens entry 5.
             int Number = (m_SequenceNumber*2) - 1;
-            IxrozoWGDData win12 = new IxrozoTemplates.IxrozoWGDData(m_DeviceValueSupplier, Number, m_CompanySettings);
+            IxrozoWGDData wgdDataWindow = new IxrozoTemplates.IxrozoWGDData(m_DeviceValueSupplier, Number, m_CompanySettings);
             // Edits made in the template window are re-raised with this row as the sender.
-            win12.DeviceValuesChanged += (s, ea) => DeviceValuesChanged(this, ea);
+            wgdDataWindow.DeviceValuesChanged += (s, ea) => DeviceValuesChanged(this, ea);
 
-            win12.Focus();
-            win12.Topmost = true;
-            win12.BringIntoView();
-            win12.WindowStartupLocation = WindowStartupLocation.CenterScreen;
+            wgdDataWindow.Focus();
+            wgdDataWindow.Topmost = true;
+            wgdDataWindow.BringIntoView();
+            wgdDataWindow.WindowStartupLocation = WindowStartupLocation.CenterScreen;
             // ShowDialog blocks until the template window closes. Topmost and centering are set
             // before it opens so the window appears in front.
-            win12.ShowDialog();
+            wgdDataWindow.ShowDialog();
             
         }
 
@@ -174,14 +174,14 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
         {
             // Row n edits even entry 2n. For example, row 3 opens entry 6.
             int Number = (m_SequenceNumber * 2);
-            IxrozoWGDData win12 = new IxrozoTemplates.IxrozoWGDData(m_DeviceValueSupplier, Number, m_CompanySettings);
-            win12.DeviceValuesChanged += (s, ea) => DeviceValuesChanged(this, ea);
+            IxrozoWGDData wgdDataWindow = new IxrozoTemplates.IxrozoWGDData(m_DeviceValueSupplier, Number, m_CompanySettings);
+            wgdDataWindow.DeviceValuesChanged += (s, ea) => DeviceValuesChanged(this, ea);
 
-            win12.Focus();
-            win12.Topmost = true;
-            win12.BringIntoView();
-            win12.WindowStartupLocation = WindowStartupLocation.CenterScreen;
-            win12.ShowDialog();
+            wgdDataWindow.Focus();
+            wgdDataWindow.Topmost = true;
+            wgdDataWindow.BringIntoView();
+            wgdDataWindow.WindowStartupLocation = WindowStartupLocation.CenterScreen;
+            wgdDataWindow.ShowDialog();
         }
 
         #endregion

@@ -64,11 +64,11 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.AdditionalFunctions
 
             // The pump count for this pump control sets the upper bound of the pump selector. If
             // the value is null or does not parse as ushort, numPumps stays 0.
-            Object tpt = deviceValueSupplier.GetCurrentValue((EnumHelper.Parse<DeviceValueId>(String.Format("PumpControl{0}PumpsCount", m_pumpControlNumber))));
+            Object pumpsCountValue = deviceValueSupplier.GetCurrentValue((EnumHelper.Parse<DeviceValueId>(String.Format("PumpControl{0}PumpsCount", m_pumpControlNumber))));
             UInt16 numPumps = 0;
-            if (tpt != null)
+            if (pumpsCountValue != null)
             {
-                ushort.TryParse(tpt.ToString(), out numPumps);
+                ushort.TryParse(pumpsCountValue.ToString(), out numPumps);
             }
             // Binds the PumpControl{i}DepthPumpningInUseYesNo ValueId to the combo box on the
             // view. The DeviceValueSupplier will convert virtual data to display data and

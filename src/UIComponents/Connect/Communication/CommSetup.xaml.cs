@@ -103,17 +103,17 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.Communication
         }
         private void Help_Click(object sender, RoutedEventArgs e)
         {
-            String appo = ((System.Windows.Documents.Hyperlink)sender).Tag.ToString();
-            MyHelp.GetHelp(appo);
+            String helpTopic = ((System.Windows.Documents.Hyperlink)sender).Tag.ToString();
+            MyHelp.GetHelp(helpTopic);
         }
 
         private void Help_Click1(object sender, RoutedEventArgs e)
         {
-            String appo = ((System.Windows.Documents.Hyperlink)sender).Tag.ToString();
+            String helpTopic = ((System.Windows.Documents.Hyperlink)sender).Tag.ToString();
             // This fixed help id is passed together with the hyperlink's Tag, which is
             // "Communication" in the markup.
             String helpId = "1311210824";
-            MyHelp.GetHelp(appo, helpId);
+            MyHelp.GetHelp(helpTopic, helpId);
         }
 
         public void ProcessUpdatedValues(Dictionary<DeviceValueId, object> values)

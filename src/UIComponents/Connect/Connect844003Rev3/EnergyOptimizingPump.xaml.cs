@@ -94,12 +94,12 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev3
 
 				// The DO amount is read twice. The int.Parse here throws on a non-numeric value,
 				// which ends the try block before any combo box strings are built.
-				int obj1 = int.Parse(deviceValueSupplier.GetCurrentValue(DeviceValueId.IOBoardConfigurationAmountDO).ToString());
+				int parsedAmountDO = int.Parse(deviceValueSupplier.GetCurrentValue(DeviceValueId.IOBoardConfigurationAmountDO).ToString());
 
 				ushort amountDO = 0x0800;
-				object obj2 = deviceValueSupplier.GetCurrentValue(DeviceValueId.IOBoardConfigurationAmountDO);
+				object amountDOValue = deviceValueSupplier.GetCurrentValue(DeviceValueId.IOBoardConfigurationAmountDO);
 
-				if (ushort.TryParse(obj2.ToString(), out amountDO))
+				if (ushort.TryParse(amountDOValue.ToString(), out amountDO))
 				{
 				}
 
@@ -115,9 +115,9 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.Connect844003Rev3
 
 				#region AO output ref strings
 				ushort amount = 0x0800;
-				object obj3 = deviceValueSupplier.GetCurrentValue(DeviceValueId.IOBoardConfigurationAmountAO);
+				object amountAOValue = deviceValueSupplier.GetCurrentValue(DeviceValueId.IOBoardConfigurationAmountAO);
 
-				if (ushort.TryParse(obj3.ToString(), out amount))
+				if (ushort.TryParse(amountAOValue.ToString(), out amount))
 				{
 				}
 

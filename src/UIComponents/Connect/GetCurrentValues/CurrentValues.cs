@@ -13,10 +13,10 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.GetCurrentValues {
         /// </summary>
         public static bool IsSmartRun(Dorderex.InstrumentLink.Devices.IDeviceValueSupplier deviceValueSupplier) {
             bool retVal = false;
-            object currentRange = deviceValueSupplier.GetCurrentValue(Dorderex.InstrumentLink.DeviceInfo.DeviceValueId.SmartRunVFDInUse);
-            int tk;
-            if (currentRange != null && int.TryParse(currentRange.ToString(), out tk)) {
-                if (tk == 6) {
+            object vfdInUse = deviceValueSupplier.GetCurrentValue(Dorderex.InstrumentLink.DeviceInfo.DeviceValueId.SmartRunVFDInUse);
+            int vfdInUseValue;
+            if (vfdInUse != null && int.TryParse(vfdInUse.ToString(), out vfdInUseValue)) {
+                if (vfdInUseValue == 6) {
                     retVal = true;
                 }
             }
@@ -34,18 +34,18 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.GetCurrentValues {
             bool pc_enable = false;
             bool pc_inUse = false;
             ushort selPump = 0;
-            object EC1MeasStatus = deviceValueSupplier.GetCurrentValue(
+            object pumpsCount = deviceValueSupplier.GetCurrentValue(
                 EnumHelper.Parse<DeviceValueId>(String.Format("PumpControl{0}PumpsCount", (ushort)pc)));
-            if (EC1MeasStatus != null && ushort.TryParse(EC1MeasStatus.ToString(), out selPump)) {
+            if (pumpsCount != null && ushort.TryParse(pumpsCount.ToString(), out selPump)) {
                 if (selPump > 0) {
                     pc_enable = true;
                 }
             }
-            ushort inCalibration;
-            object PCInCalibration = deviceValueSupplier.GetCurrentValue(
+            ushort inUseValue;
+            object inUseYesNo = deviceValueSupplier.GetCurrentValue(
                 EnumHelper.Parse<DeviceValueId>(String.Format("PumpControl{0}InUseYesNo", (ushort)pc)));
-            if (PCInCalibration != null && ushort.TryParse(PCInCalibration.ToString(), out inCalibration)) {
-                if (inCalibration == 1) {
+            if (inUseYesNo != null && ushort.TryParse(inUseYesNo.ToString(), out inUseValue)) {
+                if (inUseValue == 1) {
                     pc_inUse = true;
                 }
             }
@@ -61,11 +61,11 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.GetCurrentValues {
         public static bool IsTransmitterInUse(Dorderex.InstrumentLink.Devices.IDeviceValueSupplier deviceValueSupplier) {
             bool retVal = false;
             
-            object PCInCalibration = deviceValueSupplier.GetCurrentValue(DeviceValueId.InterLockTranmitterYesNo);
-            ushort inCalibration = 0;
+            object inUseYesNo = deviceValueSupplier.GetCurrentValue(DeviceValueId.InterLockTranmitterYesNo);
+            ushort inUseValue = 0;
             DeviceValueEnums.YesNo yon = DeviceValueEnums.YesNo.No;
-            if (PCInCalibration != null && ushort.TryParse(PCInCalibration.ToString(), out inCalibration)) {
-                yon = (DeviceValueEnums.YesNo)inCalibration;
+            if (inUseYesNo != null && ushort.TryParse(inUseYesNo.ToString(), out inUseValue)) {
+                yon = (DeviceValueEnums.YesNo)inUseValue;
                 if (yon == DeviceValueEnums.YesNo.Yes) { 
                     retVal = true;
                 }

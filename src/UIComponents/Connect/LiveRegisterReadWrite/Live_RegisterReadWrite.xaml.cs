@@ -142,7 +142,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.LiveRegisterReadWrite
         {
             // The value must not be null; ToString is called before the try, so a null here throws
             // out of the constructor rather than being logged.
-            string comparter = value.ToString();
+            string valueText = value.ToString();
             try
             {
                 ComboBoxItem selecteditem = null;
@@ -152,7 +152,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.LiveRegisterReadWrite
                     // Items hold boxed ushort Tags, so the match compares text forms; matching on
                     // the boxed objects with Equals would fail against an int or string value.
                     var itemtyped = (ComboBoxItem)item;
-                    if (comparter == itemtyped.Tag.ToString())
+                    if (valueText == itemtyped.Tag.ToString())
                     {
                         selecteditem = itemtyped;
                         break;

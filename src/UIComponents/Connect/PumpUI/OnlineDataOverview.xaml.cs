@@ -291,8 +291,8 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.PumpUI
         private void Help_Click(object sender, RoutedEventArgs e)
         {
 
-            var dahintent = ((Hyperlink)sender).Tag.ToString();
-            MyHelp.GetHelp(dahintent);
+            var helpTopic = ((Hyperlink)sender).Tag.ToString();
+            MyHelp.GetHelp(helpTopic);
 
         }
         /// <summary>
@@ -301,9 +301,9 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.PumpUI
         /// </summary>
         private void Help_Click1(object sender, RoutedEventArgs e)
         {
-            var dahintent = ((Hyperlink)sender).Tag.ToString();
+            var helpTopic = ((Hyperlink)sender).Tag.ToString();
             var itemsource = "1402251422";
-            MyHelp.GetHelp(dahintent, itemsource);
+            MyHelp.GetHelp(helpTopic, itemsource);
         }
 
         /// <summary>

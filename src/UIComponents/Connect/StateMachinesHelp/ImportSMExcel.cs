@@ -105,9 +105,9 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.StateMachinesHelp
                         if (!isWkSheetFind)
                         {
                             Worksheet tempworkSheet = wkBook.Worksheets[(object)1] as Worksheet;
-                            string tts = tempworkSheet.Name;
+                            string sheetName = tempworkSheet.Name;
 
-                            if (tts.ToString().Contains(CompanyNameOEM.OEMLanguageString("Global_Statemachine")))
+                            if (sheetName.ToString().Contains(CompanyNameOEM.OEMLanguageString("Global_Statemachine")))
                             {
                                 isWkSheetFind = true;
                                 workSheet = tempworkSheet;
@@ -145,24 +145,24 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.StateMachinesHelp
                         for (int i = 1; i <= workSheetCount; i++)
                         {
                             Worksheet tempworkSheet = wkBook.Worksheets[(object)i] as Worksheet;
-                            string ttsn = tempworkSheet.Name;
+                            string sheetName = tempworkSheet.Name;
 
 
-                            if (ttsn.ToString().Contains(CompanyNameOEM.OEMLanguageString("Global_Statemachine")))
+                            if (sheetName.ToString().Contains(CompanyNameOEM.OEMLanguageString("Global_Statemachine")))
                             {
                                 // The part of the sheet name after the state machine label is read
                                 // as the state machine number, e.g. a name ending in "10" after the
                                 // label yields 10.
                                 string smLabel = CompanyNameOEM.OEMLanguageString("Global_Statemachine");
-                                int start = ttsn.IndexOf(smLabel, StringComparison.Ordinal) + smLabel.Length;
-                                int len = ttsn.Length - start;
-                                string value = ttsn.Substring(start, len);
-                                ushort stantum;
-                                if (ushort.TryParse(value, out stantum))
+                                int start = sheetName.IndexOf(smLabel, StringComparison.Ordinal) + smLabel.Length;
+                                int len = sheetName.Length - start;
+                                string value = sheetName.Substring(start, len);
+                                ushort smNumber;
+                                if (ushort.TryParse(value, out smNumber))
                                 {
                                     // Only state machines 1 to 10 are imported. Other numbers are
                                     // skipped without logging.
-                                    if (stantum > 0 && stantum < 11) { getDataOneWorkSheet(tempworkSheet, stantum); }
+                                    if (smNumber > 0 && smNumber < 11) { getDataOneWorkSheet(tempworkSheet, smNumber); }
                                 }
                             }
                         }
