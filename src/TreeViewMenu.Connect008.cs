@@ -23,7 +23,6 @@ namespace Dorderex.InstrumentLink
         /// </summary>
         public static void Connect008(VirtualDevice m_VirtualDevice, UIDeviceValuesContainerHelper m_TreeNodeDeviceValueContainer, TreeView m_NavigationTreeView, CompanyNameOEM companySettings, TreeNodeIdentifier selectedNode)
         {
-            CompanyNameOEM oEM = companySettings;
             // Root node for the connected device. It is expanded so its groups show at once, and
             // it is the node selected when selectedNode matches none of the switch cases at the
             // end.
@@ -131,8 +130,7 @@ namespace Dorderex.InstrumentLink
             };
             // The numbered interlock children are added only when this check is true. Otherwise
             // the interlock root is still added, but with no children.
-            bool flag = GetCurrentValues.CurrentValues.IsTransmitterInUse(m_VirtualDevice);
-            if (flag)
+            if (GetCurrentValues.CurrentValues.IsTransmitterInUse(m_VirtualDevice))
             {
                 // Fixed range 1..9, so exactly nine numbered interlock nodes, independent of any
                 // device count.

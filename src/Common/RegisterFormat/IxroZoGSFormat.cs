@@ -36,8 +36,7 @@ namespace Dorderex.InstrumentLink.Common.RegisterFormat
         /// <returns></returns>
         public static string DataFormatValue(object value)
         {
-            string x = ReadRegisterPos.HigWordUInt32(value).ToString();
-            return x;
+            return ReadRegisterPos.HigWordUInt32(value).ToString();
         }
 
         /// <summary>

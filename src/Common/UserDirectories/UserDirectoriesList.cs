@@ -66,8 +66,7 @@ namespace Dorderex.InstrumentLink.Common.UserDirectories
         /// </summary>
         public static object IsDirFound(string dirname)
         {
-            UserDirectoryType _udt = _allList.Where(x => x.Name == dirname).FirstOrDefault();
-            return _udt;
+            return _allList.Where(x => x.Name == dirname).FirstOrDefault();
         }
 
         
