@@ -543,9 +543,8 @@ namespace Dorderex.InstrumentLink
 
                         // The state-machine values are marked according to whether the last read
                         // included a state machine, not according to the choice made in this
-                        // dialog. HasStateMashine is a nullable bool, so this cast throws if it
-                        // was never set.
-                        m_VirtualDevice.StateMachineAllDeviceValues((bool)HasStateMashine);
+                        // dialog.
+                        m_VirtualDevice.StateMachineAllDeviceValues(HasStateMashine);
 
                     }
                     else
@@ -561,7 +560,7 @@ namespace Dorderex.InstrumentLink
                     if (HasStateMashine)
                     {
                         SendingToDeviceType = UIComponents.Connect.DeviceValueEnums.SyncPCToDeviceType.ConfigurationAndStateMachine;
-                        m_VirtualDevice.StateMachineAllDeviceValues((bool)HasStateMashine);
+                        m_VirtualDevice.StateMachineAllDeviceValues(HasStateMashine);
                     }
                 }
                 if (!StartSyncing)
@@ -582,7 +581,7 @@ namespace Dorderex.InstrumentLink
                         progressWindow.ShowDialog();
                         // The state machine is restarted only after the progress dialog closes,
                         // meaning once the write has finished.
-                        m_VirtualDevice.RestartStateMachine((bool)HasSync);
+                        m_VirtualDevice.RestartStateMachine(HasSync);
                         // A config opened from a file is treated as written once it has been sent,
                         // so the next send no longer counts it as file-loaded.
                         OpenFileConfigWasLoaded = false;

@@ -22,7 +22,7 @@ namespace Dorderex.InstrumentLink.Common.GetLimitsOperations
         public static object getMaxValuefromMinSeqType(Devices.IDeviceValueSupplier deviceValueSupplier, DeviceValueEnums.SeqType typeOfData, object seq)
         {
             UInt16 pointSeqNum;
-            Object ret = (Object)float.MaxValue;
+            Object ret = float.MaxValue;
             if (UInt16.TryParse(seq.ToString(), out pointSeqNum))
             {
                 switch (typeOfData)
@@ -79,7 +79,7 @@ namespace Dorderex.InstrumentLink.Common.GetLimitsOperations
         public static object getMinValuefromMaxSeqType(Devices.IDeviceValueSupplier deviceValueSupplier, DeviceValueEnums.SeqType typeOfData)
         {
             UInt16 pointSeqNum;
-            Object ret = (Object)float.MinValue;
+            Object ret = float.MinValue;
             switch (typeOfData)
             {
                 case DeviceValueEnums.SeqType.FlowCalcPC1:
