@@ -20,8 +20,7 @@ namespace Dorderex.InstrumentLink.FirmwareFlash
         private const byte PCCOMMAND_PROGRAMFLASH = 53;
 
         /// <summary>
-        /// This is used only to estimate how many blocks were written. It matches the 256-byte
-        /// chunks in putDeviceFile, and the two must agree for the estimate to hold.
+        /// The chunk size of putDeviceFile, also used to estimate how many blocks were written.
         /// </summary>
         private const ushort m_bufferSize = 256;
         /// <summary>
@@ -255,7 +254,7 @@ namespace Dorderex.InstrumentLink.FirmwareFlash
 
         public virtual void putDeviceFile(byte[] data, uint dataLen, string dos_8_3_FileName, string displayFileName)
         {
-            ushort tbufSize = 256;
+            ushort tbufSize = m_bufferSize;
             uint fileSentSoFar = 0;
             var transbuffer = new byte[tbufSize];
             long lastpct = DateTime.Now.Millisecond - 1;
