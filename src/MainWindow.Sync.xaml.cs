@@ -520,7 +520,7 @@ namespace Dorderex.InstrumentLink
                    
                 }
                 bool HasSync = false;
-                bool StartSyncing = false;
+                bool SendCancelled = false;
                 UIComponents.Connect.DeviceValueEnums.SyncPCToDeviceType SendingToDeviceType = UIComponents.Connect.DeviceValueEnums.SyncPCToDeviceType.ConfigurationOnly;
                 String DoSend = CompanyNameOEM.OEMLanguageString("Sync_Sending_To_Device");
                 
@@ -550,8 +550,7 @@ namespace Dorderex.InstrumentLink
                     else
                     {
                         // Cancelling the send dialog sets this flag, which means "skip the write".
-                        // Despite its name, the write is skipped.
-                        StartSyncing = true;
+                        SendCancelled = true;
                     }
                 }
                 else
@@ -563,7 +562,7 @@ namespace Dorderex.InstrumentLink
                         m_VirtualDevice.StateMachineAllDeviceValues(HasStateMashine);
                     }
                 }
-                if (!StartSyncing)
+                if (!SendCancelled)
                 {
                     bool inRestart = false;
                     object resultIR = m_VirtualDevice.GetCurrentValue(DeviceValueId.IsRestartNeeded);
