@@ -487,9 +487,9 @@ namespace Dorderex.InstrumentLink
                     //Check if Dorderex has more resources then Veldelor
                     foreach (System.Collections.DictionaryEntry item in rsxFileDorderex)
                     {
-                        var item1 = item.Key;
+                        var key = item.Key;
                         var value = item.Value;
-                        m_IsMissingResource = item1.ToString();
+                        m_IsMissingResource = key.ToString();
                         m_MissingDesc = value.ToString();
 
                         // A key counts as missing when the Veldelor manager returns null for it;
@@ -519,9 +519,9 @@ namespace Dorderex.InstrumentLink
                     XmlNodeList xysNodeList = xmlSourceDoc.GetElementsByTagName("data");
                     foreach (System.Collections.DictionaryEntry item in rsxFileVeldelor)
                     {
-                        var item1 = item.Key;
+                        var key = item.Key;
                         var value = item.Value;
-                        m_IsExtraResource = item1.ToString();
+                        m_IsExtraResource = key.ToString();
                         m_ExtraDesc = value.ToString();
                         // Keys that exist only in the Veldelor resources are gathered here for
                         // deletion.
