@@ -78,9 +78,9 @@ namespace Dorderex.InstrumentLink
         Dictionary<System.Collections.DictionaryEntry, object> newvalues = new Dictionary<System.Collections.DictionaryEntry, object>();
         private ResourceSet rsxFileDorderex;
         private ResourceSet rsxFileVeldelor;
-        private string m_IsMissingResource;
+        private string m_MissingResourceKey;
         private string m_MissingDesc;
-        private string m_IsExtraResource;
+        private string m_ExtraResourceKey;
         private string m_ExtraDesc;
         string VeldelorResourcepathfile = "..\\..\\..\\InstrumentLink\\Resources\\VeldelorResource\\Strings.resx";
 
@@ -489,15 +489,15 @@ namespace Dorderex.InstrumentLink
                     {
                         var key = item.Key;
                         var value = item.Value;
-                        m_IsMissingResource = key.ToString();
+                        m_MissingResourceKey = key.ToString();
                         m_MissingDesc = value.ToString();
 
                         // A key counts as missing when the Veldelor manager returns null for it;
                         // each missing entry is written to a one-entry file and then appended to
                         // the collecting file.
-                        if (Resources.VeldelorResource.Strings.ResourceManager.GetString(m_IsMissingResource) == null)
+                        if (Resources.VeldelorResource.Strings.ResourceManager.GetString(m_MissingResourceKey) == null)
                         {
-                            xmlSerializeResource.CreateDorderexResource(m_IsMissingResource, m_MissingDesc, s_inputPathfileName);
+                            xmlSerializeResource.CreateDorderexResource(m_MissingResourceKey, m_MissingDesc, s_inputPathfileName);
                             xmlinputPathfileDoc.Load(s_inputPathfileName);
                             xmlinputPathfileDoc.Save(s_inputPathfileName);
                             XmlNode node = xmlinputPathfileDoc.GetElementsByTagName("data").Item(0);
@@ -521,13 +521,13 @@ namespace Dorderex.InstrumentLink
                     {
                         var key = item.Key;
                         var value = item.Value;
-                        m_IsExtraResource = key.ToString();
+                        m_ExtraResourceKey = key.ToString();
                         m_ExtraDesc = value.ToString();
                         // Keys that exist only in the Veldelor resources are gathered here for
                         // deletion.
-                        if (Strings.ResourceManager.GetString(m_IsExtraResource) == null)
+                        if (Strings.ResourceManager.GetString(m_ExtraResourceKey) == null)
                         {
-                            delExtraMissingResources.Add(m_IsExtraResource);
+                            delExtraMissingResources.Add(m_ExtraResourceKey);
                         }
                     }
 
@@ -588,7 +588,7 @@ namespace Dorderex.InstrumentLink
             {
                 // Any failure during the check lands here and reports the last key looked at,
                 // which shows which resource needs defining.
-                System.Windows.MessageBox.Show("Define in CompanyNameXykemBrand.cs: " + m_IsMissingResource + "\nYou can deactivate this feature at CompanyNameXykemBrand.cs, set companyReadyToDeployment to ReadyToDeploymet.Yes");
+                System.Windows.MessageBox.Show("Define in CompanyNameXykemBrand.cs: " + m_MissingResourceKey + "\nYou can deactivate this feature at CompanyNameXykemBrand.cs, set companyReadyToDeployment to ReadyToDeploymet.Yes");
             }
         }
     }
