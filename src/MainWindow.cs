@@ -230,7 +230,7 @@ namespace Dorderex.InstrumentLink
         /// </summary>
         void m_OpenConfigTask()
         {
-            var aux = new Common.WaitCursor();
+            var waitCursor = new Common.WaitCursor();
             try
             {
                 StopBGWorker();
@@ -247,7 +247,7 @@ namespace Dorderex.InstrumentLink
 
                 if (result.HasValue && result.Value && dlg.SelectedContentItem != null)
                 {
-                    string aux4;
+                    string fileDeviceTypeName;
                     var documentId = dlg.SelectedContentItem.AttachedDocumentID;
                     if (documentId != null)
                     {
@@ -263,7 +263,7 @@ namespace Dorderex.InstrumentLink
                     // down, so a null result ends up in the catch block.
                     var firmwareInfo = manager.LoadFirmwareInfo(dlg.SelectedContentItem, true);
 
-                    aux4 = ConfigVersion.OneDeviceTypeName(firmwareInfo.FirmwareID);
+                    fileDeviceTypeName = ConfigVersion.OneDeviceTypeName(firmwareInfo.FirmwareID);
 
                     // Offline, the configuration's device type becomes the connected type so later
                     // type checks pass. Online, any mismatch blocks the load.
@@ -278,7 +278,7 @@ namespace Dorderex.InstrumentLink
 
                     if (IsDevTypeCompatible)
                     {
-                        aux.Start();
+                        waitCursor.Start();
                         var data = manager.LoadData(dlg.SelectedContentItem);
 
                         //überschreibt aktuelle firmware wenn geladen.
@@ -313,7 +313,7 @@ namespace Dorderex.InstrumentLink
                                     // The instance itself is not kept.
                                     foreach (RestrictedValues device in RestrictedRegistersIds.ListRestrictedValues())
                                     {
-                                        RestrictionIDStatus aux2 = new RestrictionIDStatus(m_VirtualDevice, device);
+                                        RestrictionIDStatus restrictionStatus = new RestrictionIDStatus(m_VirtualDevice, device);
                                     }
                                 }
                             }
@@ -364,11 +364,11 @@ namespace Dorderex.InstrumentLink
                                                 // message, so the language strings resolve to the
                                                 // chosen UI language.
                                                 System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(App.UICulture);
-                                                string auxS = CompanyNameOEM.OEMLanguageString("Global_Ixrozo_Wrong_Message_1") + "\n"
+                                                string ixrozoWrongMessage = CompanyNameOEM.OEMLanguageString("Global_Ixrozo_Wrong_Message_1") + "\n"
                                                 + CompanyNameOEM.OEMLanguageString("Global_Ixrozo_Wrong_Message_Config") + "\n"
                                                 + CompanyNameOEM.OEMLanguageString("SRO_NumberStatusTelegram") + " " + CompanyNameOEM.OEMLanguageString("Global_Ixrozo_Wrong_Message_2")
                                                 + "\n" + CompanyNameOEM.OEMLanguageString("SRO_UseCustomRegister") + " " + CompanyNameOEM.OEMLanguageString("Global_Ixrozo_Wrong_Message_3");
-                                                checkForNewUpdatesAreStartedWindow = new MessageBoxSimpleWindow(auxS, CompanyNameOEM.OEMProductName, 10);
+                                                checkForNewUpdatesAreStartedWindow = new MessageBoxSimpleWindow(ixrozoWrongMessage, CompanyNameOEM.OEMProductName, 10);
                                                 checkForNewUpdatesAreStartedWindow.Focus();
                                                 checkForNewUpdatesAreStartedWindow.Topmost = true;
                                                 checkForNewUpdatesAreStartedWindow.BringIntoView();
@@ -380,13 +380,13 @@ namespace Dorderex.InstrumentLink
                             #endregion
 
                             #region Baud Rate Min / Max
-                            INetworkConnectable aux6 = this.m_VirtualDevice;
+                            INetworkConnectable networkDevice = this.m_VirtualDevice;
                             // This only applies when connected over USB with the 844017 data. A
                             // stored baud rate outside the connected device's min to max range
                             // produces a prompt.
-                            if (aux6 != null && aux6.IsConnectedToNetwork && (ConfigVersion.is844017ConnData))
+                            if (networkDevice != null && networkDevice.IsConnectedToNetwork && (ConfigVersion.is844017ConnData))
                             {
-                                if (aux6.CommunicationType == CommunicationScheme.DorderexUsb)
+                                if (networkDevice.CommunicationType == CommunicationScheme.DorderexUsb)
                                 {
                                     // The initial 6 is overwritten by TryParse. It is used only
                                     // when parsing fails, and then the range check is skipped.
@@ -397,12 +397,12 @@ namespace Dorderex.InstrumentLink
                                         if (BaudRateActValue < ConfigVersion.BaudRateMinConnected || BaudRateActValue > ConfigVersion.BaudRateMaxConnected)
                                         {
                                             System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(App.UICulture);
-                                            string auxstring3 = CompanyNameOEM.OEMLanguageString("Global_Baudrate_ExtCom_Modem") 
+                                            string baudRateMessage = CompanyNameOEM.OEMLanguageString("Global_Baudrate_ExtCom_Modem") 
                                                 + " " + EnumResolver.GetUIText((BaudRate)BaudRateActValue) + " " + CompanyNameOEM.OEMLanguageString("Global_BaudRate") 
                                                 + CompanyNameOEM.OEMLanguageString("Global_Baudrate_Wrong_Message_1") + "\n" + CompanyNameOEM.OEMLanguageString("Global_Baudrate_Wrong_Message_2") 
                                                 + " " + (EnumResolver.GetUIText((BaudRate)ConfigVersion.BaudRateMinConnected)) + "-" + (EnumResolver.GetUIText((BaudRate)ConfigVersion.BaudRateMaxConnected)) + "\n" 
                                                 + CompanyNameOEM.OEMLanguageString("Global_Baudrate_Wrong_Message_3");
-                                            var wind = new MessageBoxYesNoRestartCheckBox(auxstring3, false);
+                                            var wind = new MessageBoxYesNoRestartCheckBox(baudRateMessage, false);
                                             wind.Focus();
                                             wind.Topmost = true;
                                             wind.BringIntoView();
@@ -426,7 +426,7 @@ namespace Dorderex.InstrumentLink
                             ConfigVersion.IsConfigSaved = true;
                             ConfigVersion.IsConfigChanged = false;
                         }
-                        aux.Stop();
+                        waitCursor.Stop();
                     }
                     else
                     {
@@ -436,7 +436,7 @@ namespace Dorderex.InstrumentLink
                         if (ResultIncompatibleDevType != null)
                         { ResultIncompatibleDevType.Close(); ResultIncompatibleDevType = null; }
 
-                        ResultIncompatibleDevType = new MessageBoxSimpleWindow(aux4 + " "
+                        ResultIncompatibleDevType = new MessageBoxSimpleWindow(fileDeviceTypeName + " "
                             + CompanyNameOEM.OEMLanguageString("Global_Error_Configuration_DeviceType_Incompatible") + " "
                             + (FirmwareFlash.GetFirmwareType.GetKindOfConnect((int)ConfigVersion.ConfigFirmwareConn)),
                             CompanyNameOEM.OEMProductName, MessageShowProperties.DelayTimeInSeconds);
@@ -454,7 +454,7 @@ namespace Dorderex.InstrumentLink
                 ProgramLogCSVFileClass.AddToProgramLogFile(true, "Error in MainWindow and func. SaveCurrentConfig()", exc.Message);
                 if (ResultIncompatibleDevType != null)
                 { ResultIncompatibleDevType.Close(); ResultIncompatibleDevType = null; }
-                aux.Stop();
+                waitCursor.Stop();
             }
             #endregion
         }
@@ -465,7 +465,7 @@ namespace Dorderex.InstrumentLink
         /// </summary>
         void m_OpenCurrentConfig()
         {
-            var aux = new Common.WaitCursor();
+            var waitCursor = new Common.WaitCursor();
             try
             {
                 StopBGWorker();
@@ -493,7 +493,7 @@ namespace Dorderex.InstrumentLink
                         {
                             ConfigVersion.DeviceTypeConnected = ConfigVersion.DeviceTypeConfiguration;
                         }
-                        aux.Start();
+                        waitCursor.Start();
 
                         var data = manager.LoadData(m_CurrentSavedContentItem);
 
@@ -521,7 +521,7 @@ namespace Dorderex.InstrumentLink
                                 {
                                     foreach (RestrictedValues device in RestrictedRegistersIds.ListRestrictedValues())
                                     {
-                                        RestrictionIDStatus aux2 = new RestrictionIDStatus(m_VirtualDevice, device);
+                                        RestrictionIDStatus restrictionStatus = new RestrictionIDStatus(m_VirtualDevice, device);
                                     }
                                 }
                             }
@@ -559,11 +559,11 @@ namespace Dorderex.InstrumentLink
                                                 m_VirtualDevice.IsDefaultForced(DeviceValueId.NoStatusTLG, (ushort)0, true);
                                                 m_VirtualDevice.IsDefaultForced(DeviceValueId.CustomizedRegisterlisteYesNo, (ushort)0, true);
                                                 System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(App.UICulture);
-                                                string auxS = CompanyNameOEM.OEMLanguageString("Global_Ixrozo_Wrong_Message_1") + "\n"
+                                                string ixrozoWrongMessage = CompanyNameOEM.OEMLanguageString("Global_Ixrozo_Wrong_Message_1") + "\n"
                                                 + CompanyNameOEM.OEMLanguageString("Global_Ixrozo_Wrong_Message_Config") + "\n"
                                                 + CompanyNameOEM.OEMLanguageString("SRO_NumberStatusTelegram") + " " + CompanyNameOEM.OEMLanguageString("Global_Ixrozo_Wrong_Message_2")
                                                 + "\n" + CompanyNameOEM.OEMLanguageString("SRO_UseCustomRegister") + " " + CompanyNameOEM.OEMLanguageString("Global_Ixrozo_Wrong_Message_3");
-                                                checkForNewUpdatesAreStartedWindow = new MessageBoxSimpleWindow(auxS, CompanyNameOEM.OEMProductName, 10);
+                                                checkForNewUpdatesAreStartedWindow = new MessageBoxSimpleWindow(ixrozoWrongMessage, CompanyNameOEM.OEMProductName, 10);
                                                 checkForNewUpdatesAreStartedWindow.Focus();
                                                 checkForNewUpdatesAreStartedWindow.Topmost = true;
                                                 checkForNewUpdatesAreStartedWindow.BringIntoView();
@@ -576,7 +576,7 @@ namespace Dorderex.InstrumentLink
                             ConfigVersion.IsConfigSaved = true;
                             ConfigVersion.IsConfigChanged = false;
                         }
-                        aux.Stop();
+                        waitCursor.Stop();
                     }
                 }
 
@@ -602,7 +602,7 @@ namespace Dorderex.InstrumentLink
                 ProgramLogCSVFileClass.AddToProgramLogFile(true, "Error in MainWindow and func. SaveCurrentConfig()", exc.Message);
                 if (ResultIncompatibleDevType != null)
                 { ResultIncompatibleDevType.Close(); ResultIncompatibleDevType = null; }
-                aux.Stop();
+                waitCursor.Stop();
             }
             #endregion
         }
@@ -639,11 +639,11 @@ namespace Dorderex.InstrumentLink
             }
             else
             {
-                StartupSelection aux3 = new StartupSelection(companySettings);
-                aux3.WindowStartupLocation = System.Windows.WindowStartupLocation.CenterOwner;
-                aux3.Owner = this;
-                aux3.ShowDialog();
-                switch (aux3.GetTaskChoice)
+                StartupSelection startupSelection = new StartupSelection(companySettings);
+                startupSelection.WindowStartupLocation = System.Windows.WindowStartupLocation.CenterOwner;
+                startupSelection.Owner = this;
+                startupSelection.ShowDialog();
+                switch (startupSelection.GetTaskChoice)
                 {
                     case StarUpTask.OpenConfiguration: { m_OpenConfigTask(); break; }
                     // Main state mode is set before the connection dialog opens.
