@@ -520,7 +520,7 @@ namespace Dorderex.InstrumentLink
                    
                 }
                 bool HasSync = false;
-                bool StartSyncing = false;
+                bool SendCancelled = false;
                 UIComponents.Connect.DeviceValueEnums.SyncPCToDeviceType SendingToDeviceType = UIComponents.Connect.DeviceValueEnums.SyncPCToDeviceType.ConfigurationOnly;
                 String DoSend = CompanyNameOEM.OEMLanguageString("Sync_Sending_To_Device");
                 
@@ -543,16 +543,14 @@ namespace Dorderex.InstrumentLink
 
                         // The state-machine values are marked according to whether the last read
                         // included a state machine, not according to the choice made in this
-                        // dialog. HasStateMashine is a nullable bool, so this cast throws if it
-                        // was never set.
-                        m_VirtualDevice.StateMachineAllDeviceValues((bool)HasStateMashine);
+                        // dialog.
+                        m_VirtualDevice.StateMachineAllDeviceValues(HasStateMashine);
 
                     }
                     else
                     {
                         // Cancelling the send dialog sets this flag, which means "skip the write".
-                        // Despite its name, the write is skipped.
-                        StartSyncing = true;
+                        SendCancelled = true;
                     }
                 }
                 else
@@ -561,10 +559,10 @@ namespace Dorderex.InstrumentLink
                     if (HasStateMashine)
                     {
                         SendingToDeviceType = UIComponents.Connect.DeviceValueEnums.SyncPCToDeviceType.ConfigurationAndStateMachine;
-                        m_VirtualDevice.StateMachineAllDeviceValues((bool)HasStateMashine);
+                        m_VirtualDevice.StateMachineAllDeviceValues(HasStateMashine);
                     }
                 }
-                if (!StartSyncing)
+                if (!SendCancelled)
                 {
                     bool inRestart = false;
                     object resultIR = m_VirtualDevice.GetCurrentValue(DeviceValueId.IsRestartNeeded);
@@ -582,7 +580,7 @@ namespace Dorderex.InstrumentLink
                         progressWindow.ShowDialog();
                         // The state machine is restarted only after the progress dialog closes,
                         // meaning once the write has finished.
-                        m_VirtualDevice.RestartStateMachine((bool)HasSync);
+                        m_VirtualDevice.RestartStateMachine(HasSync);
                         // A config opened from a file is treated as written once it has been sent,
                         // so the next send no longer counts it as file-loaded.
                         OpenFileConfigWasLoaded = false;
