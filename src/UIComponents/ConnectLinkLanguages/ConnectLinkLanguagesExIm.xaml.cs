@@ -40,9 +40,9 @@ namespace Dorderex.InstrumentLink.UIComponents.ConnectLinkLanguages {
         ResourceSet rsxFileVeldelorCurrent;
         ResourceSet rsxFileCurrent;
 
-        string m_IsMissingResource;
+        string m_MissingResourceKey;
         string m_MissingDesc;
-        string m_IsExtraResource;
+        string m_ExtraResourceKey;
         string m_ExtraDesc;
 
         private XmlDocument xmlDorderexDoc = new XmlDocument();
@@ -119,7 +119,7 @@ namespace Dorderex.InstrumentLink.UIComponents.ConnectLinkLanguages {
                 ExcelLanguagesCL excelWrite = new ExcelLanguagesCL( LocationLanguage );
                 excelWrite.ExcelExportData( list1 );
             } catch {
-                MessageBox.Show( "Define in CompanyNameGalrorenBrand.cs: " + m_IsMissingResource + "\nYou can deactivate this feature at CompanyNameGalrorenBrand.cs, set companyReadyToDeployment to ReadyToDeploymet.Yes" );
+                MessageBox.Show( "Define in CompanyNameGalrorenBrand.cs: " + m_MissingResourceKey + "\nYou can deactivate this feature at CompanyNameGalrorenBrand.cs, set companyReadyToDeployment to ReadyToDeploymet.Yes" );
             }
         }
 
@@ -154,12 +154,12 @@ namespace Dorderex.InstrumentLink.UIComponents.ConnectLinkLanguages {
                     // then stops in the catch and is logged and shown, while the files written so far
                     // stay changed.
                     MissingList.Add( missingKey, missingValue );
-                    m_IsMissingResource = missingKey.ToString();
+                    m_MissingResourceKey = missingKey.ToString();
                     // A null translation cell throws here for the same reason.
                     m_MissingDesc = missingValue.ToString();
 
                     // Contain all the missing from VC-84.1 and uploaded missing from Excel
-                    nodeResxCreate.CreateDorderexResource( m_IsMissingResource, m_MissingDesc, OneResourceFile );
+                    nodeResxCreate.CreateDorderexResource( m_MissingResourceKey, m_MissingDesc, OneResourceFile );
                     // Reloads the single-entry scratch file. Only its first data node is used
                     // below.
                     oneResxWithNodes.Load( OneResourceFile );
@@ -258,11 +258,11 @@ namespace Dorderex.InstrumentLink.UIComponents.ConnectLinkLanguages {
                     string missingValue = GetList[i].otherValue;
 
                     // A null translation cell throws here and ends the import in the catch.
-                    m_IsMissingResource = missingKey.ToString();
+                    m_MissingResourceKey = missingKey.ToString();
                     m_MissingDesc = missingValue.ToString();
 
                     // Contain all the missing from VC-84.1 and uploaded missing from Excel
-                    nodeResxCreate.CreateDorderexResource( m_IsMissingResource, m_MissingDesc, OneResoureceFile );
+                    nodeResxCreate.CreateDorderexResource( m_MissingResourceKey, m_MissingDesc, OneResoureceFile );
                     oneResxWithNodes.Load( OneResoureceFile );
                     oneResxWithNodes.Save( OneResoureceFile );
 
