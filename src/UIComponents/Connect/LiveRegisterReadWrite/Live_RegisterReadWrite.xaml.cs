@@ -51,7 +51,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.LiveRegisterReadWrite
 
             // The range 0 to 30 matches the 30 slots that ResetRegisterArrayOff(30) allocates; a
             // larger maximum would index past LiveRegisterOff.
-            PopulateWithRange(0, 30);
+            PopulateWithRange(0, RegisterAddressOnlineProperties.MaxNumberOfReg);
             TryPreselect(RegisterAddressOnlineProperties.ReadWritenumberOfRegister);
 
             if (RegisterAddressOnlineProperties.IsResultSearch)
@@ -429,7 +429,7 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.LiveRegisterReadWrite
 
             // The list is replaced with a fresh 30-slot array, but the row count is kept; the
             // listener is expected to rebuild the rows from the Clear action.
-            RegisterAddressOnlineProperties.LiveRegisterOff = RegisterAddressOnlineProperties.ResetRegisterArrayOff(30);
+            RegisterAddressOnlineProperties.LiveRegisterOff = RegisterAddressOnlineProperties.ResetRegisterArrayOff(RegisterAddressOnlineProperties.MaxNumberOfReg);
             RegisterAddressOnlineProperties.LiveRegisterOn.Clear();
 
             OnlineRegArgs oRegA = new OnlineRegArgs();
@@ -470,18 +470,18 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect.LiveRegisterReadWrite
 
                     // Lists longer than 30 are cut to the first 30 entries, since only 30 slots
                     // exist.
-                    if (returnedList.Count() <= 30)
+                    if (returnedList.Count() <= RegisterAddressOnlineProperties.MaxNumberOfReg)
                     {
                         RegisterAddressOnlineProperties.ReadWritenumberOfRegister = ushort.Parse(returnedList.Count().ToString());
                     }
                     else
                     {
-                        RegisterAddressOnlineProperties.ReadWritenumberOfRegister = 30;
+                        RegisterAddressOnlineProperties.ReadWritenumberOfRegister = RegisterAddressOnlineProperties.MaxNumberOfReg;
                     }
 
                     // The array is reset first so that slots past the imported count hold defaults
                     // and not leftovers from the previous list.
-                    RegisterAddressOnlineProperties.LiveRegisterOff = RegisterAddressOnlineProperties.ResetRegisterArrayOff(30);
+                    RegisterAddressOnlineProperties.LiveRegisterOff = RegisterAddressOnlineProperties.ResetRegisterArrayOff(RegisterAddressOnlineProperties.MaxNumberOfReg);
 
                     // Array.Copy copies the entries themselves, so the imported objects become the
                     // slots.
