@@ -343,14 +343,14 @@ namespace Dorderex.InstrumentLink.Devices
 
         public bool IsOnlineValueDone
         {
-            get { return rz; }
-            set { rz = value; }
+            get { return m_IsOnlineValueDone; }
+            set { m_IsOnlineValueDone = value; }
         }
 
         public bool WriteLiveValueToDevice
         {
-            get { return sa; }
-            set { sa = value; }
+            get { return m_WriteLiveValueToDevice; }
+            set { m_WriteLiveValueToDevice = value; }
         }
 
         private void OnlineValueTaskItemResultAvailable(Dorderex.InstrumentLink.DeviceCommunication.CommunicationResult result)

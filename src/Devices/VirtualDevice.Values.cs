@@ -561,11 +561,11 @@ namespace Dorderex.InstrumentLink.Devices
         {
             get
             {
-                return rv;
+                return m_OnlineDataList;
             }
             set
             {
-                rv = value;
+                m_OnlineDataList = value;
             }
         }
 
@@ -768,11 +768,11 @@ namespace Dorderex.InstrumentLink.Devices
         {
             get
             {
-                return rw;
+                return m_ElementsOnceList;
             }
             set
             {
-                rw = value;
+                m_ElementsOnceList = value;
             }
         }
 
@@ -805,11 +805,11 @@ namespace Dorderex.InstrumentLink.Devices
         {
             get
             {
-                return ry;
+                return m_ElementsForOnlineSetupList;
             }
             set
             {
-                ry = value;
+                m_ElementsForOnlineSetupList = value;
             }
         }
 

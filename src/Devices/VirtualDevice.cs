@@ -52,11 +52,11 @@ namespace Dorderex.InstrumentLink.Devices
 
         // Backing fields of OnlineDataList, ElementsOnceList, ElementsForOnlineSetupList,
         // IsOnlineValueDone and WriteLiveValueToDevice.
-        private DeviceValueDescription[] rv;
-        private DeviceValueDescription[] rw;
-        private DeviceValueDescription[] ry;
-        private bool rz;
-        private bool sa;
+        private DeviceValueDescription[] m_OnlineDataList;
+        private DeviceValueDescription[] m_ElementsOnceList;
+        private DeviceValueDescription[] m_ElementsForOnlineSetupList;
+        private bool m_IsOnlineValueDone;
+        private bool m_WriteLiveValueToDevice;
 
         private Dictionary<ushort, labelConfigurationData> m_LabelConfig;
         private ushort m_ReadingLabelKey;
