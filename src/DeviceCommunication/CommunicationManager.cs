@@ -1258,9 +1258,9 @@ namespace Dorderex.InstrumentLink.DeviceCommunication
                     // The as-cast yields null for any transport that is not a ModemTransport. The
                     // member access that follows then throws, and the catch below only logs it.
                     ModemTransport notifications = transport as ModemTransport;
-                    int cpoc = notifications.mylist.Count;
+                    int cpoc = notifications.NotificationFrames.Count;
                     int cpoc2 = 0;
-                    foreach (byte[] eve in notifications.mylist)
+                    foreach (byte[] eve in notifications.NotificationFrames)
                     {
 
                         byte[] ress = new byte[4];

@@ -109,7 +109,7 @@ namespace Dorderex.InstrumentLink.DeviceCommunication.Modem
             m_SerialPort = new SerialPort();
 
             // With a threshold of 8, DataReceived fires once 8 bytes are waiting. That matches the
-            // fixed 8-byte frames read in WOOOP.
+            // fixed 8-byte frames read in CollectNotificationFrames.
             m_SerialPort.ReceivedBytesThreshold = 8;
             m_SerialPort.RtsEnable = true;
             m_SerialPort.DtrEnable = true;
@@ -135,15 +135,15 @@ namespace Dorderex.InstrumentLink.DeviceCommunication.Modem
         }
 
 
-        public List<byte[]> mylist;
+        public List<byte[]> NotificationFrames;
 
-        private void WOOOP(object sender, SerialDataReceivedEventArgs e)
+        private void CollectNotificationFrames(object sender, SerialDataReceivedEventArgs e)
         {
             try
             {
-                if (mylist == null)
+                if (NotificationFrames == null)
                 {
-                    mylist = new List<byte[]>();
+                    NotificationFrames = new List<byte[]>();
                 }
                 SerialPort sp = sender as SerialPort;
                 int i = sp.BytesToRead;
@@ -152,19 +152,19 @@ namespace Dorderex.InstrumentLink.DeviceCommunication.Modem
                 // the last complete frame are thrown away by the discard below.
                 do
                 {
-                    List<byte> da = new List<byte>();
-                    while (da.Count() < 8)
+                    List<byte> frame = new List<byte>();
+                    while (frame.Count() < 8)
                     {
-                        da.Add((byte)m_SerialPort.ReadByte());
+                        frame.Add((byte)m_SerialPort.ReadByte());
                     }
-                    mylist.Add(da.ToArray());
+                    NotificationFrames.Add(frame.ToArray());
                 } while (sp.BytesToRead >= 8);
                 
                 sp.DiscardInBuffer();
             }
             catch (Exception ex)
             {
-                ProgramLogCSVFileClass.AddToProgramLogFile(true, "Error in ModemTransport and func. WOOOP()", ex.Message);
+                ProgramLogCSVFileClass.AddToProgramLogFile(true, "Error in ModemTransport and func. CollectNotificationFrames()", ex.Message);
             }
         }
 
@@ -249,9 +249,9 @@ namespace Dorderex.InstrumentLink.DeviceCommunication.Modem
 
         public void RemoveEvent()
         {
-            m_SerialPort.DataReceived -= new SerialDataReceivedEventHandler(WOOOP);
+            m_SerialPort.DataReceived -= new SerialDataReceivedEventHandler(CollectNotificationFrames);
             FirstTime = true;
-            mylist = null;
+            NotificationFrames = null;
         }
 
         private bool FirstTime = true;
@@ -264,7 +264,7 @@ namespace Dorderex.InstrumentLink.DeviceCommunication.Modem
             if (FirstTime)
             {
                 FirstTime = false;
-                m_SerialPort.DataReceived += new SerialDataReceivedEventHandler(WOOOP);
+                m_SerialPort.DataReceived += new SerialDataReceivedEventHandler(CollectNotificationFrames);
                 m_SerialPort.DiscardInBuffer();
             }
 
@@ -275,7 +275,7 @@ namespace Dorderex.InstrumentLink.DeviceCommunication.Modem
                 {
                     m_SerialPort.Write(data, 0, data.Length);
                     // A 2-byte placeholder is returned whether or not the write succeeded. The
-                    // replies arrive later in mylist through WOOOP.
+                    // replies arrive later in NotificationFrames through CollectNotificationFrames.
                     return new byte[2];
                 }
                 catch 
