@@ -956,9 +956,9 @@ namespace Dorderex.InstrumentLink.DeviceCommunication
                         ProcessWriteDefinitions(processableMessages, 0, messageLogger);
                     }
 
-                    // uP counts the individual values inside the processed definitions, not the
+                    // processedValueCount counts the individual values inside the processed definitions, not the
                     // definitions themselves.
-                    int uP = processableMessages.Where(x => x.IsProcessed).Select(x => x.Item.WriteValues.Count()).Sum();
+                    int processedValueCount = processableMessages.Where(x => x.IsProcessed).Select(x => x.Item.WriteValues.Count()).Sum();
 
                     if (m_CancelRequested)
                     {
@@ -976,8 +976,8 @@ namespace Dorderex.InstrumentLink.DeviceCommunication
                         m_CallBack(new CommunicationResult()
                         {
                             Data = new DeviceValueDataItem[] { },
-                            TaskItemsSuccessfull = processableMessages.Where(x => x.IsProcessed).Count() + uP,
-                            TaskSize = processableMessages.Count() + uP,
+                            TaskItemsSuccessfull = processableMessages.Where(x => x.IsProcessed).Count() + processedValueCount,
+                            TaskSize = processableMessages.Count() + processedValueCount,
                             Type = CommunicationResultType.TaskFailure,
                             Direction = CommunicationTaskItemDirection.Write
                         });
@@ -987,8 +987,8 @@ namespace Dorderex.InstrumentLink.DeviceCommunication
                         m_CallBack(new CommunicationResult()
                         {
                             Data = new DeviceValueDataItem[] { },
-                            TaskItemsSuccessfull = processableMessages.Where(x => x.IsProcessed).Count() + uP,
-                            TaskSize = processableMessages.Count() + uP,
+                            TaskItemsSuccessfull = processableMessages.Where(x => x.IsProcessed).Count() + processedValueCount,
+                            TaskSize = processableMessages.Count() + processedValueCount,
                             Type = CommunicationResultType.TaskSuccess,
                             Direction = CommunicationTaskItemDirection.Write
                         });
@@ -1110,23 +1110,23 @@ namespace Dorderex.InstrumentLink.DeviceCommunication
                                 // By default the range 40000 to 43998 is used. When definitions
                                 // fall in that range, the range is narrowed to their lowest and
                                 // highest start address.
-                                ushort m_minStateMachineStartAdress = 40000;
-                                ushort m_maxStateMachineStartAdress = 43998;
+                                ushort minStateMachineStartAdress = 40000;
+                                ushort maxStateMachineStartAdress = 43998;
                                 int CountOfStateMachineMessages = processableMessages.Where(x => x.Item.StartAddress >= 40000 && x.Item.StartAddress <= 43998).ToArray().Count();
 
                                 if (CountOfStateMachineMessages > 0)
                                 {
-                                    Processable<WriteDefinition>[] FirstQournam = processableMessages.Where(x => x.Item.StartAddress >= 40000 && x.Item.StartAddress <= 43998).ToArray();
-                                    m_minStateMachineStartAdress = (ushort)FirstQournam.Min(x => x.Item.StartAddress);
-                                    m_maxStateMachineStartAdress = (ushort)FirstQournam.Max(x => x.Item.StartAddress);
+                                    Processable<WriteDefinition>[] stateMachineMessages = processableMessages.Where(x => x.Item.StartAddress >= 40000 && x.Item.StartAddress <= 43998).ToArray();
+                                    minStateMachineStartAdress = (ushort)stateMachineMessages.Min(x => x.Item.StartAddress);
+                                    maxStateMachineStartAdress = (ushort)stateMachineMessages.Max(x => x.Item.StartAddress);
                                 }
                                 int CountOfStateMachineSendedCommands = processableMessages
                                         .ToArray()
-                                        .Where(x => x.Item.StartAddress == m_minStateMachineStartAdress && x.IsProcessed == true)
+                                        .Where(x => x.Item.StartAddress == minStateMachineStartAdress && x.IsProcessed == true)
                                         .Count();
                                 int sumOfStateMachineSendedCommands = processableMessages
                                         .ToArray()
-                                        .Where(x => x.Item.StartAddress == m_maxStateMachineStartAdress && x.IsProcessed == true)
+                                        .Where(x => x.Item.StartAddress == maxStateMachineStartAdress && x.IsProcessed == true)
                                         .Count();
                                 // If messages in that range exist and the one at the highest
                                 // address has not been written yet, the cancel is dropped and
@@ -1184,7 +1184,7 @@ namespace Dorderex.InstrumentLink.DeviceCommunication
                         // The reply is not unpacked here, so a definition counts as a success as
                         // soon as the send returns. IsProcessed is set only later, from the modem
                         // notifications matched below.
-                        object dat1 = transport.SendFASTRequest(message.Data);
+                        object reply = transport.SendFASTRequest(message.Data);
                         successCount++;
                         
                         m_CallBack(new CommunicationResult()
@@ -1258,28 +1258,28 @@ namespace Dorderex.InstrumentLink.DeviceCommunication
                     // The as-cast yields null for any transport that is not a ModemTransport. The
                     // member access that follows then throws, and the catch below only logs it.
                     ModemTransport notifications = transport as ModemTransport;
-                    int cpoc = notifications.NotificationFrames.Count;
-                    int cpoc2 = 0;
-                    foreach (byte[] eve in notifications.NotificationFrames)
+                    int notificationCount = notifications.NotificationFrames.Count;
+                    int matchedCount = 0;
+                    foreach (byte[] notification in notifications.NotificationFrames)
                     {
 
-                        byte[] ress = new byte[4];
-                        ress[0] = eve[3];
-                        ress[1] = eve[2];
+                        byte[] addressBytes = new byte[4];
+                        addressBytes[0] = notification[3];
+                        addressBytes[1] = notification[2];
                         // Only bytes 2 and 3 of each notification are used, and they are swapped
-                        // into a little-endian int, so res = eve[2] * 256 + eve[3]. For example,
-                        // eve[2] = 0x13 and eve[3] = 0x88 give 0x1388 = 5000, which is then
+                        // into a little-endian int, so notifiedAddress = notification[2] * 256 + notification[3]. For example,
+                        // notification[2] = 0x13 and notification[3] = 0x88 give 0x1388 = 5000, which is then
                         // compared with each definition's start register.
-                        int res = BitConverter.ToInt32(ress, 0);
+                        int notifiedAddress = BitConverter.ToInt32(addressBytes, 0);
 
                         foreach (var item in processableMessages)
                         {
-                            if (item.Item.StartAddress == res)
+                            if (item.Item.StartAddress == notifiedAddress)
                             { 
                                 // One notification can mark several definitions if they share a
                                 // start address. Definitions with no matching notification stay
                                 // unprocessed and are retried in the normal write pass.
-                                item.IsProcessed = true; cpoc2++; 
+                                item.IsProcessed = true; matchedCount++; 
                             }
                         }
                     }
