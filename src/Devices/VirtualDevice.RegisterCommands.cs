@@ -32,7 +32,7 @@ namespace Dorderex.InstrumentLink.Devices
         private DeviceValueDescription RegisterDeviceValueDescriptionl(int ModuleStrReg, DeviceValueId id, DeviceValueDataType dt)
         {
             DeviceValueDescription[] tasks = new DeviceValueDescription[1];
-            var sovler = new DefaultValueVirtualizer();
+            var virtualizer = new DefaultValueVirtualizer();
             var des = new DeviceValueDescription();
             // Every scheduling method replaces the shared m_AutoResetEvent with a new one, so only
             // the most recently scheduled task's event is held in the field.
@@ -42,7 +42,7 @@ namespace Dorderex.InstrumentLink.Devices
             des.StartRegister = ModuleStrReg;
             des.DataType = dt;
             des.AllowedAccessDirection = DeviceValueAllowedAccessDirection.ReadWrite;
-            des.ValueVirtualizer = sovler;
+            des.ValueVirtualizer = virtualizer;
 
             return des;
 
@@ -55,7 +55,7 @@ namespace Dorderex.InstrumentLink.Devices
         {
            
             List<DeviceValueDataItem> liveModeData = new List<DeviceValueDataItem>();
-            var sovler = new DefaultValueVirtualizer();
+            var virtualizer = new DefaultValueVirtualizer();
             var des = new DeviceValueDescription();
             m_AutoResetEvent = new AutoResetEvent(false);
 
@@ -63,7 +63,7 @@ namespace Dorderex.InstrumentLink.Devices
             des.StartRegister = ModuleStrReg;
             des.DataType = dt;
             des.AllowedAccessDirection = DeviceValueAllowedAccessDirection.ReadWrite;
-            des.ValueVirtualizer = sovler;
+            des.ValueVirtualizer = virtualizer;
 
             var item1 = new DeviceValueDataItem();
             item1.Description = des;
@@ -90,7 +90,7 @@ namespace Dorderex.InstrumentLink.Devices
             AmountProccessedOneFunction = 0;
 
             DeviceValueDescription[] tasks = new DeviceValueDescription[1];
-            var sovler = new DefaultValueVirtualizer();
+            var virtualizer = new DefaultValueVirtualizer();
             var des = new DeviceValueDescription();
             m_AutoResetEvent = new AutoResetEvent(false);
 
@@ -98,7 +98,7 @@ namespace Dorderex.InstrumentLink.Devices
             des.StartRegister = ModuleStrReg;
             des.DataType = dt;
             des.AllowedAccessDirection = DeviceValueAllowedAccessDirection.ReadWrite;
-            des.ValueVirtualizer = sovler;
+            des.ValueVirtualizer = virtualizer;
             tasks[0] = des;
 
             var tasks2 = tasks.ToArray();
@@ -119,36 +119,36 @@ namespace Dorderex.InstrumentLink.Devices
             USBactionConnID = _mainAction; //Save Actionnumber 
             DeviceValueDescription[] tasks;
             List<DeviceValueDescription> planstruct = new List<DeviceValueDescription>();
-            var sovler = new DefaultValueVirtualizer();
+            var virtualizer = new DefaultValueVirtualizer();
             var sovler2 = new Dorderex.InstrumentLink.Devices.ValueVirtualizers.SecondsFrom1970Virtualizer();
-            var des = new DeviceValueDescription();
-            var des2 = new DeviceValueDescription();
-            var des3 = new DeviceValueDescription();
+            var firmwareDeviceType = new DeviceValueDescription();
+            var firmwareNumber = new DeviceValueDescription();
+            var firmwareRevision = new DeviceValueDescription();
             m_AutoResetEvent = new AutoResetEvent(false);
 
             
-                des.Id = DeviceValueId.FirmwareDeviceType;
-                des.StartRegister = 0;
-                des.DataType = DeviceValueDataType.UInt16;
-                des.AllowedAccessDirection = DeviceValueAllowedAccessDirection.ReadOnly;
-                des.ValueVirtualizer = sovler;
+                firmwareDeviceType.Id = DeviceValueId.FirmwareDeviceType;
+                firmwareDeviceType.StartRegister = 0;
+                firmwareDeviceType.DataType = DeviceValueDataType.UInt16;
+                firmwareDeviceType.AllowedAccessDirection = DeviceValueAllowedAccessDirection.ReadOnly;
+                firmwareDeviceType.ValueVirtualizer = virtualizer;
 
-                des2.Id = DeviceValueId.FirmwareDetailsNumber;
+                firmwareNumber.Id = DeviceValueId.FirmwareDetailsNumber;
                 // The firmware number is a UInt32 at register 2, so it spans two 16-bit registers.
-                des2.StartRegister = 2;
-                des2.DataType = DeviceValueDataType.UInt32;
-                des2.AllowedAccessDirection = DeviceValueAllowedAccessDirection.ReadOnly;
-                des2.ValueVirtualizer = sovler;
+                firmwareNumber.StartRegister = 2;
+                firmwareNumber.DataType = DeviceValueDataType.UInt32;
+                firmwareNumber.AllowedAccessDirection = DeviceValueAllowedAccessDirection.ReadOnly;
+                firmwareNumber.ValueVirtualizer = virtualizer;
 
-                des3.Id = DeviceValueId.FirmwareDetailsRevision;
-                des3.StartRegister = 40;
-                des3.DataType = DeviceValueDataType.UInt16;
-                des3.AllowedAccessDirection = DeviceValueAllowedAccessDirection.ReadOnly;
-                des3.ValueVirtualizer = sovler;
+                firmwareRevision.Id = DeviceValueId.FirmwareDetailsRevision;
+                firmwareRevision.StartRegister = 40;
+                firmwareRevision.DataType = DeviceValueDataType.UInt16;
+                firmwareRevision.AllowedAccessDirection = DeviceValueAllowedAccessDirection.ReadOnly;
+                firmwareRevision.ValueVirtualizer = virtualizer;
 
-                planstruct.Add(des);
-                planstruct.Add(des2);
-                planstruct.Add(des3);
+                planstruct.Add(firmwareDeviceType);
+                planstruct.Add(firmwareNumber);
+                planstruct.Add(firmwareRevision);
 
                 tasks = planstruct.ToArray();
 
@@ -163,7 +163,7 @@ namespace Dorderex.InstrumentLink.Devices
         public void RestartDevice()
         {
             var liveModeData = new List<DeviceValueDataItem>();
-            var sovler = new DefaultValueVirtualizer();
+            var virtualizer = new DefaultValueVirtualizer();
             var des = new DeviceValueDescription();
 
             m_AutoResetEvent = new AutoResetEvent(false);
@@ -172,7 +172,7 @@ namespace Dorderex.InstrumentLink.Devices
             des.StartRegister = 10350;
             des.DataType = DeviceValueDataType.UInt16;
             des.AllowedAccessDirection = DeviceValueAllowedAccessDirection.ReadWrite;
-            des.ValueVirtualizer = sovler;
+            des.ValueVirtualizer = virtualizer;
 
             var item1 = new DeviceValueDataItem();
             item1.Description = des;
@@ -193,7 +193,7 @@ namespace Dorderex.InstrumentLink.Devices
         public void SetDeviceTime(DateTime newDate, SetDateAndTime dateOrigin)
         {
             var liveModeData = new List<DeviceValueDataItem>();
-            var sovler = new DefaultValueVirtualizer();
+            var virtualizer = new DefaultValueVirtualizer();
             var des = new DeviceValueDescription();
 
             m_AutoResetEvent = new AutoResetEvent(false);
@@ -203,7 +203,7 @@ namespace Dorderex.InstrumentLink.Devices
             des.StartRegister = 51;
             des.DataType = DeviceValueDataType.UInt32;
             des.AllowedAccessDirection = DeviceValueAllowedAccessDirection.ReadWrite;
-            des.ValueVirtualizer = sovler;
+            des.ValueVirtualizer = virtualizer;
 
             // The clock register holds seconds since 1970-01-01 in local time, not UTC. For
             // example, 1970-01-02 00:00 local gives 86400.
