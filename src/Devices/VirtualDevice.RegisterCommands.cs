@@ -101,11 +101,9 @@ namespace Dorderex.InstrumentLink.Devices
             des.ValueVirtualizer = virtualizer;
             tasks[0] = des;
 
-            var tasks2 = tasks.ToArray();
-
             // The result arrives through GetReadScanningResult, which raises ReadScanning with the collected
             // data or with null on failure.
-            m_CommunicationManager.ScheduleReadTask(CommunicationGralSettings.DeviceID, ModbusReadWrite.ReadRegister, tasks2, GetReadScanningResult, m_AutoResetEvent);
+            m_CommunicationManager.ScheduleReadTask(CommunicationGralSettings.DeviceID, ModbusReadWrite.ReadRegister, tasks.ToArray(), GetReadScanningResult, m_AutoResetEvent);
         }
 
         /// <summary>
@@ -120,7 +118,6 @@ namespace Dorderex.InstrumentLink.Devices
             DeviceValueDescription[] tasks;
             List<DeviceValueDescription> planstruct = new List<DeviceValueDescription>();
             var virtualizer = new DefaultValueVirtualizer();
-            var sovler2 = new Dorderex.InstrumentLink.Devices.ValueVirtualizers.SecondsFrom1970Virtualizer();
             var firmwareDeviceType = new DeviceValueDescription();
             var firmwareNumber = new DeviceValueDescription();
             var firmwareRevision = new DeviceValueDescription();
