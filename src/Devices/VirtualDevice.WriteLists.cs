@@ -166,15 +166,15 @@ namespace Dorderex.InstrumentLink.Devices
                     DeviceValueDescription one = deviceDescriptionOneFunction.Where(x => x.Id == item.Key).Single();
 
                     object valueObject = item.Value;
-                    var test1 = new DeviceValueDataItem();
-                    test1.Description = one;
-                    var test = test1.Description.DataType;
-                    var test2 = test1.Description.ValueVirtualizer;
+                    var dataItem = new DeviceValueDataItem();
+                    dataItem.Description = one;
+                    var dataType = dataItem.Description.DataType;
+                    var virtualizer = dataItem.Description.ValueVirtualizer;
                     // The stored text is parsed by the description's data type and then converted
                     // to the virtual representation.
-                    test1.Value = test2.ToVirtualRepresentation(ParseValue(test, valueObject.ToString()));
+                    dataItem.Value = virtualizer.ToVirtualRepresentation(ParseValue(dataType, valueObject.ToString()));
 
-                    dataItemsToWrite.Add(test1);
+                    dataItemsToWrite.Add(dataItem);
                 }
 
 
