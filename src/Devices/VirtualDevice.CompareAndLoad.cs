@@ -29,12 +29,12 @@ namespace Dorderex.InstrumentLink.Devices
                 var devdesWithSRO = Common.RegisterHandling.GetDeviceDescrptionFWFunction.ReturnFunctionData(Common.RegisterHandling.GetFirmwareType.GetFirmwareVersion(datafw));
 
                 // Current connected FW availble register
-                var dataFW = new ProductID();
+                var connectedFw = new ProductID();
                 // Throws if the current firmware number is missing or not an integer; the outer
                 // catch then returns an empty list.
-                dataFW.FirmwareID = int.Parse(this.GetCurrentValue(DeviceValueId.FirmwareDetailsNumber).ToString());
-                dataFW.FirmwareRev = int.Parse(this.GetCurrentValue(DeviceValueId.FirmwareDetailsRevision).ToString());
-                var devdResultFWAvailble = Common.RegisterHandling.GetDeviceDescrptionFWFunction.ReturnFunctionData(Common.RegisterHandling.GetFirmwareType.GetFirmwareVersion(dataFW));
+                connectedFw.FirmwareID = int.Parse(this.GetCurrentValue(DeviceValueId.FirmwareDetailsNumber).ToString());
+                connectedFw.FirmwareRev = int.Parse(this.GetCurrentValue(DeviceValueId.FirmwareDetailsRevision).ToString());
+                var devdResultFWAvailble = Common.RegisterHandling.GetDeviceDescrptionFWFunction.ReturnFunctionData(Common.RegisterHandling.GetFirmwareType.GetFirmwareVersion(connectedFw));
 
                 //Compare normal with/without SRO and CLink Registers
                 var removeSetconnected = this.ValueRemoveSettimgs();
@@ -61,10 +61,10 @@ namespace Dorderex.InstrumentLink.Devices
                 }
 
                 // Remove Device Setting from Compare in saved config file
-                var removeSKey = RemoveCompareDevicesSetting(removeSettings, (uint)datafw.FirmwareID, (ushort)datafw.FirmwareRev, DeviceType.Connect);
+                var fileRemovedKeys = RemoveCompareDevicesSetting(removeSettings, (uint)datafw.FirmwareID, (ushort)datafw.FirmwareRev, DeviceType.Connect);
 
                 // Remove Device Setting from Compare in current connected device
-                var removeSKey2 = RemoveCompareDevicesSetting(removeSetconnected, ConfigVersion.ConfigFirmwareConn, ConfigVersion.ConfigFirmwareRevConn, ConfigVersion.DeviceTypeConnected);
+                var deviceRemovedKeys = RemoveCompareDevicesSetting(removeSetconnected, ConfigVersion.ConfigFirmwareConn, ConfigVersion.ConfigFirmwareRevConn, ConfigVersion.DeviceTypeConnected);
 
                 foreach (var dataItem in data)
                 {
@@ -76,7 +76,7 @@ namespace Dorderex.InstrumentLink.Devices
                         try
                         {
                             // Device time and date always change, so they are never compared.
-                            if (key != DeviceValueId.FirmwareDetailsDeviceTimeandDate && !removeSKey.Contains(key))
+                            if (key != DeviceValueId.FirmwareDetailsDeviceTimeandDate && !fileRemovedKeys.Contains(key))
                             {
                                 // Register available in the connected firmware
                                 if (devdResultFWAvailble.Any(x => x.Id == key))
@@ -146,7 +146,7 @@ namespace Dorderex.InstrumentLink.Devices
                     // one entry adds no "new" rows.
                     for (int i = 1; i < diffList.Count(); i++) // start at 1 cause first value is all
                     {
-                        if (!removeSKey2.Contains(diffList[i].Id))
+                        if (!deviceRemovedKeys.Contains(diffList[i].Id))
                         {
                             var description = diffList[i];
                             // Registers added by the newer firmware have no saved value, so the
@@ -187,7 +187,7 @@ namespace Dorderex.InstrumentLink.Devices
         {
             // Starts from a reset device so values absent from the file do not keep earlier state.
             this.ResetVirtualDevice();
-            int countDevicevalues2 = 0;
+            int loadedDeviceValueCount = 0;
             List<DeviceValueId> VkDevices = new List<DeviceValueId>();
             foreach (var cellNode in data.Elements("deviceValueCell"))
             {
@@ -205,7 +205,7 @@ namespace Dorderex.InstrumentLink.Devices
                                 // Counts only registers of the device description; it is compared
                                 // with that description's size below to detect a file from a
                                 // different firmware.
-                                countDevicevalues2++;
+                                loadedDeviceValueCount++;
                                 VkDevices.Add(key);
                                 var deviceValueDescription = this.m_DeviceDescription.DeviceValueDescriptions.Where(x => x.Id == key).Single();
                                 var virtualizer = this.m_DeviceDescription.DeviceValueDescriptions.Where(x => x.Id == key).Single().ValueVirtualizer;
@@ -253,23 +253,23 @@ namespace Dorderex.InstrumentLink.Devices
                     {
                         // Any failed cell zeroes the count, which turns off the default fill
                         // below; later cells can count up again.
-                        countDevicevalues2 = 0;
+                        loadedDeviceValueCount = 0;
                         ProgramLogCSVFileClass.AddToProgramLogFile(true, "Error in VirtualDevice and func. FromPersistanceXml()", e.Message);
                     }
                 }
                 else
                 {
-                    countDevicevalues2 = 0;
+                    loadedDeviceValueCount = 0;
                     ProgramLogCSVFileClass.AddToProgramLogFile(true, "Error in VirtualDevice and func. FromPersistanceXml()", cellNode.Attribute("id").Value.ToString());
                 }
             }
 
             // Minus one because device time and date are never loaded from the file. Example: 120
             // descriptions give 119 expected cells.
-            int countOFFWexselt = (this.m_DeviceDescription.DeviceValueDescriptions.Count() - 1);
+            int expectedDeviceValueCount = (this.m_DeviceDescription.DeviceValueDescriptions.Count() - 1);
 
             // Vk ID missing Value Init for FW DETAILS DEVICE TIME and Date
-            if (countOFFWexselt != countDevicevalues2 && countDevicevalues2 != 0)
+            if (expectedDeviceValueCount != loadedDeviceValueCount && loadedDeviceValueCount != 0)
             {
                 try
                 {
