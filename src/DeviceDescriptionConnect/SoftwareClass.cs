@@ -117,16 +117,16 @@ namespace Dorderex.InstrumentLink.DeviceDescriptionConnect
             {
                 if (to != null)
                 {
-                    List<SoftwareClass> al_SummeryResult = new List<SoftwareClass>();
+                    List<SoftwareClass> merged = new List<SoftwareClass>();
                     foreach (var v in from)
                     {
                         if (!to.Contains(v))
                         {
-                            al_SummeryResult.Add(v);
+                            merged.Add(v);
                         }
                     }
-                    al_SummeryResult.AddRange(to);
-                    to = al_SummeryResult.ToArray();
+                    merged.AddRange(to);
+                    to = merged.ToArray();
                 }
                 else
                 {

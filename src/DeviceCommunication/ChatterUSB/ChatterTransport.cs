@@ -17,7 +17,7 @@ namespace Dorderex.InstrumentLink.DeviceCommunication.ChatterUSB
         /// Starting with an empty handler means the field is never null, so it can be raised
         /// without a null check.
         /// </summary>
-        private EventHandler m_ConnectedStateChanged = (object param0, System.EventArgs param1) =>
+        private EventHandler m_ConnectedStateChanged = (object sender, System.EventArgs e) =>
         {
         } ;
 
