@@ -68,8 +68,7 @@ namespace Dorderex.InstrumentLink.DeviceDescriptionConnect
                 // On any failure the log gets an entry and the caller receives an array with one
                 // default id instead of the partial list.
                 ProgramLogCSVFileClass.AddToProgramLogFile(true, "Error in DeviceDescription and func. DeviceDescription(DeviceValueDescription[] deviceConfiguration)", e.Message);
-                DeviceValueId[] aa = new DeviceValueId[1];
-                return aa;
+                return new DeviceValueId[1];
             }
         }
 

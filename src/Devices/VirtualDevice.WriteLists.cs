@@ -219,9 +219,7 @@ namespace Dorderex.InstrumentLink.Devices
                     {
                         var devices = PumpControlPumpsDevices.PumpControl1Pumps.Where(x => x.Value.ToInt32() == i);
 
-                        var devices2 = devices.ToArray();
-
-                        foreach (var dev in devices2)
+                        foreach (var dev in devices.ToArray())
                         {
                             devicesToRemove.Add(dev.Key);
                         }
@@ -245,9 +243,7 @@ namespace Dorderex.InstrumentLink.Devices
                     {
                         var devices = PumpControlPumpsDevices.PumpControl2Pumps.Where(x => x.Value.ToInt32() == i);
 
-                        var devices2 = devices.ToArray();
-
-                        foreach (var dev in devices2)
+                        foreach (var dev in devices.ToArray())
                         {
                             devicesToRemove.Add(dev.Key);
                         }
