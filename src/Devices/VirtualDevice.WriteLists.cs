@@ -252,7 +252,7 @@ namespace Dorderex.InstrumentLink.Devices
                 }
                 #endregion
 
-                #region PW 284 / 3.2.17 - SRO Config / PW 409 / 3.3.6 - customized registerlist
+                #region SRO Config / customized registerlist
                 // Applies from 844011 revision 6, to any later firmware, and to nConnect devices.
                 if ((ConfigVersion.ConfigFirmwareConn == 844011 && ConfigVersion.ConfigFirmwareRevConn >= 6) || ConfigVersion.ConfigFirmwareConn > 844011 || ConfigVersion.DeviceTypeConnected == DeviceType.nConnect)
                 {
@@ -287,7 +287,7 @@ namespace Dorderex.InstrumentLink.Devices
                 }
                 #endregion
 
-                #region PW 284 / 3.2.41 - Remove Parameters / PW 409 / 3.4 - EnergyPC
+                #region Remove Parameters / EnergyPC
                 // Applies only from 844011 revision 6 up to, but not including, 844200.
                 if ((ConfigVersion.ConfigFirmwareConn == 844011 && ConfigVersion.ConfigFirmwareRevConn >= 6) || (ConfigVersion.ConfigFirmwareConn > 844011 && ConfigVersion.ConfigFirmwareConn < 844200))
                 {
