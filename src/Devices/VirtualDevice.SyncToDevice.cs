@@ -206,7 +206,7 @@ namespace Dorderex.InstrumentLink.Devices
                         // Clears the closing status before unlocking, so a later
                         // RestartStateMachine sends 0 unless something sets it in between.
                         StateMachineSettings.StateMachineClosingStatus = 0u;
-                        SendLiveDVD(DeviceValueId.StateMachineWriteProtection, (object)45560656u);
+                        SendLiveDVD(DeviceValueId.StateMachineWriteProtection, 45560656u);
                         SendCommandToDeviceLive();
 
                         DateTime waitStart = DateTime.Now;
@@ -240,7 +240,7 @@ namespace Dorderex.InstrumentLink.Devices
                                     MessageBoxButton.YesNo);
                                 if (answer == MessageBoxResult.Yes)
                                 {
-                                    SendLiveDVD(DeviceValueId.StateMachineWriteProtection, (object)45560656u);
+                                    SendLiveDVD(DeviceValueId.StateMachineWriteProtection, 45560656u);
                                     SendCommandToDeviceLive();
                                     // Restarts the timeout window after a retry so the prompt does
                                     // not reappear at once.
@@ -275,7 +275,7 @@ namespace Dorderex.InstrumentLink.Devices
                 {
                     DeviceValueDataItem[] itemsToWrite = deviceValueCellsToWriteOneStateMachine(IsSMSync);
                     StateMachineSettings.StateMachineClosingStatus = 0u;
-                    SendLiveDVD(DeviceValueId.StateMachineWriteProtection, (object)45560656u);
+                    SendLiveDVD(DeviceValueId.StateMachineWriteProtection, 45560656u);
                     SendCommandToDeviceLive();
 
                     DateTime waitStart = DateTime.Now;
@@ -307,7 +307,7 @@ namespace Dorderex.InstrumentLink.Devices
                                 MessageBoxButton.YesNo);
                             if (answer == MessageBoxResult.Yes)
                             {
-                                SendLiveDVD(DeviceValueId.StateMachineWriteProtection, (object)45560656u);
+                                SendLiveDVD(DeviceValueId.StateMachineWriteProtection, 45560656u);
                                 SendCommandToDeviceLive();
                                 waitStart = DateTime.Now;
                             }
@@ -335,7 +335,7 @@ namespace Dorderex.InstrumentLink.Devices
             {
                 lock (m_VMLockObj)
                 {
-                    SendLiveDVD(DeviceValueId.StateMachineWriteProtection, (object)StateMachineSettings.StateMachineClosingStatus);
+                    SendLiveDVD(DeviceValueId.StateMachineWriteProtection, StateMachineSettings.StateMachineClosingStatus);
                     SendCommandToDeviceLive();
                 }
             }
