@@ -510,7 +510,7 @@ namespace Dorderex.InstrumentLink.DeviceCommunication.Modem
                         ProgressInfoAvailable(this, new TaskProgressEventArgs()
                         {
                             StepResult = StepResult.TaskFailed,
-                            StepResourceKey = ModemCommander.m_ModemAnwser
+                            StepResourceKey = ModemCommander.ModemAnswer
                         });
                     }
                     else
@@ -538,12 +538,12 @@ namespace Dorderex.InstrumentLink.DeviceCommunication.Modem
 
         private static class ModemCommander
         {
-            static string m_Modemget;
+            static string m_ModemAnswer;
 
-            public static string m_ModemAnwser
+            public static string ModemAnswer
             {
-                get { return m_Modemget; }
-                set { m_Modemget = value; }
+                get { return m_ModemAnswer; }
+                set { m_ModemAnswer = value; }
             }
 
             private static readonly byte[] commandModeMessage = { 0x2b, 0x2b, 0x2b };
@@ -673,13 +673,13 @@ namespace Dorderex.InstrumentLink.DeviceCommunication.Modem
                 catch (System.TimeoutException )
                 {
 
-                    // On timeout the partial reply is still stored in m_ModemAnwser. RunTask
+                    // On timeout the partial reply is still stored in ModemAnswer. RunTask
                     // passes it on as the failure key.
-                    m_ModemAnwser = new string(readBuffer.ToArray());
+                    ModemAnswer = new string(readBuffer.ToArray());
                     
                     return foundExpectedResponse;
                 }
-                m_ModemAnwser = new string(readBuffer.ToArray());
+                ModemAnswer = new string(readBuffer.ToArray());
                 return foundExpectedResponse;
             }
             #endregion // Public Static Methods
