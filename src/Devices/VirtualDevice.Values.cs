@@ -88,8 +88,8 @@ namespace Dorderex.InstrumentLink.Devices
 
         public void DisconnectIfUserDontLoadNewGui()
         {
-            INetworkConnectable VDEV = m_CommunicationManager;
-            VDEV?.DisconnectFromNetwork();
+            INetworkConnectable networkConnectable = m_CommunicationManager;
+            networkConnectable?.DisconnectFromNetwork();
         }
         #endregion
 
