@@ -166,15 +166,15 @@ namespace Dorderex.InstrumentLink.Devices
                     DeviceValueDescription one = deviceDescriptionOneFunction.Where(x => x.Id == item.Key).Single();
 
                     object valueObject = item.Value;
-                    var test1 = new DeviceValueDataItem();
-                    test1.Description = one;
-                    var test = test1.Description.DataType;
-                    var test2 = test1.Description.ValueVirtualizer;
+                    var dataItem = new DeviceValueDataItem();
+                    dataItem.Description = one;
+                    var dataType = dataItem.Description.DataType;
+                    var virtualizer = dataItem.Description.ValueVirtualizer;
                     // The stored text is parsed by the description's data type and then converted
                     // to the virtual representation.
-                    test1.Value = test2.ToVirtualRepresentation(ParseValue(test, valueObject.ToString()));
+                    dataItem.Value = virtualizer.ToVirtualRepresentation(ParseValue(dataType, valueObject.ToString()));
 
-                    dataItemsToWrite.Add(test1);
+                    dataItemsToWrite.Add(dataItem);
                 }
 
 
@@ -219,9 +219,7 @@ namespace Dorderex.InstrumentLink.Devices
                     {
                         var devices = PumpControlPumpsDevices.PumpControl1Pumps.Where(x => x.Value.ToInt32() == i);
 
-                        var devices2 = devices.ToArray();
-
-                        foreach (var dev in devices2)
+                        foreach (var dev in devices.ToArray())
                         {
                             devicesToRemove.Add(dev.Key);
                         }
@@ -245,9 +243,7 @@ namespace Dorderex.InstrumentLink.Devices
                     {
                         var devices = PumpControlPumpsDevices.PumpControl2Pumps.Where(x => x.Value.ToInt32() == i);
 
-                        var devices2 = devices.ToArray();
-
-                        foreach (var dev in devices2)
+                        foreach (var dev in devices.ToArray())
                         {
                             devicesToRemove.Add(dev.Key);
                         }
@@ -256,7 +252,7 @@ namespace Dorderex.InstrumentLink.Devices
                 }
                 #endregion
 
-                #region PW 284 / 3.2.17 - SRO Config / PW 409 / 3.3.6 - customized registerlist
+                #region SRO Config / customized registerlist
                 // Applies from 844011 revision 6, to any later firmware, and to nConnect devices.
                 if ((ConfigVersion.ConfigFirmwareConn == 844011 && ConfigVersion.ConfigFirmwareRevConn >= 6) || ConfigVersion.ConfigFirmwareConn > 844011 || ConfigVersion.DeviceTypeConnected == DeviceType.nConnect)
                 {
@@ -291,7 +287,7 @@ namespace Dorderex.InstrumentLink.Devices
                 }
                 #endregion
 
-                #region PW 284 / 3.2.41 - Remove Parameters / PW 409 / 3.4 - EnergyPC
+                #region Remove Parameters / EnergyPC
                 // Applies only from 844011 revision 6 up to, but not including, 844200.
                 if ((ConfigVersion.ConfigFirmwareConn == 844011 && ConfigVersion.ConfigFirmwareRevConn >= 6) || (ConfigVersion.ConfigFirmwareConn > 844011 && ConfigVersion.ConfigFirmwareConn < 844200))
                 {
