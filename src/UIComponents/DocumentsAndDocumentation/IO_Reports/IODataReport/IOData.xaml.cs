@@ -504,9 +504,13 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
                     Object currentIFFormula =
                         m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(String.Format("LogicalExpression{0}OutputSignalType", num)));
 
-                    // Parsed before the label null check. A null or non-numeric output signal type
-                    // ends the list here, and earlier rows are kept.
-                    DigitalOutputAndIntFlag IOType = (DigitalOutputAndIntFlag)UInt16.Parse(currentIFFormula.ToString());
+                    // Parsed before the label null check. A missing output signal type counts as
+                    // NotInUse; a non-numeric one ends the list here, and earlier rows are kept.
+                    DigitalOutputAndIntFlag IOType = DigitalOutputAndIntFlag.NotInUse;
+                    if (currentIFFormula != null)
+                    {
+                        IOType = (DigitalOutputAndIntFlag)UInt16.Parse(currentIFFormula.ToString());
+                    }
 
                     String numType = EnumResolver.GetUIText(IOtypes.Internal_Flag_Acronym);
 
@@ -528,7 +532,7 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
                             IFDataValue IFData = new IFDataValue();
                             IFData.SignalType = numTypeData;
                             IFData.SignalName = currentIFSignalType.ToString();
-                            IFData.Function = EnumResolver.GetUIText((DigitalOutputAndIntFlag)UInt16.Parse(currentIFFormula.ToString()));
+                            IFData.Function = EnumResolver.GetUIText(IOType);
                             List.Add(IFData);
                         }
                     }

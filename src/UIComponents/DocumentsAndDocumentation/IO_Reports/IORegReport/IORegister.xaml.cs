@@ -914,9 +914,14 @@ namespace Dorderex.InstrumentLink.UIComponents.DocumentsAndDocumentation.IO_Repo
 
                     object signalNameObject = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("LogicalExpression{0}Label", IONum)));
                     object tempSignalType = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("LogicalExpression{0}OutputSignalType", IONum)));
-                    // The signal type and alarm-call values are read and parsed for every flag,
-                    // even hidden ones. A bad value ends the list through the catch.
-                    DeviceValueEnums.DigitalOutputAndIntFlag signalType = (DeviceValueEnums.DigitalOutputAndIntFlag)ushort.Parse(tempSignalType.ToString());
+                    // The signal type is read and parsed for every flag, even hidden ones. A
+                    // missing value counts as NotInUse; a non-numeric one ends the list through
+                    // the catch.
+                    DeviceValueEnums.DigitalOutputAndIntFlag signalType = DeviceValueEnums.DigitalOutputAndIntFlag.NotInUse;
+                    if (tempSignalType != null)
+                    {
+                        signalType = (DeviceValueEnums.DigitalOutputAndIntFlag)ushort.Parse(tempSignalType.ToString());
+                    }
                     string tempStr = m_DeviceValueSupplier.GetCurrentValue(EnumHelper.Parse<DeviceValueId>(string.Format("LogicalExpression{0}AlarmCallOnOff", IONum)))?.ToString();
                     string IOTypeAcronym = EnumResolver.GetUIText(CommonReports.IOtypes.Internal_Flag_Acronym);
 
