@@ -38,7 +38,7 @@ namespace InstrumentLink.Tests
 
             Assert.Equal(2 * 2880, registers.Length);
             Assert.Equal(new[] { "LogNumber", "AI2Log", "VAI1Log", "Timestamp" }, table.Columns.Cast<DataColumn>().Select(x => x.ColumnName));
-            Assert.Equal(2780, table.Rows.Count);
+            Assert.Equal(2880, table.Rows.Count);
             Assert.Equal(1, table.Rows[0]["LogNumber"]);
             Assert.Equal(-0.1, table.Rows[0]["AI2Log"]);
             Assert.Equal(12.34, table.Rows[1244]["AI2Log"]);

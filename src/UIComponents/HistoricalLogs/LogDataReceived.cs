@@ -12,7 +12,7 @@ namespace Dorderex.InstrumentLink.UIComponents.HistoricalLogs {
     /// <summary>
     /// Builds one table of stored input-signal logs that carry no timestamps: a LogNumber column,
     /// one column per input enabled in the device mask, and a computed Timestamp column, with one
-    /// row per log index from minLog to maxLog (2780 rows).
+    /// row per log index from minLog to maxLog (2880 rows).
     /// </summary>
     public class LogDataReceived {
         #region Variables
@@ -34,7 +34,7 @@ namespace Dorderex.InstrumentLink.UIComponents.HistoricalLogs {
         /// maxLog - minLog + 1 rows.
         /// </summary>
         const int minLog = 0;
-        const int maxLog = 2779;
+        const int maxLog = 2879;
         private ushort m_Interval = 10;
         IDeviceValueSupplier m_DeviceValueSupplier;
         Dictionary<IOLogs, ushort> m_DecimalSeparetorList = new Dictionary<IOLogs, ushort>();

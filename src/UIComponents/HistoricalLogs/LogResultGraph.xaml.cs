@@ -13,7 +13,7 @@ namespace Dorderex.InstrumentLink.UIComponents.HistoricalLogs {
         /// </summary>
         uint m_TimestampSec = 1518010645;
         const int minLog = 0;
-        const int maxLog = 2779;
+        const int maxLog = 2879;
         private ushort m_Interval = 10;
 
         /// <summary>
@@ -50,13 +50,12 @@ namespace Dorderex.InstrumentLink.UIComponents.HistoricalLogs {
             try {
                 int rows = dTable.Columns.Count;
                 DateTime datetime;
-                // Starts at row 1 and plots maxLog - minLog points, so rows 1 to 2779 are shown
-                // and row 0 is left out.
-                int j = 1;
+                // Plots rows minLog to maxLog, the 2880 logs of the table, from row 0 (log 1) on.
+                int j = 0;
                 List<KeyValuePair<DateTime, double>> listdata = new List<KeyValuePair<DateTime, double>>();
                 double value = 0;
 
-                for (int i = minLog; i < maxLog; i++) {
+                for (int i = minLog; i <= maxLog; i++) {
                     var dataValue = dTable.Rows[j].ItemArray[logNumber];
                     var getTimestamp = dTable.Rows[j].ItemArray[rows - 1];
                     // Values are parsed as numbers with decimals, as the table shows them.
