@@ -17,10 +17,10 @@ namespace Dorderex.InstrumentLink.DeviceDescriptionConnect
         /// </summary>
         public static DeviceValueId[] ToDeviceValueIdGroup(DeviceValueDescription[] groupList)
         {
+            List<DeviceValueId> list = new List<DeviceValueId>();
+
             try
             {
-                List<DeviceValueId> list = new List<DeviceValueId>();
-
                 foreach (var item in groupList)
                 {
                     if (item.Id.IsGroupID())
@@ -65,10 +65,10 @@ namespace Dorderex.InstrumentLink.DeviceDescriptionConnect
             }
             catch (System.Exception e)
             {
-                // On any failure the log gets an entry and the caller receives an array with one
-                // default id instead of the partial list.
+                // On any failure the log gets an entry and, as in ToDeviceValueDescripton, the ids
+                // expanded so far are returned, so the result can be shorter than expected.
                 ProgramLogCSVFileClass.AddToProgramLogFile(true, "Error in DeviceDescription and func. DeviceDescription(DeviceValueDescription[] deviceConfiguration)", e.Message);
-                return new DeviceValueId[1];
+                return list.ToArray();
             }
         }
 
