@@ -52,16 +52,16 @@ namespace Dorderex.InstrumentLink
             ushort logIntervalValue = 0;
             var logInfoToForce = new ForceDeviceValueId(m_VirtualDevice, logInfo);
             DeviceValueDataItem readAmountAiNum = logInfo.Where(x => x.Description.Id == DeviceValueId.IOBoardConfigurationAmountAI).FirstOrDefault();
-            // The DI count is read from the DataLogStdAverageOnOff item, not a dedicated DI id; it
-            // is passed on as the DI amount.
+            // DataLogStdAverageOnOff tells whether actual or average values are logged; the log
+            // window takes it as its value type.
             DeviceValueDataItem readAmountDiNum = logInfo.Where(x => x.Description.Id == DeviceValueId.DataLogStdAverageOnOff).FirstOrDefault();
             DeviceValueDataItem readLogIntervalValue = logInfo.Where(x => x.Description.Id == DeviceValueId.DataLogExtLogInterval).FirstOrDefault();
             // A missing item or a value that does not parse as ushort leaves the count at 0, so
-            // the log window opens with zero AI, zero DI or a zero interval rather than failing.
+            // the log window opens with zero AI, actual values or a zero interval rather than failing.
             if (readAmountAiNum != null && ushort.TryParse(readAmountAiNum.Value.ToString(), out amountAINum)) { }
             if (readAmountDiNum != null && ushort.TryParse(readAmountDiNum.Value.ToString(), out amountDiNum)) { }
             if (readLogIntervalValue != null && ushort.TryParse(readLogIntervalValue.Value.ToString(), out logIntervalValue)) { }
-            // Argument order is AI count, interval, DI count, which differs from the order the
+            // Argument order is AI count, interval, value type, which differs from the order the
             // values are read above.
             UIComponents.HistoricalLogs.IOSignalLogs SelectLog = new UIComponents.HistoricalLogs.IOSignalLogs(m_VirtualDevice, companySettings, amountAINum, logIntervalValue, amountDiNum);
             SelectLog.DeviceValuesChanged += SendUIValuesToVirtualDevice;
