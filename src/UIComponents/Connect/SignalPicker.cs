@@ -361,6 +361,10 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
                         }
                         throw new NotImplementedException();
 
+                    // The integrator offers only analog inputs, so the board's analog input count.
+                    case SignalPickerType.AnalogInputIntegrator:
+                        return int.Parse(this.m_ValueSupplier.GetCurrentValue(DeviceValueId.IOBoardConfigurationAmountAI).ToString());
+
                     case SignalPickerType.DigitalOutputAndIntFlag:
                         switch (((DigitalOutputAndIntFlag)itemTagValue))
                         {
