@@ -17,11 +17,10 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
 
         private void m_StormFlowCalculationInUseYesNo_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            // Tag is read before the null check below, so a cleared selection throws here instead
-            // of being skipped.
-            bool inUse = (ushort)((ComboBoxItem)m_StormFlowCalculationInUseYesNo.SelectedItem).Tag == (ushort)DeviceValueEnums.YesNo.Yes ? true : false;
+            // A cleared selection is skipped and leaves the setup area as it was.
             if (m_StormFlowCalculationInUseYesNo.SelectedItem != null)
             {
+                bool inUse = (ushort)((ComboBoxItem)m_StormFlowCalculationInUseYesNo.SelectedItem).Tag == (ushort)DeviceValueEnums.YesNo.Yes ? true : false;
                 m_GeneralSetup.IsEnabled = inUse;
             }
         }
