@@ -92,8 +92,8 @@ namespace Dorderex.InstrumentLink.UIComponents
 
                             }
 
+                            deviceValue = useValue as object;
                         }
-                        deviceValue = useValue as object;
                     }
 
 
