@@ -115,8 +115,9 @@ namespace Dorderex.InstrumentLink.UIComponents
                         throw new NotImplementedException(string.Format("Does not support: {0}", m_AttachedDeviceValueId.Value));
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
+                    ProgramLogCSVFileClass.AddToProgramLogFile(true, "Error in DeviceLiveBitRangeButton and func. DeviceLiveBitRangeButton_Click()", ex.Message);
                 }
             }
         }
