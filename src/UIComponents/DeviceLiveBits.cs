@@ -58,6 +58,7 @@ namespace Dorderex.InstrumentLink.UIComponents
             // set bit is kept. For example, 0x000C has bits 2 and 3 set, so m_byteValue becomes 4.
             int bitIndex = 0;
             double power;
+            m_byteValue = 0;
             do
             {
                 if (bits[bitIndex]) 
@@ -66,14 +67,18 @@ namespace Dorderex.InstrumentLink.UIComponents
                     m_byteValue = (ushort)power;
                 }
                 ++bitIndex;
-                // The scan is capped at 16 bits. If no bit is set, m_byteValue keeps the value
-                // from the previous update.
+                // The scan is capped at 16 bits. If no bit is set, m_byteValue stays 0.
                 if (bitIndex >= 16) break;
             }
             while (!bits[bitIndex - 1]);
 
             // Every enum member whose raw value equals the single-bit value sets the text, so the
-            // last match wins. If nothing matches, Content is left as it was.
+            // last match wins. With no bit set the label is cleared; if a set bit matches nothing,
+            // Content is left as it was.
+            if (m_byteValue == 0)
+            {
+                this.Content = null;
+            }
             foreach (EnumValueWithRawValue AllEnums in EnumHelper.GetAllValues(m_AttachedEnumType))
             {
                 if ((ushort)AllEnums.RawValue == m_byteValue)
