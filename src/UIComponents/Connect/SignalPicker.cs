@@ -394,22 +394,25 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
         /// </summary>
         private void m_SignalTypeCombo_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            // The selected item is dereferenced here without a null check. This path assumes a
-            // type is always selected once the user has changed it.
+            // A cleared type selection (an updated value that is not in the list) leaves the
+            // sub-selection as it was.
             if (this.m_SignalPickerType == SignalPickerType.DigitalOutputAndOther)
             {
-                // Re-enables the combo that the placeholder path in the constructor disabled.
-                this.m_SignalSubSelectionCombo.IsEnabled = true;
-                switch (((DigitalOutputAndOther)((ushort)((ComboBoxItem)this.m_SignalTypeCombo.SelectedItem).Tag)))
+                if (this.m_SignalTypeCombo.SelectedItem != null)
                 {
-                    case DigitalOutputAndOther.Digital_Output_Acronym:
-                        // Same fixed 1 to 32 range as at construction.
-                        this.m_SignalSubSelectionCombo.PresentRange(1, 32);
-                        break;
+                    // Re-enables the combo that the placeholder path in the constructor disabled.
+                    this.m_SignalSubSelectionCombo.IsEnabled = true;
+                    switch (((DigitalOutputAndOther)((ushort)((ComboBoxItem)this.m_SignalTypeCombo.SelectedItem).Tag)))
+                    {
+                        case DigitalOutputAndOther.Digital_Output_Acronym:
+                            // Same fixed 1 to 32 range as at construction.
+                            this.m_SignalSubSelectionCombo.PresentRange(1, 32);
+                            break;
 
-                    case DigitalOutputAndOther.OtherSignal:
-                        this.m_SignalSubSelectionCombo.PresentEnum(typeof(InterLockOtherSignal));
-                        break;
+                        case DigitalOutputAndOther.OtherSignal:
+                            this.m_SignalSubSelectionCombo.PresentEnum(typeof(InterLockOtherSignal));
+                            break;
+                    }
                 }
             }
             else
