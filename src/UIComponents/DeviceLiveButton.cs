@@ -49,7 +49,7 @@ namespace Dorderex.InstrumentLink.UIComponents
             
 
                 // Calls Value before HasValue is tested, so a button with no attached id throws
-                // here and the catch below swallows it with no event raised.
+                // here and the catch below logs it with no event raised.
                 if (m_AttachedDeviceValueId.Value.ToString() != null && m_AttachedDeviceValueId.HasValue)
                 {
                     DeviceValueChangedEventArgs ea = new DeviceValueChangedEventArgs();
@@ -68,8 +68,8 @@ namespace Dorderex.InstrumentLink.UIComponents
                             ea.NewValue = Int16.Parse(ButtonValue.ToString()); break;
                         case DeviceValueVirtualDataType.F32:
                             ea.NewValue = Single.Parse(ButtonValue.ToString()); break;
-                        // An unsupported or unset data type throws, which the empty catch turns
-                        // into a click that does nothing.
+                        // An unsupported or unset data type throws, which the catch logs; the
+                        // click sends nothing.
                         default: throw new NotImplementedException(string.Format("Does not support: {0}", m_AttachedDeviceValueDataType.Value));
                     }
                     if (ea.NewValue != null)
@@ -82,9 +82,9 @@ namespace Dorderex.InstrumentLink.UIComponents
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
-                
+                Dorderex.InstrumentLink.Base.ProgramLogCSVFileClass.AddToProgramLogFile(true, "Error in DeviceLiveButton and func. DeviceLiveButton_Click()", ex.Message);
             } 
             }
 
