@@ -398,21 +398,19 @@ namespace Dorderex.InstrumentLink.UIComponents.Connect
             // sub-selection as it was.
             if (this.m_SignalPickerType == SignalPickerType.DigitalOutputAndOther)
             {
-                if (this.m_SignalTypeCombo.SelectedItem != null)
+                if (this.m_SignalTypeCombo.SelectedItem == null) return;
+                // Re-enables the combo that the placeholder path in the constructor disabled.
+                this.m_SignalSubSelectionCombo.IsEnabled = true;
+                switch (((DigitalOutputAndOther)((ushort)((ComboBoxItem)this.m_SignalTypeCombo.SelectedItem).Tag)))
                 {
-                    // Re-enables the combo that the placeholder path in the constructor disabled.
-                    this.m_SignalSubSelectionCombo.IsEnabled = true;
-                    switch (((DigitalOutputAndOther)((ushort)((ComboBoxItem)this.m_SignalTypeCombo.SelectedItem).Tag)))
-                    {
-                        case DigitalOutputAndOther.Digital_Output_Acronym:
-                            // Same fixed 1 to 32 range as at construction.
-                            this.m_SignalSubSelectionCombo.PresentRange(1, 32);
-                            break;
+                    case DigitalOutputAndOther.Digital_Output_Acronym:
+                        // Same fixed 1 to 32 range as at construction.
+                        this.m_SignalSubSelectionCombo.PresentRange(1, 32);
+                        break;
 
-                        case DigitalOutputAndOther.OtherSignal:
-                            this.m_SignalSubSelectionCombo.PresentEnum(typeof(InterLockOtherSignal));
-                            break;
-                    }
+                    case DigitalOutputAndOther.OtherSignal:
+                        this.m_SignalSubSelectionCombo.PresentEnum(typeof(InterLockOtherSignal));
+                        break;
                 }
             }
             else
